@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+public class ResponseRecordQuery : ResponseQueryBase {	
+
+	/// <summary>
+	/// recordList
+	/// </summary>
+	public List<EntityRecord> recordList
+	{
+		get;
+		set;
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public class ResponseUserQuery : ResponseQueryBase {
+
+	public List<EntityUserInfo> userList
+	{
+		get;
+		set;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RequestQueryBase
+{
+
+    public int? pageOffset { get; set;}
+    public int? pageSize { get; set; }
+
+}

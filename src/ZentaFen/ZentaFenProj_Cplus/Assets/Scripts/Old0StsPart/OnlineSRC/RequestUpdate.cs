@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RequestUpdate
+{
+
+    public RequestUserUpdate user { get; set;}
+    public EntityRecord[] records { get; set;}
+
+}

@@ -1,0 +1,21 @@
+public class TipInfo
+{
+	private int tipId;
+	
+	public TipInfo(int tipId)
+	{
+		this.tipId = tipId;
+	}
+
+	#region Self Property
+	public int TipId {
+	           get {
+	                return tipId;
+	        }
+	        set {
+	                tipId = value;
+	        }
+	}
+	
+	#endregion
+}

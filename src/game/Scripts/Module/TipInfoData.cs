@@ -1,0 +1,6 @@
+public class TipInfoData
+{
+	public static readonly TipInfo[] datas = new TipInfo[]
+	{
+	};
+}

@@ -1,0 +1,7 @@
+public class TipInfoModel
+{
+	public static string GetRandomTip()
+	{
+		return string.Empty;
+	}
+}
