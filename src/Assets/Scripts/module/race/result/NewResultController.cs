@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.UI;
 
 public class NewResultController : AbstractController,MadEventHandler
 {

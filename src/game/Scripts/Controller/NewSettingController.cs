@@ -1,0 +1,9 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class NewSettingController
+{
+    public static AbstractController Create(UIEventListener.VoidDelegate delBack) { throw new System.NotImplementedException(); }
+}

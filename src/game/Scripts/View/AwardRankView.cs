@@ -1,0 +1,10 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AwardRankView
+{
+    public GameObject itemGrid;
+    public void UpdateIndexTip() { throw new System.NotImplementedException(); }
+}

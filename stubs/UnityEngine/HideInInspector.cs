@@ -1,0 +1,9 @@
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class HideInInspector : Attribute
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public enum TouchPhase
+    {
+        Began,
+        Ended,
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+}
