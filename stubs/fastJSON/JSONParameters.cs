@@ -1,3 +1,4 @@
+// Stand-in for fastJSON's JSONParameters: the settings JSON hands on to System.Text.Json.
 using System;
 
 namespace fastJSON
@@ -5,6 +6,6 @@ namespace fastJSON
     public sealed class JSONParameters
     {
         public bool UseExtensions;
-        public bool SerializeNullValues;
+        public bool SerializeNullValues = true;
     }
 }

@@ -27,7 +27,8 @@ public class OnlineController : MonoBehaviour
         get { return instance; }
     }
 
-    private static string SERVER_PRE = "http://game-server.example:9814/d2/";
+    private static string SERVER_HOST { get { return Environment.GetEnvironmentVariable("D2_SERVER_HOST") ?? "game-server.example"; } }
+    private static string SERVER_PRE { get { return "http://" + SERVER_HOST + ":9814/d2/"; } }
     private enum InterfaceEnum : int
     {
         user = 0,
@@ -326,8 +327,8 @@ public class OnlineController : MonoBehaviour
     private static Constant.VoidObjectDelegate currentRequestCallback;
 
     private static Constant.VoidVoidDelegate queueCallback;
-    private static string POST_URL_RECODE = "http://game-server.example:8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}";
-    private static string GET_URL_RECODE = "http://game-server.example:8664/replay_fo/{0}/{1}";
+    private static string POST_URL_RECODE { get { return "http://" + SERVER_HOST + ":8666/D2-replay_fo/replay?matchId={0}&userId={1}&fileName={2}"; } }
+    private static string GET_URL_RECODE { get { return "http://" + SERVER_HOST + ":8664/replay_fo/{0}/{1}"; } }
     
     String fileName;
     public void UploadRecodeFile(Constant.VoidObjectDelegate onRequestCallback, String filename)
