@@ -28,6 +28,10 @@ public class GameServer : IDisposable
     private List<EntityRecord> records = new List<EntityRecord>();
     private int nextUserId = 1;
     private int nextRaceId = 1;
+    // per match: the best time of each player, and the replay files uploaded
+    private Dictionary<int, List<EntityAwardRankItem>> matchRanks = new Dictionary<int, List<EntityAwardRankItem>>();
+    private Dictionary<string, byte[]> replays = new Dictionary<string, byte[]>();
+    private Dictionary<string, RequestGetAwardQuery> claims = new Dictionary<string, RequestGetAwardQuery>();
 
     public GameServer(ServerSettings settings)
     {
@@ -108,6 +112,28 @@ public class GameServer : IDisposable
             }
             Write(context, Utils.ConvertString2Bytes(JSON.ToJSON(answer, jsonParam), true));
         }
+        else if (req.Url.Port == PORT_REPLAY_UPLOAD && req.HttpMethod == "POST")
+        {
+            lock (stateLock)
+            {
+                context.Response.StatusCode = StoreReplay(req.QueryString["matchId"], req.QueryString["userId"],
+                    req.QueryString["fileName"], FilePart(body, req.ContentType));
+            }
+        }
+        else if (req.Url.Port == PORT_REPLAY_DOWNLOAD && path.StartsWith("/replay_fo/"))
+        {
+            byte[] file;
+            lock (stateLock)
+            {
+                replays.TryGetValue(path.Substring("/replay_fo/".Length), out file);
+            }
+            if (file == null)
+            {
+                context.Response.StatusCode = 404;
+                return;
+            }
+            Write(context, file);
+        }
         else
         {
             context.Response.StatusCode = 404;
@@ -141,6 +167,18 @@ public class GameServer : IDisposable
                 return QueryUsers(Read<RequestUserQuery>(json));
             case "recordQuery":
                 return QueryRecords(Read<RequestRecordQuery>(json));
+            case "match":
+                return ListMatches(Read<RequestAwardRankQuery>(json));
+            case "matchNewUser":
+                return ListMatchesNewUser(Read<RequestAwardRankUpdate>(json));
+            case "matchStart":
+                return StartMatch(Read<RequestAIInfoQuery>(json));
+            case "matchFinish":
+                return FinishMatch(Read<RequestUploadAwardRankRecode>(json));
+            case "matchRank":
+                return QueryMatchRank(Read<RequestMatchRank>(json));
+            case "getAward":
+                return GetAward(Read<RequestGetAwardQuery>(json));
         }
         return null;
     }
@@ -368,5 +406,332 @@ public class GameServer : IDisposable
         response.totalCount = all.Count;
         response.pageOffset = offset;
         return page;
+    }
+
+    private ServerMatch FindMatch(int? matchId)
+    {
+        foreach (ServerMatch m in settings.matches)
+        {
+            if (m.match.matchId == matchId)
+            {
+                return m;
+            }
+        }
+        return null;
+    }
+
+    // the players of a match by time
+    private List<EntityAwardRankItem> MatchRank(int matchId)
+    {
+        List<EntityAwardRankItem> rank;
+        if (!matchRanks.TryGetValue(matchId, out rank))
+        {
+            rank = new List<EntityAwardRankItem>();
+            matchRanks[matchId] = rank;
+        }
+        return rank;
+    }
+
+    private static EntityAwardRankResult Prize(ServerMatch m, int place)
+    {
+        if (m.match.awardList != null)
+        {
+            foreach (EntityAwardRankResult prize in m.match.awardList)
+            {
+                if (prize.matchNo == place)
+                {
+                    return prize;
+                }
+            }
+        }
+        return null;
+    }
+
+    // the prizes with the players holding them, then the asking player's own place and prize
+    private List<EntityAwardRankResult> AwardList(ServerMatch m, int? userId)
+    {
+        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
+        List<EntityAwardRankResult> list = new List<EntityAwardRankResult>();
+        if (m.match.awardList != null)
+        {
+            foreach (EntityAwardRankResult prize in m.match.awardList)
+            {
+                EntityAwardRankResult row = CopyPrize(prize);
+                row.isUser = false;
+                int index = prize.matchNo.Value - 1;
+                if (index >= 0 && index < rank.Count)
+                {
+                    row.userName = rank[index].userName;
+                    row.matchTime = rank[index].matchTime;
+                }
+                list.Add(row);
+            }
+        }
+        EntityAwardRankResult mine = new EntityAwardRankResult();
+        mine.isUser = true;
+        mine.matchNo = 0;
+        mine.awardType = 0;
+        for (int i = 0; i < rank.Count; i++)
+        {
+            if (userId != null && rank[i].userId == userId)
+            {
+                EntityAwardRankResult prize = Prize(m, i + 1);
+                if (prize != null)
+                {
+                    mine = CopyPrize(prize);
+                    mine.isUser = true;
+                }
+                mine.matchNo = i + 1;
+                mine.userName = rank[i].userName;
+                mine.matchTime = rank[i].matchTime;
+            }
+        }
+        list.Add(mine);
+        return list;
+    }
+
+    private static EntityAwardRankResult CopyPrize(EntityAwardRankResult prize)
+    {
+        EntityAwardRankResult row = new EntityAwardRankResult();
+        row.matchNo = prize.matchNo;
+        row.award = prize.award;
+        row.awardType = prize.awardType;
+        row.awardGid = prize.awardGid;
+        row.awardNum = prize.awardNum;
+        return row;
+    }
+
+    private ResponseAwardRank ListMatches(RequestAwardRankQuery request)
+    {
+        ResponseAwardRank response = new ResponseAwardRank();
+        response.status = 0;
+        response.curDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        response.matchList = new List<EntityAwardRank>();
+        foreach (ServerMatch m in settings.matches)
+        {
+            EntityAwardRank e = m.match;
+            EntityAwardRank copy = new EntityAwardRank();
+            copy.matchId = e.matchId;
+            copy.name = e.name;
+            copy.begin = e.begin;
+            copy.end = e.end;
+            copy.costType = e.costType;
+            copy.costValue = e.costValue;
+            copy.skillPoint = e.skillPoint;
+            copy.trackId = e.trackId;
+            copy.trackLap = e.trackLap;
+            copy.trackDir = e.trackDir;
+            copy.carLimitType = e.carLimitType;
+            copy.carLimitValue = e.carLimitValue;
+            copy.state = e.state;
+            copy.awardList = AwardList(m, request.userId);
+            response.matchList.Add(copy);
+        }
+        return response;
+    }
+
+    private ResponseAwardRankUpdate ListMatchesNewUser(RequestAwardRankUpdate request)
+    {
+        ResponseAwardRankUpdate response = new ResponseAwardRankUpdate();
+        response.status = 0;
+        RequestAwardRankQuery query = request.matchQueryReq ?? new RequestAwardRankQuery();
+        if (request.userUpdateReq != null)
+        {
+            response.userUpdateRsp = UpdateUser(request.userUpdateReq);
+            query.userId = response.userUpdateRsp.userId;
+        }
+        response.matchQueryRsp = ListMatches(query);
+        return response;
+    }
+
+    // status of a player's request on a match: 0 when the player may race it
+    private int MatchStatus(ServerMatch m, int? userId, out EntityUserInfo user)
+    {
+        user = null;
+        if (m == null)
+        {
+            return (int)OnlineController.Error.RESULT_INVALID_MATCHID;
+        }
+        if (userId == null || !users.TryGetValue(userId.Value, out user))
+        {
+            return (int)OnlineController.Error.RESULT_INVALID_USERID;
+        }
+        if (IsBlack(user))
+        {
+            return (int)OnlineController.Error.RESULT_BLACK;
+        }
+        if (m.match.state != 1)
+        {
+            return (int)OnlineController.Error.RESULT_MATCH_FINISHED;
+        }
+        return 0;
+    }
+
+    private ResponseAIInfo StartMatch(RequestAIInfoQuery request)
+    {
+        ServerMatch m = FindMatch(request.matchId);
+        EntityUserInfo user;
+        ResponseAIInfo response = new ResponseAIInfo();
+        response.status = MatchStatus(m, request.userId, out user);
+        if (response.status == 0)
+        {
+            response.aiList = m.aiList;
+        }
+        return response;
+    }
+
+    private ResponseAwardRankRecode FinishMatch(RequestUploadAwardRankRecode request)
+    {
+        ServerMatch m = FindMatch(request.matchId);
+        EntityUserInfo user;
+        ResponseAwardRankRecode response = new ResponseAwardRankRecode();
+        response.status = MatchStatus(m, request.userId, out user);
+        if (response.status != 0)
+        {
+            return response;
+        }
+        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
+        EntityAwardRankItem item = null;
+        foreach (EntityAwardRankItem i in rank)
+        {
+            if (i.userId == request.userId)
+            {
+                item = i;
+            }
+        }
+        if (item == null || request.matchTime < item.matchTime)
+        {
+            if (item == null)
+            {
+                item = new EntityAwardRankItem();
+                item.userId = request.userId;
+                rank.Add(item);
+            }
+            item.userName = request.userName;
+            item.userIcon = user.icon;
+            item.skillPoint = user.skill ?? 0;
+            item.carId = request.carId;
+            item.matchTime = request.matchTime;
+            item.n2oCount = request.n2oCount;
+            item.crashCount = request.crashCount;
+            item.replayFile = null;
+            item.replaySize = null;
+            rank.Sort(delegate(EntityAwardRankItem a, EntityAwardRankItem b) { return a.matchTime.Value.CompareTo(b.matchTime.Value); });
+            response.recordPath = m.match.matchId + "_" + request.userId + "_" + request.matchTime + ".z7";
+        }
+        response.awardList = AwardList(m, request.userId);
+        return response;
+    }
+
+    private ResponseAwarkRankQuery QueryMatchRank(RequestMatchRank request)
+    {
+        ResponseAwarkRankQuery response = new ResponseAwarkRankQuery();
+        ServerMatch m = FindMatch(request.matchId);
+        if (m == null)
+        {
+            response.status = (int)OnlineController.Error.RESULT_INVALID_MATCHID;
+            return response;
+        }
+        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
+        response.rankList = Page(rank, request, response);
+        for (int i = 0; i < rank.Count; i++)
+        {
+            if (rank[i].userId == request.userId)
+            {
+                response.myPosition = i;
+            }
+        }
+        return response;
+    }
+
+    private ResponseQueryBase GetAward(RequestGetAwardQuery request)
+    {
+        ResponseQueryBase response = new ResponseQueryBase();
+        ServerMatch m = FindMatch(request.matchId);
+        if (m == null)
+        {
+            response.status = (int)OnlineController.Error.RESULT_INVALID_MATCHID;
+            return response;
+        }
+        List<EntityAwardRankResult> list = AwardList(m, request.userId);
+        EntityAwardRankResult mine = list[list.Count - 1];
+        string key = request.matchId + "/" + request.userId;
+        if (m.match.state != 3 || mine.awardType == 0)
+        {
+            response.status = (int)OnlineController.Error.RESULT_NO_MATCH;
+        }
+        else if (claims.ContainsKey(key))
+        {
+            response.status = (int)OnlineController.Error.RESULT_ALREADY_AWARD;
+        }
+        else
+        {
+            claims[key] = request;
+            response.status = 0;
+        }
+        return response;
+    }
+
+    // keeps an uploaded replay file for the player's ranking row
+    private int StoreReplay(string matchId, string userId, string fileName, byte[] file)
+    {
+        if (file == null || matchId == null || userId == null || fileName == null)
+        {
+            return 400;
+        }
+        foreach (EntityAwardRankItem item in MatchRank(int.Parse(matchId)))
+        {
+            if (item.userId == int.Parse(userId))
+            {
+                replays[matchId + "/" + fileName] = file;
+                item.replayFile = fileName;
+                item.replaySize = file.Length;
+                return 200;
+            }
+        }
+        return 404;
+    }
+
+    // the contents of the first file part of a multipart/form-data body
+    private static byte[] FilePart(byte[] body, string contentType)
+    {
+        int b = contentType == null ? -1 : contentType.IndexOf("boundary=");
+        if (b < 0)
+        {
+            return null;
+        }
+        string boundary = contentType.Substring(b + 9).Trim('"');
+        byte[] end = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary);
+        int start = IndexOf(body, System.Text.Encoding.ASCII.GetBytes("\r\n\r\n"), 0);
+        if (start < 0)
+        {
+            return null;
+        }
+        start += 4;
+        int stop = IndexOf(body, end, start);
+        if (stop < 0)
+        {
+            return null;
+        }
+        byte[] file = new byte[stop - start];
+        Array.Copy(body, start, file, 0, file.Length);
+        return file;
+    }
+
+    private static int IndexOf(byte[] data, byte[] pattern, int from)
+    {
+        for (int i = from; i <= data.Length - pattern.Length; i++)
+        {
+            int j = 0;
+            while (j < pattern.Length && data[i + j] == pattern[j])
+            {
+                j++;
+            }
+            if (j == pattern.Length)
+            {
+                return i;
+            }
+        }
+        return -1;
     }
 }

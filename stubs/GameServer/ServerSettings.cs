@@ -12,8 +12,6 @@ public class ServerSettings
     public List<string> blackUsers = new List<string>();
     // the award matches offered, with their AI rivals and prizes
     public List<ServerMatch> matches = new List<ServerMatch>();
-    // where uploaded replay files are kept (a temporary folder when unset)
-    public string replayDir;
 
     public static ServerSettings Load(string file)
     {
