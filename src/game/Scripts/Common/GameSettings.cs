@@ -11,8 +11,8 @@ public class GameSettings
     public static int CountCoin { get { throw new System.NotImplementedException(); } }
     public static int CountN2O { get { throw new System.NotImplementedException(); } }
     public static int ProtocolVer { get { throw new System.NotImplementedException(); } }
-    public static string PhoneNumber { get { throw new System.NotImplementedException(); } }
-    public static string RealName { get { throw new System.NotImplementedException(); } }
+    public static string PhoneNumber { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
+    public static string RealName { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static string FirstLaunchTime { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static int IsFirstGame { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static string SignInDataTime { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }

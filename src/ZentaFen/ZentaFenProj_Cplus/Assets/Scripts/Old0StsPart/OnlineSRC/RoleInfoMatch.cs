@@ -1,9 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
+// 奖励赛AI的角色信息
 public class RoleInfoMatch
 {
-    public void SetName(string name) { throw new System.NotImplementedException(); }
+    private string mName;
+
+    public void SetName(string name)
+    {
+        mName = name;
+    }
+
+    public string Name
+    {
+        get { return mName; }
+    }
 }
