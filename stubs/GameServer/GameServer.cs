@@ -26,6 +26,7 @@ public class GameServer : IDisposable
 
     private Dictionary<int, EntityUserInfo> users = new Dictionary<int, EntityUserInfo>();
     private List<EntityRecord> records = new List<EntityRecord>();
+    private int requestCount;
     private int nextUserId = 1;
     private int nextRaceId = 1;
     // per match: the best time of each player, and the replay files uploaded
@@ -36,6 +37,12 @@ public class GameServer : IDisposable
     public GameServer(ServerSettings settings)
     {
         this.settings = settings;
+    }
+
+    // how many requests it has answered
+    public int RequestCount
+    {
+        get { lock (stateLock) { return requestCount; } }
     }
 
     public void Start()
@@ -97,6 +104,10 @@ public class GameServer : IDisposable
         }
         string path = req.Url.AbsolutePath;
         Console.WriteLine("GameServer: " + req.HttpMethod + " " + req.Url.Port + path);
+        lock (stateLock)
+        {
+            requestCount++;
+        }
         if (req.Url.Port == PORT_API && path.StartsWith("/d2/"))
         {
             string json = Utils.ConvertBytes2String(body, true);

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class OnlineTests
+{
+    // Server stand-in with the given settings (JSON), then the game started up to the main menu
+    internal static GameServer StartServerAndGame(string settings)
+    {
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", "127.0.0.1");
+        EngineHost.Reset();
+        GameServer server = null;
+        if (settings != null)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "d2-server-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(file, settings);
+            server = (GameServer)GameServerApp.Start(file);
+        }
+        GameHost.Start();
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "MainScene", 30));
+        GameHost.Wait(0.5f);
+        return server;
+    }
+
+    // level 0 won in 55.5 s with the first car, waiting for upload
+    private static LevelInfo SetLevelRecord()
+    {
+        LevelInfo level = LevelInfoData.datas[0];
+        level.RecordTime = 55.5f;
+        PlayerPrefs.SetInt("LV_Upload" + level.GID, 1);
+        PlayerPrefs.SetInt("LV_CarID_" + level.GID, CarInfoData.datas[0].GID);
+        return level;
+    }
+
+    [Fact]
+    public void UpdateAllSendsProfileAndRecordsAndTheTablesListThem()
+    {
+        using (GameServer server = StartServerAndGame("{}"))
+        {
+            LevelInfo level = SetLevelRecord();
+            OnlineController.Instance.UpdateAll();
+            Assert.True(EngineHost.RunUntil(() => !level.NeedUploaded(), 10));
+            Assert.Equal(1, OnlineSettings.UserID);
+            Assert.Equal(GameSettings.HeroName, PlayerPrefs.GetString(OnlineSettings.KEY_USERNAME));
+            Assert.Equal(1, level.GetRecord().id);
+
+            ViewOnline.Show(null, new GameObject("parentPan"), ViewOnline.TabEnum.Level, level.Id, LevelInfoData.EXAM_FIRST_ID);
+            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("00:55.50"), 10));
+            string screen = GameHost.Screen();
+            Assert.Contains(OnlineSettings.COL_HILI_COLOR + GameSettings.HeroName, screen);
+            Assert.Contains(CarInfoData.datas[0].CarName, screen);
+            Assert.Contains("1/1", screen);
+
+            GameHost.Click("btnSkill");
+            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("tableSkill/cells3: " + OnlineSettings.COL_HILI_COLOR + ArchiveInfoManager.SkillPoint), 10));
+            GameHost.Click("btnBack");
+            Assert.Null(EngineHost.FindActive("ViewOnline(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void NothingChangedSendsNothingAndAChangeSendsAgain()
+    {
+        using (GameServer server = StartServerAndGame("{}"))
+        {
+            Assert.True(EngineHost.RunUntil(() => OnlineSettings.UserID != null, 10));
+            GameHost.Wait(0.5f);
+            int sent = server.RequestCount;
+            OnlineController.Instance.UpdateAll();
+            GameHost.Wait(1);
+            Assert.Equal(sent, server.RequestCount);
+
+            GameSettings.AddCountCoin(7);
+            OnlineController.Instance.UpdateAll();
+            Assert.True(EngineHost.RunUntil(() => OnlineSettings.GetIntProperty(OnlineSettings.KEY_COINCOUNT) == GameSettings.CountCoin, 10));
+            Assert.Equal(sent + 1, server.RequestCount);
+        }
+    }
+
+    [Fact]
+    public void WithoutTheServerTheErrorDialogRetries()
+    {
+        StartServerAndGame(null);
+        ViewOnline.Show(null, new GameObject("parentPan"), ViewOnline.TabEnum.Skill, 0, LevelInfoData.EXAM_FIRST_ID);
+        string error = OnlineController.Instance.GetOnlineErrorMsg((int)OnlineController.Error.NETWORK_ERROR);
+        Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains(error), 10));
+
+        using (GameServer server = (GameServer)GameServerApp.Start())
+        {
+            GameHost.Click("btnConfirm");
+            Assert.True(EngineHost.RunUntil(() => server.RequestCount == 1 && GameHost.Screen().Contains("1/1"), 10));
+            Assert.DoesNotContain(error, GameHost.Screen());
+        }
+    }
+
+    [Fact]
+    public void ABlackUserLosesTheOnlineEntriesAndStopsSending()
+    {
+        string name = GameSettings.HeroName;
+        using (GameServer server = StartServerAndGame("{\"blackUsers\":[\"" + name + "\"]}"))
+        {
+            Assert.True(EngineHost.RunUntil(() => OnlineSettings.IsBlackUser(), 10));
+            int sent = server.RequestCount;
+            GameSettings.AddCountCoin(7);
+            OnlineController.Instance.UpdateAll();
+            GameHost.Wait(1);
+            Assert.Equal(sent, server.RequestCount);
+
+            Application.LoadLevel("MainScene");
+            GameHost.Wait(0.5f);
+            Assert.Null(EngineHost.FindActive("btnOnline"));
+            Assert.Null(EngineHost.FindActive("btnAwardRank"));
+        }
+    }
+}
