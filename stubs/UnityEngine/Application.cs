@@ -1,14 +1,47 @@
+// Stands in for UnityEngine.Application: scene loading through EngineHost, Quit (the host stops), OpenURL (logged), locale.
 using System;
-using System.Collections;
 
 namespace UnityEngine
 {
     public class Application
     {
-        public static string loadedLevelName { get { throw new System.NotImplementedException(); } }
-        public static void LoadLevel(string name) { throw new System.NotImplementedException(); }
-        public static AsyncOperation LoadLevelAsync(string levelName) { throw new System.NotImplementedException(); }
-        public static void Quit() { throw new System.NotImplementedException(); }
-        public static void OpenURL(string url) { throw new System.NotImplementedException(); }
+        public static string loadedLevelName { get { return EngineHost.loadedLevel; } }
+
+        // Applied at the end of the current frame (at once between frames).
+        public static void LoadLevel(string name)
+        {
+            EngineHost.LoadLevel(name);
+        }
+
+        public static AsyncOperation LoadLevelAsync(string levelName)
+        {
+            return EngineHost.LoadLevelAsync(levelName);
+        }
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+            PlayerPrefs.SaveIfDirty();
+            EngineHost.QuitRequested = true;
+        }
+
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL: " + url);
+        }
+
+        // From the environment's locale (LC_ALL, then LANG): zh* is simplified Chinese, anything else English.
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                string locale = Environment.GetEnvironmentVariable("LC_ALL");
+                if (string.IsNullOrEmpty(locale))
+                    locale = Environment.GetEnvironmentVariable("LANG");
+                if (locale != null && locale.StartsWith("zh", StringComparison.OrdinalIgnoreCase))
+                    return SystemLanguage.ChineseSimplified;
+                return SystemLanguage.English;
+            }
+        }
     }
 }

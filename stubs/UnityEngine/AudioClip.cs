@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.AudioClip: a blank placeholder (no sound).
 namespace UnityEngine
 {
     public class AudioClip : Object

@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.AudioListener: plain state.
 namespace UnityEngine
 {
     public class AudioListener : Behaviour

@@ -1,13 +1,22 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.AudioSource: plain state, no sound.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
-        public bool playOnAwake { set { throw new System.NotImplementedException(); } }
-        public bool isPlaying { get { throw new System.NotImplementedException(); } }
-        public void Play() { throw new System.NotImplementedException(); }
-        public void Stop() { throw new System.NotImplementedException(); }
+        private bool playing;
+
+        public AudioClip clip;
+        public bool playOnAwake { get; set; }
+        public bool isPlaying { get { return playing; } }
+
+        public void Play()
+        {
+            playing = true;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+        }
     }
 }

@@ -1,10 +1,10 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Behaviour: a component that can be enabled or disabled.
 namespace UnityEngine
 {
     public class Behaviour : Component
     {
-        public bool enabled { set { throw new System.NotImplementedException(); } }
+        private bool isEnabled = true;
+
+        public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
     }
 }

@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Camera: plain state, nothing is drawn.
 namespace UnityEngine
 {
     public class Camera : Behaviour

@@ -1,10 +1,10 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Collider: plain state (NGUI buttons take clicks through it in Unity).
 namespace UnityEngine
 {
     public class Collider : Component
     {
-        public bool enabled { set { throw new System.NotImplementedException(); } }
+        private bool isEnabled = true;
+
+        public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
     }
 }

@@ -1,14 +1,32 @@
+// Stands in for UnityEngine.Component: a part of a GameObject.
 using System;
-using System.Collections;
 
 namespace UnityEngine
 {
     public class Component : Object
     {
-        public GameObject gameObject { get { throw new System.NotImplementedException(); } }
-        public Transform transform { get { throw new System.NotImplementedException(); } }
-        public Collider collider { get { throw new System.NotImplementedException(); } }
-        public T GetComponent<T>() where T : Component { throw new System.NotImplementedException(); }
-        public T GetComponentInChildren<T>() where T : Component { throw new System.NotImplementedException(); }
+        internal GameObject owner;
+
+        public GameObject gameObject { get { return owner; } }
+        public Transform transform { get { return owner.transform; } }
+        public Collider collider { get { return owner.GetComponent<Collider>(); } }
+        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+
+        public override string name { get { return owner.name; } set { owner.name = value; } }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return owner.GetComponent<T>();
+        }
+
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            return owner.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            return owner.GetComponentsInChildren<T>();
+        }
     }
 }

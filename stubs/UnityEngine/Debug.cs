@@ -1,10 +1,13 @@
+// Stands in for UnityEngine.Debug: the log goes to standard output.
 using System;
-using System.Collections;
 
 namespace UnityEngine
 {
     public class Debug
     {
-        public static void Log(object message) { throw new System.NotImplementedException(); }
+        public static void Log(object message)
+        {
+            Console.WriteLine(message);
+        }
     }
 }

@@ -1,5 +1,5 @@
+// Stands in for UnityEngine.HideInInspector: an attribute with no effect here.
 using System;
-using System.Collections;
 
 namespace UnityEngine
 {

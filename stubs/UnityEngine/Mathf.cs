@@ -1,10 +1,23 @@
+// Stands in for UnityEngine.Mathf.
 using System;
-using System.Collections;
 
 namespace UnityEngine
 {
     public static class Mathf
     {
-        public static float Abs(float f) { throw new System.NotImplementedException(); }
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
+        public static float Clamp01(float value)
+        {
+            return value < 0 ? 0 : value > 1 ? 1 : value;
+        }
+
+        public static float Lerp(float a, float b, float t)
+        {
+            return a + (b - a) * Clamp01(t);
+        }
     }
 }

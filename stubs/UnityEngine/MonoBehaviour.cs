@@ -1,3 +1,4 @@
+// Stands in for UnityEngine.MonoBehaviour: scripts; lifecycle, Invoke and coroutines run by EngineHost on game time.
 using System;
 using System.Collections;
 
@@ -5,9 +6,42 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine) { throw new System.NotImplementedException(); }
-        public void Invoke(string methodName, float time) { throw new System.NotImplementedException(); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { throw new System.NotImplementedException(); }
-        public void CancelInvoke(string methodName) { throw new System.NotImplementedException(); }
+        internal bool awoken;
+        internal bool started;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return EngineHost.StartCoroutine(this, routine);
+        }
+
+        public void StopAllCoroutines()
+        {
+            EngineHost.StopCoroutines(this);
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            EngineHost.AddInvoke(this, methodName, time, -1f);
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            EngineHost.AddInvoke(this, methodName, time, repeatRate);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.CancelInvoke(this, methodName);
+        }
+
+        public void CancelInvoke()
+        {
+            EngineHost.CancelInvoke(this, null);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return EngineHost.IsInvoking(this, methodName);
+        }
     }
 }

@@ -1,11 +1,19 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Resources: loads text assets and prefab layouts from EngineHost.ResourcesRoot.
 namespace UnityEngine
 {
     public static class Resources
     {
-        public static Object Load(string path) { throw new System.NotImplementedException(); }
-        public static AsyncOperation UnloadUnusedAssets() { throw new System.NotImplementedException(); }
+        // path.txt gives a TextAsset, path.prefab a prefab asset (not in the scene); null when neither exists.
+        public static Object Load(string path)
+        {
+            return PrefabLayout.Load(path);
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.isDone = true;
+            return op;
+        }
     }
 }

@@ -1,10 +1,9 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Screen: a 1920x1080 screen.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static int height { get { throw new System.NotImplementedException(); } }
+        public static int width { get { return 1920; } }
+        public static int height { get { return 1080; } }
     }
 }

@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Touch: a plain value.
 namespace UnityEngine
 {
     public struct Touch
     {
-        public Vector2 position { get { throw new System.NotImplementedException(); } }
-        public TouchPhase phase { get { throw new System.NotImplementedException(); } }
+        public Vector2 position { get; set; }
+        public TouchPhase phase { get; set; }
     }
 }

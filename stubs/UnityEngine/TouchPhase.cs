@@ -1,11 +1,12 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.TouchPhase.
 namespace UnityEngine
 {
     public enum TouchPhase
     {
         Began,
+        Moved,
+        Stationary,
         Ended,
+        Canceled,
     }
 }

@@ -1,13 +1,42 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Vector2: a plain value.
 namespace UnityEngine
 {
     public struct Vector2
     {
         public float x;
         public float y;
-        public static bool operator ==(Vector2 lhs, Vector2 rhs) { throw new System.NotImplementedException(); }
-        public static bool operator !=(Vector2 lhs, Vector2 rhs) { throw new System.NotImplementedException(); }
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public static Vector2 zero { get { return new Vector2(0, 0); } }
+
+        public static bool operator ==(Vector2 lhs, Vector2 rhs)
+        {
+            return lhs.x == rhs.x && lhs.y == rhs.y;
+        }
+
+        public static bool operator !=(Vector2 lhs, Vector2 rhs)
+        {
+            return !(lhs == rhs);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Vector2 && this == (Vector2)other;
+        }
+
+        public override int GetHashCode()
+        {
+            return x.GetHashCode() ^ (y.GetHashCode() << 2);
+        }
+
+        public override string ToString()
+        {
+            return "(" + x + ", " + y + ")";
+        }
     }
 }

@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.Vector3: a plain value.
 namespace UnityEngine
 {
     public struct Vector3
@@ -8,12 +6,61 @@ namespace UnityEngine
         public float x;
         public float y;
         public float z;
-        public Vector3(float x, float y, float z) { throw new System.NotImplementedException(); }
-        public static Vector3 zero { get { throw new System.NotImplementedException(); } }
-        public static Vector3 one { get { throw new System.NotImplementedException(); } }
-        public static Vector3 Scale(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-        public static Vector3 operator +(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-        public override bool Equals(object other) { throw new System.NotImplementedException(); }
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+        public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+
+        public static Vector3 Scale(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+        }
+
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+        {
+            t = Mathf.Clamp01(t);
+            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+        }
+
+        public static Vector3 operator +(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        }
+
+        public static Vector3 operator -(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        }
+
+        public static bool operator ==(Vector3 a, Vector3 b)
+        {
+            return a.x == b.x && a.y == b.y && a.z == b.z;
+        }
+
+        public static bool operator !=(Vector3 a, Vector3 b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Vector3 && this == (Vector3)other;
+        }
+
+        public override int GetHashCode()
+        {
+            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
+        }
+
+        public override string ToString()
+        {
+            return "(" + x + ", " + y + ", " + z + ")";
+        }
     }
 }

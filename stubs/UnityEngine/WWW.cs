@@ -1,16 +1,68 @@
+// Stands in for UnityEngine.WWW: real HTTP through HttpClient (GET, POST of bytes, multipart form); a coroutine may wait on it.
 using System;
-using System.Collections;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class WWW
     {
-        public WWW(string url) { throw new System.NotImplementedException(); }
-        public WWW(string url, WWWForm form) { throw new System.NotImplementedException(); }
-        public WWW(string url, byte[] postData) { throw new System.NotImplementedException(); }
-        public bool isDone { get { throw new System.NotImplementedException(); } }
-        public string error { get { throw new System.NotImplementedException(); } }
-        public int size { get { throw new System.NotImplementedException(); } }
-        public byte[] bytes { get { throw new System.NotImplementedException(); } }
+        private static readonly HttpClient client = new HttpClient();
+
+        internal readonly Task task;
+        private byte[] body;
+        private string failure;
+
+        public WWW(string url)
+        {
+            task = Send(new HttpRequestMessage(HttpMethod.Get, url));
+        }
+
+        public WWW(string url, WWWForm form)
+        {
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
+            request.Content = form.ToContent();
+            task = Send(request);
+        }
+
+        public WWW(string url, byte[] postData)
+        {
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
+            request.Content = new ByteArrayContent(postData);
+            request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
+            task = Send(request);
+        }
+
+        private Task Send(HttpRequestMessage request)
+        {
+            EngineHost.pendingRequests.Add(this);
+            return Fetch(request);
+        }
+
+        private async Task Fetch(HttpRequestMessage request)
+        {
+            try
+            {
+                using (HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false))
+                {
+                    byte[] content = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+                    if (response.IsSuccessStatusCode)
+                        body = content;
+                    else
+                        failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+                }
+            }
+            catch (Exception e)
+            {
+                failure = e.Message;
+            }
+        }
+
+        public bool isDone { get { return task.IsCompleted; } }
+        public string error { get { return isDone ? failure : null; } }
+        public byte[] bytes { get { return isDone && body != null ? body : new byte[0]; } }
+        public int size { get { return bytes.Length; } }
+        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
     }
 }

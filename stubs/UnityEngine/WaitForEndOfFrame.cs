@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.WaitForEndOfFrame: a coroutine resumes at the end of the frame.
 namespace UnityEngine
 {
     public sealed class WaitForEndOfFrame : YieldInstruction

@@ -1,10 +1,13 @@
-using System;
-using System.Collections;
-
+// Stands in for UnityEngine.WaitForSeconds: a coroutine waits this many seconds of game time.
 namespace UnityEngine
 {
     public sealed class WaitForSeconds : YieldInstruction
     {
-        public WaitForSeconds(float seconds) { throw new System.NotImplementedException(); }
+        internal readonly float seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
     }
 }
