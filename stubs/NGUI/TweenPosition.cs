@@ -1,10 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's TweenPosition: moves the local position.
 using UnityEngine;
 
 public class TweenPosition : UITweener
 {
     public Vector3 from;
     public Vector3 to;
+
+    protected override void Sample(float value)
+    {
+        transform.localPosition = Vector3.Lerp(from, to, value);
+    }
 }

@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UIAnchor: holds its pixel offset.
 using UnityEngine;
 
 public class UIAnchor : MonoBehaviour

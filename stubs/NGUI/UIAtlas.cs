@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UIAtlas: a sprite atlas (no art).
 using UnityEngine;
 
 public class UIAtlas : MonoBehaviour

@@ -1,6 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UIDraggablePanel: a scroll view; only its enabled state is kept.
 using UnityEngine;
 
 public class UIDraggablePanel : MonoBehaviour

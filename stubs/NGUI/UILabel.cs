@@ -1,10 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UILabel: holds its text and font size.
 using UnityEngine;
 
 public class UILabel : UIWidget
 {
-    public string text { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
-    public int fontSize { set { throw new System.NotImplementedException(); } }
+    private string labelText = string.Empty;
+    private int labelFontSize = 20;
+
+    public string text { get { return labelText; } set { labelText = value; } }
+    public int fontSize { get { return labelFontSize; } set { labelFontSize = value; } }
 }

@@ -1,9 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UIPanel: holds its depth.
 using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-    public int depth { set { throw new System.NotImplementedException(); } }
+    private int panelDepth;
+
+    public int depth { get { return panelDepth; } set { panelDepth = value; } }
 }

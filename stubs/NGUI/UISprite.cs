@@ -1,9 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stands in for NGUI's UISprite: holds the name of its sprite (no art).
 using UnityEngine;
 
 public class UISprite : UIWidget
 {
-    public string spriteName { set { throw new System.NotImplementedException(); } }
+    private string sprite = string.Empty;
+
+    public string spriteName { get { return sprite; } set { sprite = value; } }
 }
