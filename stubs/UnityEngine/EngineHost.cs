@@ -331,7 +331,14 @@ namespace UnityEngine
 
         internal static void LogException(string where, Exception e)
         {
-            Console.Error.WriteLine("Exception in " + where + ": " + e);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (string line in e.ToString().Split('\n'))
+            {
+                if (line.Contains("System.Reflection.") || line.Contains("InvokeStub_"))
+                    continue;
+                sb.Append(line.TrimEnd()).Append('\n');
+            }
+            Console.Error.Write("Exception in " + where + ": " + sb);
         }
 
         // ---- Invoke ----
