@@ -32,13 +32,16 @@ public static class GameHost
         return scenes.TryGetValue(name, out layouts) ? layouts : null;
     }
 
-    // Fires the onClick of the active object so named (or whose path ends so), then runs one frame.
+    // Fires the onClick of the active object so named (or whose path ends so) within one frame.
     public static void Click(string name)
     {
         UIEventListener listener = null;
         foreach (GameObject go in ActiveObjects())
         {
             if (go.name != name && !PathOf(go).EndsWith("/" + name) && PathOf(go) != name)
+                continue;
+            Collider collider = go.GetComponent<Collider>();
+            if (collider != null && !collider.enabled)
                 continue;
             UIEventListener l = go.GetComponent<UIEventListener>();
             if (l != null && l.onClick != null)
@@ -49,8 +52,8 @@ public static class GameHost
         }
         if (listener == null)
             throw new ArgumentException("No active clickable object '" + name + "'");
-        listener.onClick(listener.gameObject);
-        EngineHost.Step();
+        UIEventListener clicked = listener;
+        EngineHost.Step(delegate { clicked.onClick(clicked.gameObject); });
     }
 
     public static void Wait(float seconds)

@@ -104,6 +104,12 @@ namespace UnityEngine
         // One frame of 1/30 s: Start, Update, Invoke, coroutines, then the end of the frame.
         public static void Step()
         {
+            Step(null);
+        }
+
+        // One frame in which input (a click) is delivered before the scripts' Update, as Unity does.
+        public static void Step(Action input)
+        {
             WaitForRequests();
             inFrame = true;
             try
@@ -118,6 +124,8 @@ namespace UnityEngine
                         CallMessage(b, "Start", null);
                     }
                 }
+                if (input != null)
+                    input();
                 foreach (MonoBehaviour b in live)
                 {
                     if (b.started && IsLive(b) && b.enabled)

@@ -104,7 +104,7 @@ namespace UnityEngine
 
         private bool Collect<T>(List<T> found, bool includeInactive, bool firstOnly) where T : Component
         {
-            if (!includeInactive && !activeInHierarchy && !isAsset)
+            if (!includeInactive && !active)
                 return false;
             foreach (Component c in components)
             {
