@@ -1,6 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class LabelButtonWidget : AbstractWidget
@@ -8,7 +5,19 @@ public class LabelButtonWidget : AbstractWidget
     public UISprite imgBG;
     public UISprite imgFG;
     public UILabel label;
-    public void SetFGImg(string spriteName) { throw new System.NotImplementedException(); }
-    public void SetLabel(string text) { throw new System.NotImplementedException(); }
-    public void SetLabel(int stringId) { throw new System.NotImplementedException(); }
+
+    public void SetFGImg(string spriteName)
+    {
+        imgFG.spriteName = spriteName;
+    }
+
+    public void SetLabel(string text)
+    {
+        label.text = text;
+    }
+
+    public void SetLabel(int stringId)
+    {
+        label.text = i18n.GetString(stringId);
+    }
 }

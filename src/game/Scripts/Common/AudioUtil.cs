@@ -1,10 +1,33 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AudioUtil
 {
-    public static void PlaySoundEffect(AudioClip clip) { throw new System.NotImplementedException(); }
-    public static void PlayBackgroundMusic() { throw new System.NotImplementedException(); }
+    public static void PlaySoundEffect(AudioClip clip)
+    {
+        if (GameSettings.SoundSwitch == 1)
+        {
+            NGUITools.PlaySound(clip, NGUITools.soundVolume);
+        }
+    }
+
+    // the music of the object tagged SoundBackground follows the music switch
+    public static void PlayBackgroundMusic()
+    {
+        GameObject sound = GameObject.FindGameObjectWithTag("SoundBackground");
+        if (!sound)
+        {
+            return;
+        }
+        if (GameSettings.MusicSwitch == 1)
+        {
+            if (!sound.audio.isPlaying)
+            {
+                sound.audio.Play();
+            }
+        }
+        else if (sound.audio.isPlaying)
+        {
+            sound.audio.Stop();
+        }
+    }
 }

@@ -1,9 +1,5 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
 public class LANGUAGE_TYPE
 {
-    public const int CHINESE_SIMPLIFIED = 0;
+    public const int ENGLISH = 0;
+    public const int CHINESE_SIMPLIFIED = 1;
 }

@@ -1,12 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
 public class LanguageManager
 {
     public enum Language
     {
-        CHINESE,
+        ENGLISH = LANGUAGE_TYPE.ENGLISH,
+        CHINESE = LANGUAGE_TYPE.CHINESE_SIMPLIFIED,
     }
 }

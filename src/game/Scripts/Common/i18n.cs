@@ -1,10 +1,59 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class i18n
 {
-    public static int CurrentLanguage { get { throw new System.NotImplementedException(); } }
-    public static string GetString(int id) { throw new System.NotImplementedException(); }
+    private static Dictionary<int, Dictionary<int, string>> tables = new Dictionary<int, Dictionary<int, string>>();
+
+    // follows the system language: simplified Chinese or English
+    public static int CurrentLanguage
+    {
+        get
+        {
+            if (Application.systemLanguage == SystemLanguage.ChineseSimplified)
+            {
+                return LANGUAGE_TYPE.CHINESE_SIMPLIFIED;
+            }
+            return LANGUAGE_TYPE.ENGLISH;
+        }
+    }
+
+    public static string GetString(int id)
+    {
+        Dictionary<int, string> table = GetTable(CurrentLanguage);
+        string text;
+        if (table.TryGetValue(id, out text))
+        {
+            return text;
+        }
+        Debug.Log("i18n: no string " + id);
+        return string.Empty;
+    }
+
+    private static Dictionary<int, string> GetTable(int language)
+    {
+        Dictionary<int, string> table;
+        if (tables.TryGetValue(language, out table))
+        {
+            return table;
+        }
+        table = new Dictionary<int, string>();
+        string path = language == LANGUAGE_TYPE.CHINESE_SIMPLIFIED ? "Strings/zh" : "Strings/en";
+        TextAsset asset = Resources.Load(path) as TextAsset;
+        foreach (string line in asset.text.Split('\n'))
+        {
+            int tab = line.IndexOf('\t');
+            if (tab <= 0)
+            {
+                continue;
+            }
+            int id;
+            if (int.TryParse(line.Substring(0, tab), out id))
+            {
+                table[id] = line.Substring(tab + 1).TrimEnd('\r').Replace("\\n", "\n");
+            }
+        }
+        tables[language] = table;
+        return table;
+    }
 }
