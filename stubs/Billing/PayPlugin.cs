@@ -1,9 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for the billing SDK's pay plugin (PayPlugin): a payment through it answers unpaid like Payment.Pay.
 using UnityEngine;
 
 public class PayPlugin
 {
-    public virtual void Pay(int buyId) { throw new System.NotImplementedException(); }
+    public virtual void Pay(int buyId)
+    {
+        Payment.Pay(buyId, OnPayResult);
+    }
+
+    private void OnPayResult(bool isPaySuccess, int payCode)
+    {
+        Debug.Log("PayPlugin: " + isPaySuccess + " " + payCode);
+    }
 }

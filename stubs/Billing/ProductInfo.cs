@@ -1,10 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for the billing SDK's store product (ProductInfo): its price as the store words it.
 public class ProductInfo
 {
-    public string PriceWord { get { throw new System.NotImplementedException(); } }
-    public double PriceAmount { get { throw new System.NotImplementedException(); } }
+    private string mPriceWord;
+    private double mPriceAmount;
+
+    public ProductInfo(string priceWord, double priceAmount)
+    {
+        mPriceWord = priceWord;
+        mPriceAmount = priceAmount;
+    }
+
+    public string PriceWord { get { return mPriceWord; } }
+    public double PriceAmount { get { return mPriceAmount; } }
 }

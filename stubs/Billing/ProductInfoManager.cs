@@ -1,10 +1,20 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for the billing SDK's store catalogue (ProductInfoManager): the store is never reached, so no product is listed and the game shows its own prices.
 public class ProductInfoManager
 {
-    public static ProductInfoManager GetInstance() { throw new System.NotImplementedException(); }
-    public ProductInfo GetProduct(string productCode) { throw new System.NotImplementedException(); }
+    private static ProductInfoManager instance;
+
+    public static ProductInfoManager GetInstance()
+    {
+        if (instance == null)
+        {
+            instance = new ProductInfoManager();
+        }
+        return instance;
+    }
+
+    // null: the store has not listed the product
+    public ProductInfo GetProduct(string productCode)
+    {
+        return null;
+    }
 }

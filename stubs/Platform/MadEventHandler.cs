@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for the ads SDK's callback interface (MadEventHandler): told when a video has rewarded and closed.
 public interface MadEventHandler
 {
     void OnAdClosed(string page);

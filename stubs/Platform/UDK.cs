@@ -1,10 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for the publisher SDK (UDK): exit quits, the game's URL is a setting.
 using UnityEngine;
 
 public class UDK
 {
-    public static void exit() { throw new System.NotImplementedException(); }
-    public static string GetGameUrl() { throw new System.NotImplementedException(); }
+    public static void exit()
+    {
+        Application.Quit();
+    }
+
+    public static string GetGameUrl()
+    {
+        return PlatformUtil.GetSetting("GAME_URL", "market://details?id=com.peldebex.nortavia");
+    }
 }
