@@ -21,10 +21,11 @@ public class Payment
 
     public delegate void PayResultDelegate(bool isPaySuccess, int payCode);
 
-    public static int current3rdPayID;
+    // the third-party pay way of this device: the setting D2_PAY_3RD_ID
+    public static int current3rdPayID = int.Parse(PlatformUtil.GetSetting("PAY_3RD_ID", PAY_WAY_3RD.ToString()));
 
     private static bool paidForTest = false;
-    private static int activePayWay = 0;
+    private static int activePayWay = -1;
 
     // tests only
     public static void SetPaidForTest(bool paid)
@@ -47,7 +48,7 @@ public class Payment
     {
         get
         {
-            if (activePayWay != 0)
+            if (activePayWay >= 0)
             {
                 return activePayWay;
             }
