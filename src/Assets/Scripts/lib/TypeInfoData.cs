@@ -1,6 +1,6 @@
 public class TypeInfo {
 	public TypeInfo (int index, int id, int nameResId) {
-		this.Id = id;
+		this.Id = index;
 		this.index = index;
 		this.nameResId = nameResId;
 	}

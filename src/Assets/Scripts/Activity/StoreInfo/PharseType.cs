@@ -1,13 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 计价方式
+/// </summary>
 public class PharseType
 {
     public enum enumPharseType
     {
-        virtual_rmb_pharse,
-        coin_pharse,
+        virtual_rmb_pharse = 0,
+        coin_pharse = 1,
     }
 }

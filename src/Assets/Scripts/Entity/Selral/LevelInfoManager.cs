@@ -1,19 +1,106 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// 关卡管理: 选中关卡, 考试门票, 关卡解锁
+/// </summary>
 public class LevelInfoManager
 {
-    public static int StarCount { get { throw new System.NotImplementedException(); } }
-    public static LevelInfo GetSelectedLevelInfo() { throw new System.NotImplementedException(); }
-    public static void SetSelectedLevelInfo(int levelId) { throw new System.NotImplementedException(); }
-    public static ChapterInfo GetExamChapter() { throw new System.NotImplementedException(); }
-    public static ChapterInfo GetChapterInfoById(int chapterId) { throw new System.NotImplementedException(); }
-    public static List<LevelInfo> GetLevelInfosByChapterId(int chapterId) { throw new System.NotImplementedException(); }
-    public static EntityRecord[] GetNeedUploadRecords() { throw new System.NotImplementedException(); }
-    public static void BuyExam(int levelId) { throw new System.NotImplementedException(); }
-    public static void UseExam(int levelId) { throw new System.NotImplementedException(); }
-    public static bool IsExamBuyed(int levelId) { throw new System.NotImplementedException(); }
-    public static void UnlockNextLevel(int chapterId) { throw new System.NotImplementedException(); }
+    private const string EXAM_BUYED = "ExamBuyed";
+
+    private static int mSelectedLevelId = 0;
+
+    /// <summary>
+    /// 所有关卡获得的星星数
+    /// </summary>
+    public static int StarCount
+    {
+        get
+        {
+            int count = 0;
+            for (int i = 0; i < LevelInfoData.datas.Length; i++)
+            {
+                count += LevelInfoData.datas[i].UnlockStars;
+            }
+            return count;
+        }
+    }
+
+    public static LevelInfo GetSelectedLevelInfo()
+    {
+        if (mSelectedLevelId < 0 || mSelectedLevelId >= LevelInfoData.datas.Length)
+        {
+            return null;
+        }
+        return LevelInfoData.datas[mSelectedLevelId];
+    }
+
+    public static void SetSelectedLevelInfo(int levelId)
+    {
+        mSelectedLevelId = levelId;
+    }
+
+    public static ChapterInfo GetExamChapter()
+    {
+        return ChapterInfoData.datas[ChapterInfoData.CHAPTER_EXAM];
+    }
+
+    public static ChapterInfo GetChapterInfoById(int chapterId)
+    {
+        if (chapterId < 0 || chapterId >= ChapterInfoData.datas.Length)
+        {
+            return null;
+        }
+        return ChapterInfoData.datas[chapterId];
+    }
+
+    public static List<LevelInfo> GetLevelInfosByChapterId(int chapterId)
+    {
+        ChapterInfo chapter = GetChapterInfoById(chapterId);
+        if (chapter == null)
+        {
+            return new List<LevelInfo>();
+        }
+        return chapter.LevelInfos;
+    }
+
+    /// <summary>
+    /// 需要上传的关卡纪录, 没有则为null
+    /// </summary>
+    public static EntityRecord[] GetNeedUploadRecords()
+    {
+        List<EntityRecord> records = new List<EntityRecord>();
+        for (int i = 0; i < LevelInfoData.datas.Length; i++)
+        {
+            if (LevelInfoData.datas[i].NeedUploaded())
+            {
+                records.Add(LevelInfoData.datas[i].GetRecord());
+            }
+        }
+        return records.Count > 0 ? records.ToArray() : null;
+    }
+
+    public static void BuyExam(int levelId)
+    {
+        PlayerPrefs.SetInt(EXAM_BUYED + levelId, 1);
+    }
+
+    public static void UseExam(int levelId)
+    {
+        PlayerPrefs.SetInt(EXAM_BUYED + levelId, 0);
+    }
+
+    public static bool IsExamBuyed(int levelId)
+    {
+        return PlayerPrefs.GetInt(EXAM_BUYED + levelId, 0) == 1;
+    }
+
+    public static void UnlockNextLevel(int chapterId)
+    {
+        ChapterInfo chapter = GetChapterInfoById(chapterId);
+        if (chapter != null)
+        {
+            chapter.UnlockNextLevel();
+        }
+    }
 }

@@ -1,11 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 关卡用车限制信息
+/// </summary>
 public class LimitInfo
 {
-    public int Id { get { throw new System.NotImplementedException(); } }
-    public int GID { get { throw new System.NotImplementedException(); } }
-    public string Hint { get { throw new System.NotImplementedException(); } }
+    private int mId;
+    private int mGID;
+    private int mHintStringId;
+
+    public LimitInfo(int id, int gid, int hintStringId)
+    {
+        mId = id;
+        mGID = gid;
+        mHintStringId = hintStringId;
+    }
+
+    public int Id
+    {
+        get { return mId; }
+    }
+
+    public int GID
+    {
+        get { return mGID; }
+    }
+
+    public string Hint
+    {
+        get { return i18n.GetString(mHintStringId); }
+    }
 }

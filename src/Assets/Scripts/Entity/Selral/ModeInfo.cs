@@ -1,11 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 比赛模式信息
+/// </summary>
 public class ModeInfo
 {
-    public int Id { get { throw new System.NotImplementedException(); } }
-    public string ModeName { get { throw new System.NotImplementedException(); } }
-    public string Desc { get { throw new System.NotImplementedException(); } }
+    private int mId;
+    private int mNameStringId;
+    private int mDescStringId;
+
+    public ModeInfo(int id, int nameStringId, int descStringId)
+    {
+        mId = id;
+        mNameStringId = nameStringId;
+        mDescStringId = descStringId;
+    }
+
+    public int Id
+    {
+        get { return mId; }
+    }
+
+    public string ModeName
+    {
+        get { return i18n.GetString(mNameStringId); }
+    }
+
+    public string Desc
+    {
+        get { return i18n.GetString(mDescStringId); }
+    }
 }

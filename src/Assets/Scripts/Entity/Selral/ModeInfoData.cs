@@ -1,9 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 比赛模式数据
+/// </summary>
 public class ModeInfoData
 {
-    public static ModeInfo[] datas;
+    public const int MODE_POSITION = 0;   // 前三名过关, 名次定星
+    public const int MODE_TIME_LIMIT = 1; // 完赛过关, 用时定星
+    public const int MODE_DUEL = 2;       // 完赛且前两名过关
+    public const int _ID_MAX = 3;
+
+    public static readonly ModeInfo[] datas = new ModeInfo[]
+    {
+        new ModeInfo(MODE_POSITION,   730, 733),
+        new ModeInfo(MODE_TIME_LIMIT, 731, 734),
+        new ModeInfo(MODE_DUEL,       732, 735),
+    };
 }

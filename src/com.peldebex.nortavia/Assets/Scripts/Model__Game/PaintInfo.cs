@@ -1,11 +1,39 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 涂装信息: 每车第0个涂装免费, 其余购买"解锁全部涂装"后可用
+/// </summary>
 public class PaintInfo
 {
-    public int Id { get { throw new System.NotImplementedException(); } }
-    public int GID { get { throw new System.NotImplementedException(); } }
-    public bool IsLocked { get { throw new System.NotImplementedException(); } }
+    private int mId;
+    private int mGID;
+    private int mCarId;
+
+    public PaintInfo(int id, int gid, int carId)
+    {
+        mId = id;
+        mGID = gid;
+        mCarId = carId;
+    }
+
+    /// <summary>
+    /// 车内涂装序号
+    /// </summary>
+    public int Id
+    {
+        get { return mId; }
+    }
+
+    public int GID
+    {
+        get { return mGID; }
+    }
+
+    public int CarId
+    {
+        get { return mCarId; }
+    }
+
+    public bool IsLocked
+    {
+        get { return mId != 0 && !PaintInfoManager.IsAllPaintUnlocked(); }
+    }
 }

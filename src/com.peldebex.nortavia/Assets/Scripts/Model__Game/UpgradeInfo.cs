@@ -1,16 +1,65 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 车辆升级信息
+/// </summary>
 public class UpgradeInfo
 {
-    public int CarId { get { throw new System.NotImplementedException(); } }
-    public int Level { get { throw new System.NotImplementedException(); } }
-    public int MaxSpeed { get { throw new System.NotImplementedException(); } }
-    public int Accele { get { throw new System.NotImplementedException(); } }
-    public float RealAccele { get { throw new System.NotImplementedException(); } }
-    public BuyInfo UpgradeBuyInfo { get { throw new System.NotImplementedException(); } }
-    public ShopInfo MaxSpeedShopInfo { get { throw new System.NotImplementedException(); } }
-    public ShopInfo AcceleShopInfo { get { throw new System.NotImplementedException(); } }
+    private int mCarId;
+    private int mLevel;
+    private int mMaxSpeed;
+    private int mAccele;
+    private float mRealAccele;
+    private int mShopInfoId;
+
+    public UpgradeInfo(int carId, int level, int maxSpeed, int accele, float realAccele, int shopInfoId)
+    {
+        mCarId = carId;
+        mLevel = level;
+        mMaxSpeed = maxSpeed;
+        mAccele = accele;
+        mRealAccele = realAccele;
+        mShopInfoId = shopInfoId;
+    }
+
+    public int CarId
+    {
+        get { return mCarId; }
+    }
+
+    public int Level
+    {
+        get { return mLevel; }
+    }
+
+    public int MaxSpeed
+    {
+        get { return mMaxSpeed; }
+    }
+
+    public int Accele
+    {
+        get { return mAccele; }
+    }
+
+    public float RealAccele
+    {
+        get { return mRealAccele; }
+    }
+
+    /// <summary>
+    /// 升到此级的购买信息 (0级为null)
+    /// </summary>
+    public BuyInfo UpgradeBuyInfo
+    {
+        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId].BuyInfo; }
+    }
+
+    public ShopInfo MaxSpeedShopInfo
+    {
+        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId]; }
+    }
+
+    public ShopInfo AcceleShopInfo
+    {
+        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId]; }
+    }
 }

@@ -1,9 +1,137 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// 车辆升级数据: 每车 0..5 级 (车Id, 级, 最高时速, 加速, 实际加速, 升到此级的商品)
+/// </summary>
 public class UpgradeInfoData
 {
-    public static UpgradeInfo[][] datas;
+    public static readonly UpgradeInfo[][] datas = new UpgradeInfo[][]
+    {
+        new UpgradeInfo[] { // car 0
+            new UpgradeInfo( 0, 0, 200, 50, 5.0f, -1),
+            new UpgradeInfo( 0, 1, 206, 53, 5.3f, 53),
+            new UpgradeInfo( 0, 2, 212, 56, 5.6f, 54),
+            new UpgradeInfo( 0, 3, 218, 59, 5.9f, 55),
+            new UpgradeInfo( 0, 4, 224, 62, 6.2f, 56),
+            new UpgradeInfo( 0, 5, 230, 65, 6.5f, 57),
+        },
+        new UpgradeInfo[] { // car 1
+            new UpgradeInfo( 1, 0, 214, 53, 5.3f, -1),
+            new UpgradeInfo( 1, 1, 220, 56, 5.6f, 53),
+            new UpgradeInfo( 1, 2, 226, 59, 5.9f, 54),
+            new UpgradeInfo( 1, 3, 232, 62, 6.2f, 55),
+            new UpgradeInfo( 1, 4, 238, 65, 6.5f, 56),
+            new UpgradeInfo( 1, 5, 244, 68, 6.8f, 57),
+        },
+        new UpgradeInfo[] { // car 2
+            new UpgradeInfo( 2, 0, 228, 56, 5.6f, -1),
+            new UpgradeInfo( 2, 1, 234, 59, 5.9f, 53),
+            new UpgradeInfo( 2, 2, 240, 62, 6.2f, 54),
+            new UpgradeInfo( 2, 3, 246, 65, 6.5f, 55),
+            new UpgradeInfo( 2, 4, 252, 68, 6.8f, 56),
+            new UpgradeInfo( 2, 5, 258, 71, 7.1f, 57),
+        },
+        new UpgradeInfo[] { // car 3
+            new UpgradeInfo( 3, 0, 242, 59, 5.9f, -1),
+            new UpgradeInfo( 3, 1, 248, 62, 6.2f, 58),
+            new UpgradeInfo( 3, 2, 254, 65, 6.5f, 59),
+            new UpgradeInfo( 3, 3, 260, 68, 6.8f, 60),
+            new UpgradeInfo( 3, 4, 266, 71, 7.1f, 61),
+            new UpgradeInfo( 3, 5, 272, 74, 7.4f, 62),
+        },
+        new UpgradeInfo[] { // car 4
+            new UpgradeInfo( 4, 0, 256, 62, 6.2f, -1),
+            new UpgradeInfo( 4, 1, 262, 65, 6.5f, 58),
+            new UpgradeInfo( 4, 2, 268, 68, 6.8f, 59),
+            new UpgradeInfo( 4, 3, 274, 71, 7.1f, 60),
+            new UpgradeInfo( 4, 4, 280, 74, 7.4f, 61),
+            new UpgradeInfo( 4, 5, 286, 77, 7.7f, 62),
+        },
+        new UpgradeInfo[] { // car 5
+            new UpgradeInfo( 5, 0, 270, 65, 6.5f, -1),
+            new UpgradeInfo( 5, 1, 276, 68, 6.8f, 58),
+            new UpgradeInfo( 5, 2, 282, 71, 7.1f, 59),
+            new UpgradeInfo( 5, 3, 288, 74, 7.4f, 60),
+            new UpgradeInfo( 5, 4, 294, 77, 7.7f, 61),
+            new UpgradeInfo( 5, 5, 300, 80, 8.0f, 62),
+        },
+        new UpgradeInfo[] { // car 6
+            new UpgradeInfo( 6, 0, 284, 68, 6.8f, -1),
+            new UpgradeInfo( 6, 1, 290, 71, 7.1f, 63),
+            new UpgradeInfo( 6, 2, 296, 74, 7.4f, 64),
+            new UpgradeInfo( 6, 3, 302, 77, 7.7f, 65),
+            new UpgradeInfo( 6, 4, 308, 80, 8.0f, 66),
+            new UpgradeInfo( 6, 5, 314, 83, 8.3f, 67),
+        },
+        new UpgradeInfo[] { // car 7
+            new UpgradeInfo( 7, 0, 298, 71, 7.1f, -1),
+            new UpgradeInfo( 7, 1, 304, 74, 7.4f, 63),
+            new UpgradeInfo( 7, 2, 310, 77, 7.7f, 64),
+            new UpgradeInfo( 7, 3, 316, 80, 8.0f, 65),
+            new UpgradeInfo( 7, 4, 322, 83, 8.3f, 66),
+            new UpgradeInfo( 7, 5, 328, 86, 8.6f, 67),
+        },
+        new UpgradeInfo[] { // car 8
+            new UpgradeInfo( 8, 0, 312, 74, 7.4f, -1),
+            new UpgradeInfo( 8, 1, 318, 77, 7.7f, 63),
+            new UpgradeInfo( 8, 2, 324, 80, 8.0f, 64),
+            new UpgradeInfo( 8, 3, 330, 83, 8.3f, 65),
+            new UpgradeInfo( 8, 4, 336, 86, 8.6f, 66),
+            new UpgradeInfo( 8, 5, 342, 89, 8.9f, 67),
+        },
+        new UpgradeInfo[] { // car 9
+            new UpgradeInfo( 9, 0, 326, 77, 7.7f, -1),
+            new UpgradeInfo( 9, 1, 332, 80, 8.0f, 63),
+            new UpgradeInfo( 9, 2, 338, 83, 8.3f, 64),
+            new UpgradeInfo( 9, 3, 344, 86, 8.6f, 65),
+            new UpgradeInfo( 9, 4, 350, 89, 8.9f, 66),
+            new UpgradeInfo( 9, 5, 356, 92, 9.2f, 67),
+        },
+        new UpgradeInfo[] { // car 10
+            new UpgradeInfo(10, 0, 340, 80, 8.0f, -1),
+            new UpgradeInfo(10, 1, 346, 83, 8.3f, 63),
+            new UpgradeInfo(10, 2, 352, 86, 8.6f, 64),
+            new UpgradeInfo(10, 3, 358, 89, 8.9f, 65),
+            new UpgradeInfo(10, 4, 364, 92, 9.2f, 66),
+            new UpgradeInfo(10, 5, 370, 95, 9.5f, 67),
+        },
+        new UpgradeInfo[] { // car 11
+            new UpgradeInfo(11, 0, 354, 83, 8.3f, -1),
+            new UpgradeInfo(11, 1, 360, 86, 8.6f, 68),
+            new UpgradeInfo(11, 2, 366, 89, 8.9f, 69),
+            new UpgradeInfo(11, 3, 372, 92, 9.2f, 70),
+            new UpgradeInfo(11, 4, 378, 95, 9.5f, 71),
+            new UpgradeInfo(11, 5, 384, 98, 9.8f, 72),
+        },
+        new UpgradeInfo[] { // car 12
+            new UpgradeInfo(12, 0, 368, 86, 8.6f, -1),
+            new UpgradeInfo(12, 1, 374, 89, 8.9f, 68),
+            new UpgradeInfo(12, 2, 380, 92, 9.2f, 69),
+            new UpgradeInfo(12, 3, 386, 95, 9.5f, 70),
+            new UpgradeInfo(12, 4, 392, 98, 9.8f, 71),
+            new UpgradeInfo(12, 5, 398, 101, 10.1f, 72),
+        },
+        new UpgradeInfo[] { // car 13
+            new UpgradeInfo(13, 0, 382, 89, 8.9f, -1),
+            new UpgradeInfo(13, 1, 388, 92, 9.2f, 68),
+            new UpgradeInfo(13, 2, 394, 95, 9.5f, 69),
+            new UpgradeInfo(13, 3, 400, 98, 9.8f, 70),
+            new UpgradeInfo(13, 4, 406, 101, 10.1f, 71),
+            new UpgradeInfo(13, 5, 412, 104, 10.4f, 72),
+        },
+        new UpgradeInfo[] { // car 14
+            new UpgradeInfo(14, 0, 396, 92, 9.2f, -1),
+            new UpgradeInfo(14, 1, 402, 95, 9.5f, 68),
+            new UpgradeInfo(14, 2, 408, 98, 9.8f, 69),
+            new UpgradeInfo(14, 3, 414, 101, 10.1f, 70),
+            new UpgradeInfo(14, 4, 420, 104, 10.4f, 71),
+            new UpgradeInfo(14, 5, 426, 107, 10.7f, 72),
+        },
+        new UpgradeInfo[] { // car 15
+            new UpgradeInfo(15, 0, 410, 95, 9.5f, -1),
+            new UpgradeInfo(15, 1, 416, 98, 9.8f, 68),
+            new UpgradeInfo(15, 2, 422, 101, 10.1f, 69),
+            new UpgradeInfo(15, 3, 428, 104, 10.4f, 70),
+            new UpgradeInfo(15, 4, 434, 107, 10.7f, 71),
+            new UpgradeInfo(15, 5, 440, 110, 11.0f, 72),
+        },
+    };
 }
