@@ -10,6 +10,7 @@ public class ShopInfoData
     public const int SHOP_PAINT_ALL = 52;
     public const int SHOP_UPGRADE = 53;
     public const int SHOP_GIFT_FIRST = 73;
+    public const int SHOP_GIFT_CHAPTER = 74;
     public const int SHOP_GIFT_BIG = 75;
     public const int SHOP_TICKET = 76;
     public const int _ID_MAX = 85;
@@ -91,7 +92,7 @@ public class ShopInfoData
         new ShopInfo(71, 40072, 711, "SHOP_ITEM", "ALL", 1, 1,  40000,  null, 5,      4, null, null, null, null, 711, "PIC_NA", 712, 712),
         new ShopInfo(72, 40073, 711, "SHOP_ITEM", "ALL", 1, 1,  50000,  null, 5,      5, null, null, null, null, 711, "PIC_NA", 712, 712),
         new ShopInfo(73, 40074, 713, "SHOP_GIFT", "ALL", 0, 0,    100,  null, 1,  30000,    3,   10, null, null, 713, "PIC_NA", 714, 714), // 新手礼包
-        new ShopInfo(74, 40075, 700, "SHOP_COIN", "ALL", 1, 0,   6000,    6f, 1, 900000, null, null, null, null, 700, "PIC_NA", 702, 702),
+        new ShopInfo(74, 40075, 719, "SHOP_GIFT", "ALL", 0, 0,    600,  null, 1,  60000,    3,   20, null, null, 719, "PIC_NA", 704, 704), // 章节礼包 (Payment.PayPoints.UNLOCK_NEXT_CHAPTER)
         new ShopInfo(75, 40076, 715, "SHOP_GIFT", "ALL", 0, 0,   2900,  null, 1, 200000,    3,   50,    2,   11, 715, "PIC_NA", 716, 716), // 超值大礼包
         new ShopInfo(76, 40077, 717, "SHOP_ITEM", "ALL", 1, 1,   2000,  null, 7,     54, null, null, null, null, 717, "PIC_NA", 718, 718), // 考试门票 L-1
         new ShopInfo(77, 40078, 717, "SHOP_ITEM", "ALL", 1, 1,   4000,  null, 7,     55, null, null, null, null, 717, "PIC_NA", 718, 718),
