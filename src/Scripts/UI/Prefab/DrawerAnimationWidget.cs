@@ -1,11 +1,20 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// 抽屉：在移出与移入的偏移之间移动面板的 UIAnchor
+/// </summary>
 public class DrawerAnimationWidget : MonoBehaviour
 {
     public Vector2 positionOffSetIn;
-    public void In() { throw new System.NotImplementedException(); }
-    public void Out() { throw new System.NotImplementedException(); }
+    public Vector2 positionOffSetOut;
+
+    public void In()
+    {
+        GetComponent<UIAnchor>().pixelOffset = positionOffSetIn;
+    }
+
+    public void Out()
+    {
+        GetComponent<UIAnchor>().pixelOffset = positionOffSetOut;
+    }
 }

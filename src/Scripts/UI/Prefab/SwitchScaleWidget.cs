@@ -1,9 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class SwitchScaleWidget
+/// <summary>
+/// 缩放出入的控件
+/// </summary>
+public class SwitchScaleWidget : MonoBehaviour
 {
-    public void Out() { throw new System.NotImplementedException(); }
+    public void Out()
+    {
+        transform.localScale = Vector3.zero;
+    }
 }

@@ -1,10 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
-public class BigGiftDialogController
+/// <summary>
+/// 超值大礼包对话框（同礼包对话框，另一种布局）
+/// </summary>
+public class BigGiftDialogController : GiftDialogController
 {
-    public void SetOnGiftGotHandler(UIEventListener.VoidDelegate handler) { throw new System.NotImplementedException(); }
-    public void Remove() { throw new System.NotImplementedException(); }
 }
