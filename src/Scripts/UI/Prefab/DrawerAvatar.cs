@@ -24,7 +24,7 @@ public class DrawerAvatar : MonoBehaviour
             btnAvatars[i].SetDelegate(SelectAvatar);
         }
         ShowSelected(GameSettings.AvatarIndex);
-        btnSave.SetLabel(922);
+        btnSave.SetLabel(921);
         btnSave.SetDelegate(Save);
     }
 
