@@ -1,10 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class CarShow
+// The stage camera of the shown car: the middle view (garage) or the large view (paint).
+public class CarShow : MonoBehaviour
 {
-    public void ShowMaxView() { throw new System.NotImplementedException(); }
-    public void ShowMiddleView() { throw new System.NotImplementedException(); }
+    public bool isMaxView;
+
+    public void ShowMaxView()
+    {
+        isMaxView = true;
+    }
+
+    public void ShowMiddleView()
+    {
+        isMaxView = false;
+    }
 }

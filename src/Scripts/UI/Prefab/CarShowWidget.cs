@@ -1,12 +1,27 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class CarShowWidget
+// The car stage of the common scene: shows the current car's model in carView with its paint.
+public class CarShowWidget : MonoBehaviour
 {
     public GameObject carView;
     public CarShow carShow;
-    public void ShowCar(CarInfo info) { throw new System.NotImplementedException(); }
-    public void UpdateCarPaint(PaintInfo info) { throw new System.NotImplementedException(); }
+
+    private GameObject car;
+
+    public void ShowCar(CarInfo info)
+    {
+        if (car != null)
+        {
+            Destroy(car);
+        }
+        car = CarFacotry.CreateViewCar(info.Alias, Vector3.zero, Quaternion.identity);
+        car.transform.parent = carView.transform;
+        car.transform.localPosition = Vector3.zero;
+        UpdateCarPaint(info.GetCurrentSelectedPaint());
+    }
+
+    public void UpdateCarPaint(PaintInfo info)
+    {
+        MaterialFactory.SetupForView(car, info);
+    }
 }

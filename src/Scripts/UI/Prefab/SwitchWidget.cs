@@ -1,11 +1,30 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
+// Moves its object between the position it starts at (PosIn) and the positions it is given.
 public class SwitchWidget : MonoBehaviour
 {
-    public Vector3 Pos { set { throw new System.NotImplementedException(); } }
-    public Vector3 PosIn { get { throw new System.NotImplementedException(); } }
-    public Vector3 PosOffset { get { throw new System.NotImplementedException(); } }
+    // how far the object moves out (read by the views that move others with it)
+    public Vector3 posOffset;
+
+    private Vector3 posIn;
+
+    private void Awake()
+    {
+        posIn = transform.localPosition;
+    }
+
+    public Vector3 Pos
+    {
+        set { transform.localPosition = value; }
+    }
+
+    public Vector3 PosIn
+    {
+        get { return posIn; }
+    }
+
+    public Vector3 PosOffset
+    {
+        get { return posOffset; }
+    }
 }

@@ -1,11 +1,32 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class SwitcherAnimationWidget
+// A two-state switch: imgOn shows when it is on, imgOff when it is off.
+public class SwitcherAnimationWidget : MonoBehaviour
 {
-    public void Init(bool isOn) { throw new System.NotImplementedException(); }
-    public void On() { throw new System.NotImplementedException(); }
-    public void Off() { throw new System.NotImplementedException(); }
+    public UISprite imgOn;
+    public UISprite imgOff;
+
+    private bool isOn;
+
+    public void Init(bool isOn)
+    {
+        SetState(isOn);
+    }
+
+    public void On()
+    {
+        SetState(true);
+    }
+
+    public void Off()
+    {
+        SetState(false);
+    }
+
+    private void SetState(bool on)
+    {
+        isOn = on;
+        imgOn.gameObject.SetActive(isOn);
+        imgOff.gameObject.SetActive(!isOn);
+    }
 }

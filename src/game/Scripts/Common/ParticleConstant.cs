@@ -1,9 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class ParticleConstant
 {
-    public static void ShowEffectItemLight(GameObject go, UIWidget widget) { throw new System.NotImplementedException(); }
+    public const string EFFECT_ITEM_LIGHT = "EffectItemLight";
+
+    // The light effect is art: a placeholder object under the widget's object.
+    public static void ShowEffectItemLight(GameObject go, UIWidget widget)
+    {
+        GameObject effect = new GameObject();
+        effect.name = EFFECT_ITEM_LIGHT;
+        effect.transform.parent = go.transform;
+        effect.transform.localPosition = Vector3.zero;
+    }
 }
