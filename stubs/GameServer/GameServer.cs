@@ -51,7 +51,15 @@ public class GameServer : IDisposable
         listener.Prefixes.Add("http://" + Host + ":" + PORT_API + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_UPLOAD + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_DOWNLOAD + "/");
-        listener.Start();
+        try
+        {
+            listener.Start();
+        }
+        catch (Exception)
+        {
+            listener.Close();
+            throw;
+        }
         thread = new Thread(Serve);
         thread.IsBackground = true;
         thread.Start();

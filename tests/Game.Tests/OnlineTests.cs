@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,8 @@ public class OnlineTests
     {
         Environment.SetEnvironmentVariable("D2_SERVER_HOST", "127.0.0.1");
         EngineHost.Reset();
+        // a request cut off by an earlier test's reset never answers: OnlineController would wait for it forever
+        typeof(OnlineController).GetField("currentRequestCallback", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         GameServer server = null;
         if (settings != null)
         {
@@ -17,9 +20,20 @@ public class OnlineTests
             File.WriteAllText(file, settings);
             server = (GameServer)GameServerApp.Start(file);
         }
-        GameHost.Start();
-        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "MainScene", 30));
-        GameHost.Wait(0.5f);
+        try
+        {
+            GameHost.Start();
+            Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "MainScene", 30));
+            GameHost.Wait(0.5f);
+        }
+        catch (Exception)
+        {
+            if (server != null)
+            {
+                server.Dispose();
+            }
+            throw;
+        }
         return server;
     }
 
@@ -97,6 +111,7 @@ public class OnlineTests
     [Fact]
     public void ABlackUserLosesTheOnlineEntriesAndStopsSending()
     {
+        EngineHost.Reset();
         string name = GameSettings.HeroName;
         using (GameServer server = StartServerAndGame("{\"blackUsers\":[\"" + name + "\"]}"))
         {
