@@ -75,11 +75,13 @@ public class GameSettings
     public static string PhoneNumber
     {
         get { return PlayerPrefs.GetString(KEY_PHONE_NUMBER, string.Empty); }
+        set { PlayerPrefs.SetString(KEY_PHONE_NUMBER, value); }
     }
 
     public static string RealName
     {
         get { return PlayerPrefs.GetString(KEY_REAL_NAME, string.Empty); }
+        set { PlayerPrefs.SetString(KEY_REAL_NAME, value); }
     }
 
     public static string FirstLaunchTime
