@@ -5,6 +5,13 @@ using UnityEngine;
 
 public class NewTitleBarInfoWidget : MonoBehaviour
 {
+    //every live title bar, refreshed after a reward
+    private static List<NewTitleBarInfoWidget> titleBars = new List<NewTitleBarInfoWidget>();
+
+    public UILabel labelCoin;
+    public UILabel labelN2O;
+    public LabelButtonWidget btnCoinShop;
+    public LabelButtonWidget btnN2OShop;
     public DrawerAnimationWidget panelN2OShop;
     public DrawerAnimationWidget panelCoinShop;
     public LabelButtonWidget btnBack;
@@ -13,10 +20,105 @@ public class NewTitleBarInfoWidget : MonoBehaviour
     public LabelButtonWidget btnA;
     public LabelButtonWidget btnB;
     public LabelButtonWidget btnC;
-    public static void UpdateDataAfterGetReward() { throw new System.NotImplementedException(); }
-    public void UpdateData(GameObject go = null) { throw new System.NotImplementedException(); }
-    public void HideAllPanels() { throw new System.NotImplementedException(); }
-    public void SetNeededController(AbstractController controller, CommonController commonController) { throw new System.NotImplementedException(); }
-    public void SetChangeClass(UIEventListener.VoidDelegate c, UIEventListener.VoidDelegate b, UIEventListener.VoidDelegate a, UIEventListener.VoidDelegate s) { throw new System.NotImplementedException(); }
-    public void SetStateDoubleLine(string line1, string line2, UIEventListener.VoidDelegate del) { throw new System.NotImplementedException(); }
+
+    private AbstractController controller;
+    private bool isShopFilled;
+
+    void Awake()
+    {
+        titleBars.Add(this);
+        btnCoinShop.SetDelegate(ShowCoinShop);
+        btnN2OShop.SetDelegate(ShowN2OShop);
+        btnDoubleLine.gameObject.SetActive(false);
+        btnS.gameObject.SetActive(false);
+        btnA.gameObject.SetActive(false);
+        btnB.gameObject.SetActive(false);
+        btnC.gameObject.SetActive(false);
+        UpdateData();
+    }
+
+    public static void UpdateDataAfterGetReward()
+    {
+        for (int i = titleBars.Count - 1; i >= 0; i--)
+        {
+            if (titleBars[i])
+            {
+                titleBars[i].UpdateData();
+            }
+            else
+            {
+                titleBars.RemoveAt(i);
+            }
+        }
+    }
+
+    public void UpdateData(GameObject go = null)
+    {
+        labelCoin.text = GameSettings.CountCoin.ToString();
+        labelN2O.text = GameSettings.CountN2O.ToString();
+    }
+
+    public void HideAllPanels()
+    {
+        panelCoinShop.Out();
+        panelN2OShop.Out();
+    }
+
+    private void ShowCoinShop(GameObject button)
+    {
+        panelN2OShop.Out();
+        panelCoinShop.In();
+    }
+
+    private void ShowN2OShop(GameObject button)
+    {
+        panelCoinShop.Out();
+        panelN2OShop.In();
+    }
+
+    public void SetNeededController(AbstractController controller, CommonController commonController)
+    {
+        this.controller = controller;
+        if (!isShopFilled)
+        {
+            FillShop(panelCoinShop.gameObject, ShopInfoManager.ShopType.SHOP_COIN.ToString());
+            FillShop(panelN2OShop.gameObject, ShopInfoManager.ShopType.SHOP_N2O.ToString());
+            isShopFilled = true;
+        }
+    }
+
+    private void FillShop(GameObject panel, string shopType)
+    {
+        int index = 0;
+        foreach (ShopInfo info in ShopInfoData.datas)
+        {
+            if (info != null && info.ShopType.Equals(shopType))
+            {
+                ItemNewStoreGoodsWidget.Create(controller, panel, info, index, UpdateData);
+                index++;
+            }
+        }
+    }
+
+    public void SetChangeClass(UIEventListener.VoidDelegate c, UIEventListener.VoidDelegate b, UIEventListener.VoidDelegate a, UIEventListener.VoidDelegate s)
+    {
+        btnC.gameObject.SetActive(true);
+        btnB.gameObject.SetActive(true);
+        btnA.gameObject.SetActive(true);
+        btnS.gameObject.SetActive(true);
+        btnC.SetDelegate(c);
+        btnB.SetDelegate(b);
+        btnA.SetDelegate(a);
+        btnS.SetDelegate(s);
+    }
+
+    public void SetStateDoubleLine(string line1, string line2, UIEventListener.VoidDelegate del)
+    {
+        btnDoubleLine.gameObject.SetActive(true);
+        btnDoubleLine.SetLabel(line1 + "\n" + line2);
+        if (del != null)
+        {
+            btnDoubleLine.SetDelegate(del);
+        }
+    }
 }

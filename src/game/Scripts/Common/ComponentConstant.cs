@@ -9,7 +9,10 @@ public class ComponentConstant
     public static AbstractController CreateAlert(CommonController common, AbstractController parent, string title, string message, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
     public static DialogCommonController CreateDialog(GameObject parent, AbstractController controller, string title, string desc, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
     public static DialogCommonController CreateDialog(CommonController common, GameObject parent, AbstractController controller, string title, string desc, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
-    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId) { throw new System.NotImplementedException(); }
+    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId)
+    {
+        DialogBuyController.Create(parent, controller).Init(desc, currency, suggest, confirm, cancel, hintId);
+    }
     public static void CreateArchiveDialog(GameObject parent, AbstractController controller, UIEventListener.VoidDelegate close) { throw new System.NotImplementedException(); }
     public static void RemoveDialogArchive() { throw new System.NotImplementedException(); }
     public static void RemoveDialog() { throw new System.NotImplementedException(); }

@@ -32,7 +32,7 @@ public class GameSettings
     public static int PayWay { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static string ChapterNew { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static int IndexLevelPage { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
-    public static int IndexExamPage { set { throw new System.NotImplementedException(); } }
+    public static int IndexExamPage { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static int IndexCarItem { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
     public static void AddCountCoin(int count) { throw new System.NotImplementedException(); }
     public static bool SubCountCoin(int count) { throw new System.NotImplementedException(); }

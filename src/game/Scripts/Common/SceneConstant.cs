@@ -5,9 +5,63 @@ using UnityEngine;
 
 public class SceneConstant
 {
+    public const string COMMON_SCENE = "CommonScene";
+
     public static bool isAwardRank;
-    public static int SceneLast;
-    public static CommonController CommonController { get { throw new System.NotImplementedException(); } }
-    public static void ShowCommonScene(int sceneIndex) { throw new System.NotImplementedException(); }
-    public static void ReplaceScene(AbstractController current, int from, int to) { throw new System.NotImplementedException(); }
+
+    // the screen that was shown before the current one (-1: entered from outside the common scene)
+    public static int SceneLast = -1;
+
+    // the screen to open once the common scene has loaded: 0 levels, 1 garage, 2 exams, 3 award matches
+    private static int sceneToShow;
+
+    private static CommonController commonController;
+
+    public static CommonController CommonController
+    {
+        get { return commonController; }
+    }
+
+    public static void ShowCommonScene(int sceneIndex)
+    {
+        sceneToShow = sceneIndex;
+        SceneLast = -1;
+        Application.LoadLevel(COMMON_SCENE);
+    }
+
+    // the common scene's CommonController calls this when the scene has loaded
+    public static void OnCommonSceneLoaded(CommonController controller)
+    {
+        commonController = controller;
+        ShowScene(sceneToShow);
+    }
+
+    public static void ReplaceScene(AbstractController current, int from, int to)
+    {
+        current.gameObject.SetActive(false);
+        SceneLast = from;
+        ShowScene(to);
+    }
+
+    private static void ShowScene(int sceneIndex)
+    {
+        switch (sceneIndex)
+        {
+            case 0:
+                isAwardRank = false;
+                LevelController.Create(commonController);
+                break;
+            case 1:
+                CarController.Create(commonController);
+                break;
+            case 2:
+                isAwardRank = false;
+                ExamController.Create(commonController);
+                break;
+            case 3:
+                isAwardRank = true;
+                // the award matches' screen (issue 11) opens here
+                break;
+        }
+    }
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class LevelView : MonoBehaviour
+public class LevelView : AbstractView
 {
     public UIEventListener.VoidDelegate delSelectPrev;
     public UIEventListener.VoidDelegate delSelectNext;
@@ -16,14 +16,116 @@ public class LevelView : MonoBehaviour
     public GameObject itemGrid;
     public AudioClip soundContinue;
     public NewTitleBarInfoWidget titleBar;
-    public bool IsMoveable { get { throw new System.NotImplementedException(); } set { throw new System.NotImplementedException(); } }
-    public bool IsChapterNewShow { set { throw new System.NotImplementedException(); } }
-    public void SetNeededController(AbstractController controller, CommonController commonController) { throw new System.NotImplementedException(); }
-    public ItemChapterWidget GetItemChapterWidget(int index) { throw new System.NotImplementedException(); }
-    public void StartUpdateLevelPageIndex(int direction, int? distance) { throw new System.NotImplementedException(); }
-    public void Init() { throw new System.NotImplementedException(); }
-    public void MoveOut() { throw new System.NotImplementedException(); }
-    public void Resume() { throw new System.NotImplementedException(); }
-    public void Refresh(GameObject go) { throw new System.NotImplementedException(); }
-    public void UpdateIndexTip() { throw new System.NotImplementedException(); }
+    public LabelButtonWidget btnPrev;
+    public LabelButtonWidget btnNext;
+    public LabelButtonWidget btnFreeCoins;
+    public UILabel labelIndexTip;
+    //新章节提示
+    public GameObject panelChapterNew;
+
+    private List<ItemChapterWidget> itemChapterList = new List<ItemChapterWidget>();
+
+    private bool isMoveable;
+
+    public bool IsMoveable
+    {
+        get { return isMoveable; }
+        set { isMoveable = value; }
+    }
+
+    public bool IsChapterNewShow
+    {
+        set { panelChapterNew.SetActive(value); }
+    }
+
+    void Awake()
+    {
+        panelChapterNew.SetActive(false);
+    }
+
+    public void SetNeededController(AbstractController controller, CommonController commonController)
+    {
+        this.commonController = commonController;
+        btnPrev.SetDelegate(delSelectPrev);
+        btnNext.SetDelegate(delSelectNext);
+        btnFreeCoins.SetDelegate(delFreeCoins);
+        titleBar.btnBack.SetDelegate(delBack);
+        titleBar.SetNeededController(controller, commonController);
+    }
+
+    public void Init()
+    {
+        if (itemChapterList.Count == 0)
+        {
+            //最后一章是宝库(考试)
+            for (int i = 0; i < ChapterInfoData.datas.Length - 1; i++)
+            {
+                itemChapterList.Add(ItemChapterWidget.Create(this, itemGrid, i, levelController, SceneConstant.CommonController,
+                    delShowCarSelect, null, Refresh, null, RefreshAllItems));
+            }
+        }
+        ShowPage();
+        titleBar.UpdateData();
+        IsMoveable = true;
+    }
+
+    public ItemChapterWidget GetItemChapterWidget(int index)
+    {
+        return itemChapterList[index];
+    }
+
+    public void StartUpdateLevelPageIndex(int direction, int? distance)
+    {
+        ShowPage();
+    }
+
+    private void ShowPage()
+    {
+        int page = GameSettings.IndexLevelPage;
+        foreach (ItemChapterWidget item in itemChapterList)
+        {
+            item.Hide();
+        }
+        itemChapterList[page].Show();
+        viewScroll.transform.localPosition = new Vector3(-ItemChapterWidget.WIDTH * page * Constant.ratioWidth, 0, 0);
+        UpdateIndexTip();
+    }
+
+    private void RefreshAllItems(GameObject go)
+    {
+        foreach (ItemChapterWidget itemChapter in itemChapterList)
+        {
+            foreach (NewItemLevelWidget item in itemChapter.NewItemLevelList)
+            {
+                item.UpdateInfo();
+            }
+        }
+        ShowPage();
+    }
+
+    public void MoveOut()
+    {
+        IsMoveable = false;
+    }
+
+    public void Resume()
+    {
+        RefreshAllItems(null);
+        titleBar.UpdateData();
+        viewScroll.GetComponent<UIDraggablePanel>().enabled = true;
+        IsMoveable = true;
+    }
+
+    public void Refresh(GameObject go)
+    {
+        titleBar.UpdateData();
+    }
+
+    public void UpdateIndexTip()
+    {
+        int page = GameSettings.IndexLevelPage;
+        labelIndexTip.text = (page + 1) + "/" + itemChapterList.Count;
+        btnPrev.gameObject.SetActive(page > 0);
+        btnNext.gameObject.SetActive(page < itemChapterList.Count - 1);
+    }
 }
