@@ -30,7 +30,7 @@ public class DialogBuyController : AbstractController
 
     private void Confirm(GameObject button)
     {
-        Close();
+        Remove();
         if (delConfirm != null)
         {
             delConfirm(button);
@@ -39,18 +39,13 @@ public class DialogBuyController : AbstractController
 
     public override void Back(GameObject button)
     {
-        Close();
+        Remove();
         if (delCancel != null)
         {
             delCancel(button);
         }
     }
 
-    private void Close()
-    {
-        Remove();
-        Destroy(gameObject);
-    }
 
     public static DialogBuyController Create(GameObject parent, AbstractController controller)
     {

@@ -57,8 +57,8 @@ public class LevelView : AbstractView
     {
         if (itemChapterList.Count == 0)
         {
-            //最后一章是宝库(考试)
-            for (int i = 0; i < ChapterInfoData.datas.Length - 1; i++)
+            //宝库(考试)之前的章节
+            for (int i = 0; i < LevelInfoManager.GetExamChapter().Id; i++)
             {
                 itemChapterList.Add(ItemChapterWidget.Create(this, itemGrid, i, levelController, SceneConstant.CommonController,
                     delShowCarSelect, null, Refresh, null, RefreshAllItems));
