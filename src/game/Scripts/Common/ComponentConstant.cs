@@ -15,5 +15,8 @@ public class ComponentConstant
     public static void RemoveDialog() { throw new System.NotImplementedException(); }
     public static BigGiftDialogController CreateBigGiftDialog(int shopId, GameObject parent, AbstractController controller, UIEventListener.VoidDelegate close) { throw new System.NotImplementedException(); }
     public static GiftDialogController CreateGiftDialog(int shopId, GameObject parent, AbstractController controller, UIEventListener.VoidDelegate close) { throw new System.NotImplementedException(); }
-    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
+    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    {
+        RateDialogController.Create(parent, title, confirm, cancel);
+    }
 }

@@ -1,10 +1,27 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
+// the replay file of the last race (Filepath) and its compressed form for upload/download (UploadPath)
 public class Playback
 {
-    public static string Filepath { get { throw new System.NotImplementedException(); } }
-    public static string UploadPath { get { throw new System.NotImplementedException(); } }
+    private static string Folder
+    {
+        get
+        {
+            string folder = Path.Combine(AppContext.BaseDirectory, "Replay");
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+
+    public static string Filepath
+    {
+        get { return Path.Combine(Folder, "recode"); }
+    }
+
+    public static string UploadPath
+    {
+        get { return Path.Combine(Folder, "recode.z7"); }
+    }
 }

@@ -1,11 +1,39 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
-public class QualityManager
+// measures the frame rate of the first seconds and picks a quality level from it
+public class QualityManager : MonoBehaviour
 {
+    private const float MEASURE_SECONDS = 3f;
+
     public static float minimumFPS;
     public static float averageFPS;
-    public static int GetQualityLevel() { throw new System.NotImplementedException(); }
+    private static int qualityLevel = 2;
+
+    private int frames;
+    private float seconds;
+
+    void Update()
+    {
+        if (seconds >= MEASURE_SECONDS || Time.deltaTime <= 0)
+        {
+            return;
+        }
+        float fps = 1 / Time.deltaTime;
+        if (frames == 0 || fps < minimumFPS)
+        {
+            minimumFPS = fps;
+        }
+        frames++;
+        seconds += Time.deltaTime;
+        averageFPS = frames / seconds;
+        if (seconds >= MEASURE_SECONDS)
+        {
+            qualityLevel = averageFPS < 20 ? 0 : (averageFPS < 40 ? 1 : 2);
+        }
+    }
+
+    public static int GetQualityLevel()
+    {
+        return qualityLevel;
+    }
 }

@@ -1,10 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class RaceGhostManager
 {
     public static LevelInfo currentLevelInfo;
-    public static void StartNornalLevel(LevelConfig config, VehicleInfo hero, int racerCount, bool isNormal) { throw new System.NotImplementedException(); }
+
+    // racerCount: the player and the rivals of config.vehicles
+    public static void StartNornalLevel(LevelConfig config, VehicleInfo hero, int racerCount, bool isNormal)
+    {
+        config.vehicles[0] = hero;
+        RaceManager.levelConfig = config;
+        RaceManager.isNormal = isNormal;
+        Application.LoadLevel("Loading");
+    }
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class RaceRegister
@@ -11,8 +8,33 @@ public class RaceRegister
     public float totalTime;
     public bool isFinishedLaps;
     public RaceRegister.LapInfo[] laps;
-    public int TotalN2OFireCount { get { throw new System.NotImplementedException(); } }
-    public int TotalCrashRoadCount { get { throw new System.NotImplementedException(); } }
+
+    public int TotalN2OFireCount
+    {
+        get
+        {
+            int count = 0;
+            for (int i = 0; i < laps.Length; i++)
+            {
+                count += laps[i].n2oFireCount;
+            }
+            return count;
+        }
+    }
+
+    public int TotalCrashRoadCount
+    {
+        get
+        {
+            int count = 0;
+            for (int i = 0; i < laps.Length; i++)
+            {
+                count += laps[i].crashRoadSideCount;
+            }
+            return count;
+        }
+    }
+
     public class LapInfo
     {
         public float time;
