@@ -81,7 +81,10 @@ public class ComponentConstant
         return gift;
     }
 
-    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
+    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    {
+        RateDialogController.Create(parent, title, confirm, cancel);
+    }
 
     /// <summary>
     /// 生成预设：放在 parent 下，没有 parent 时放在 PanelRoot 旁
