@@ -34,7 +34,10 @@ public class ComponentConstant
         return controllerDialog;
     }
 
-    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId) { throw new System.NotImplementedException(); }
+    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId)
+    {
+        DialogBuyController.Create(parent, controller).Init(desc, currency, suggest, confirm, cancel, hintId);
+    }
 
     /// <summary>
     /// 军衔列表：技能点与当前军衔
@@ -86,7 +89,10 @@ public class ComponentConstant
         return gift;
     }
 
-    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
+    public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    {
+        RateDialogController.Create(parent, title, confirm, cancel);
+    }
 
     /// <summary>
     /// 生成预设：放在 parent 下，没有 parent 时放在 PanelRoot 旁

@@ -205,6 +205,7 @@ public class GameSettings
 
     public static int IndexExamPage
     {
+        get { return PlayerPrefs.GetInt(KEY_INDEX_EXAM_PAGE, 0); }
         set { PlayerPrefs.SetInt(KEY_INDEX_EXAM_PAGE, value); }
     }
 
