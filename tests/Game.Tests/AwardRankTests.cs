@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class AwardRankTests
+{
+    private static EntityAwardRankAIInfo Rival(string name, int crashCount)
+    {
+        EntityAwardRankAIInfo ai = new EntityAwardRankAIInfo();
+        ai.aiName = name;
+        ai.carId = CarInfoData.datas[1].GID;
+        ai.carLevel = 1;
+        ai.carPaint = 70001;
+        ai.n2oCount = 3;
+        ai.crashCount = crashCount;
+        return ai;
+    }
+
+    [Fact]
+    public void RivalsAreGroupedByPlaceWithTheirRhythm()
+    {
+        ResponseAIInfo info = new ResponseAIInfo();
+        info.aiList = new List<EntityAwardRankAIInfo>();
+        for (int i = 0; i < 7; i++)
+        {
+            info.aiList.Add(Rival("AI" + i, i * 4));
+        }
+        int[] groups = { 2, 2, 1, 1, 1, 0, 0 };
+        string[] rhythms = { "Stale", "Surpass", "Stale", "Surpass", "Lead", "Stale", "Lead" };
+        for (int i = 0; i < 7; i++)
+        {
+            AIInfoMatch ai = info.GetAIInfoMatchById(i);
+            Assert.Equal(groups[i], ai.Group);
+            Assert.Equal(rhythms[i], ai.RhythmType);
+            Assert.Equal(i <= 4 ? 0 : -1, ai.Compensate);
+            Assert.Equal(Math.Max(5, 10 - i * 2), ai.Rotate);
+            Assert.Equal(CarInfoData.datas[1].Id, ai.CarId);
+            Assert.Equal("AI" + i, ai.RoleInfo.Name);
+        }
+        Assert.Null(info.GetAIInfoMatchById(7));
+    }
+
+    private static EntityAwardRankResult Row(int matchNo, bool isUser)
+    {
+        EntityAwardRankResult row = new EntityAwardRankResult();
+        row.matchNo = matchNo;
+        row.isUser = isUser;
+        return row;
+    }
+
+    [Fact]
+    public void SortAwardListPutsThePlayersRowLast()
+    {
+        EntityAwardRank match = new EntityAwardRank();
+        match.awardList = new List<EntityAwardRankResult> { Row(4, true), Row(1, false), Row(2, false), Row(3, false) };
+        match.SortAwardList();
+        Assert.True(match.awardList[3].isUser.Value);
+        Assert.Equal(4, match.awardList[3].matchNo);
+        Assert.False(match.awardList[0].isUser.Value || match.awardList[1].isUser.Value || match.awardList[2].isUser.Value);
+    }
+
+    [Fact]
+    public void MatchIsFreeWithoutFeeOrWithTheRankAsked()
+    {
+        EngineHost.Reset();
+        GameSettings.LoadData();
+        EntityAwardRank match = new EntityAwardRank();
+        match.costType = 0;
+        match.costValue = 100;
+        Assert.True(match.isMatchFree());
+        match.costType = 1;
+        Assert.False(match.isMatchFree());
+        match.skillPoint = ArchiveInfoManager.GetCurrentArchivement().Id + 1;
+        Assert.False(match.isMatchFree());
+        match.skillPoint = ArchiveInfoManager.GetCurrentArchivement().Id;
+        Assert.True(match.isMatchFree());
+    }
+
+    [Fact]
+    public void CarLimitOfAMatchNamesTheLimitAndClass()
+    {
+        EntityAwardRank match = new EntityAwardRank();
+        for (int i = 0; i < LimitInfoData.datas.Length; i++)
+        {
+            match.carLimitType = LimitInfoData.datas[i].GID;
+            Assert.Equal(LimitInfoData.datas[i].Id, match.GetLimitTypeId());
+        }
+        match.carLimitValue = ClassInfoData.datas[2].GID;
+        Assert.Equal(ClassInfoData.datas[2].Id, match.GetLimitClassId());
+        match.carLimitValue = 1;
+        Assert.Equal(0, match.GetLimitClassId());
+    }
+
+    [Fact]
+    public void ReplayFileSurvivesTheLzmaRoundTrip()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "d2-lzma-" + Guid.NewGuid());
+        Directory.CreateDirectory(dir);
+        byte[] replay = new byte[20000];
+        for (int i = 0; i < replay.Length; i++)
+        {
+            replay[i] = (byte)(i % 7 * 31 + i / 1000);
+        }
+        File.WriteAllBytes(Path.Combine(dir, "replay"), replay);
+        CompressAndDecompress.CompressFileLZMA(Path.Combine(dir, "replay"), Path.Combine(dir, "replay.z7"));
+        Assert.True(new FileInfo(Path.Combine(dir, "replay.z7")).Length < replay.Length / 4);
+        CompressAndDecompress.DecompressFileLZMA(Path.Combine(dir, "replay.z7"), Path.Combine(dir, "back"));
+        Assert.Equal(replay, File.ReadAllBytes(Path.Combine(dir, "back")));
+        Directory.Delete(dir, true);
+    }
+}
