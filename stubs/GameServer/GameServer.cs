@@ -119,6 +119,7 @@ public class GameServer : IDisposable
         if (req.Url.Port == PORT_API && path.StartsWith("/d2/"))
         {
             string json = Utils.ConvertBytes2String(body, true);
+            Console.WriteLine("GameServer: " + json);
             object answer;
             lock (stateLock)
             {

@@ -6,13 +6,17 @@ using Xunit;
 
 public class OnlineTests
 {
+    // a loopback address of these tests' own, apart from other test runs on this machine
+    internal const string SERVER_HOST = "127.0.10.1";
+
     // Server stand-in with the given settings (JSON), then the game started up to the main menu
     internal static GameServer StartServerAndGame(string settings)
     {
-        Environment.SetEnvironmentVariable("D2_SERVER_HOST", "127.0.0.1");
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", SERVER_HOST);
         EngineHost.Reset();
         // a request cut off by an earlier test's reset never answers: OnlineController would wait for it forever
         typeof(OnlineController).GetField("currentRequestCallback", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        GameSettings.SignInDataTime = DateTime.Now.Date.ToString();
         GameServer server = null;
         if (settings != null)
         {
@@ -113,19 +117,29 @@ public class OnlineTests
     {
         EngineHost.Reset();
         string name = GameSettings.HeroName;
-        using (GameServer server = StartServerAndGame("{\"blackUsers\":[\"" + name + "\"]}"))
+        string locale = Environment.GetEnvironmentVariable("LC_ALL");
+        Environment.SetEnvironmentVariable("LC_ALL", "zh_CN.UTF-8");
+        try
         {
-            Assert.True(EngineHost.RunUntil(() => OnlineSettings.IsBlackUser(), 10));
-            int sent = server.RequestCount;
-            GameSettings.AddCountCoin(7);
-            OnlineController.Instance.UpdateAll();
-            GameHost.Wait(1);
-            Assert.Equal(sent, server.RequestCount);
+            using (GameServer server = StartServerAndGame("{\"blackUsers\":[\"" + name + "\"]}"))
+            {
+                Assert.True(EngineHost.RunUntil(() => OnlineSettings.IsBlackUser(), 10));
+                int sent = server.RequestCount;
+                GameSettings.AddCountCoin(7);
+                OnlineController.Instance.UpdateAll();
+                GameHost.Wait(1);
+                Assert.Equal(sent, server.RequestCount);
 
-            Application.LoadLevel("MainScene");
-            GameHost.Wait(0.5f);
-            Assert.Null(EngineHost.FindActive("btnOnline"));
-            Assert.Null(EngineHost.FindActive("btnAwardRank"));
+                Application.LoadLevel("MainScene");
+                GameHost.Wait(0.5f);
+                Assert.NotNull(EngineHost.FindActive("btnUserInfo"));
+                Assert.Null(EngineHost.FindActive("btnOnline"));
+                Assert.Null(EngineHost.FindActive("btnAwardRank"));
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LC_ALL", locale);
         }
     }
 }
