@@ -223,6 +223,9 @@ public class GameServer : IDisposable
         {
             user = new EntityUserInfo();
             user.id = request.id ?? nextUserId;
+            user.skill = 0;
+            user.star = 0;
+            user.exam = 0;
             nextUserId = Math.Max(nextUserId, user.id.Value + 1);
             users[user.id.Value] = user;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net.Http;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -51,6 +52,23 @@ public class OnlineTests
         return level;
     }
 
+    // another player with a record on the level, sent as the game sends it
+    private static void PostRecord(string name, int levelGid, int hundredths)
+    {
+        RequestUpdate request = new RequestUpdate();
+        request.user = new RequestUserUpdate();
+        request.user.name = name;
+        request.records = new EntityRecord[] { new EntityRecord() };
+        request.records[0].levelId = levelGid;
+        request.records[0].cid = CarInfoData.datas[1].GID;
+        request.records[0].t = hundredths;
+        byte[] body = Utils.ConvertString2Bytes(fastJSON.JSON.ToJSON(request, new fastJSON.JSONParameters { SerializeNullValues = false }), true);
+        using (HttpClient client = new HttpClient())
+        {
+            Assert.True(client.PostAsync("http://" + SERVER_HOST + ":9814/d2/update", new ByteArrayContent(body)).Result.IsSuccessStatusCode);
+        }
+    }
+
     [Fact]
     public void UpdateAllSendsProfileAndRecordsAndTheTablesListThem()
     {
@@ -63,15 +81,27 @@ public class OnlineTests
             Assert.Equal(GameSettings.HeroName, PlayerPrefs.GetString(OnlineSettings.KEY_USERNAME));
             Assert.Equal(1, level.GetRecord().id);
 
+            // eight players faster: the player's row is the first of page 2
+            for (int i = 0; i < 8; i++)
+            {
+                PostRecord("Rival" + i, level.GID, 5000 + i);
+            }
             ViewOnline.Show(null, new GameObject("parentPan"), ViewOnline.TabEnum.Level, level.Id, LevelInfoData.EXAM_FIRST_ID);
-            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("00:55.50"), 10));
+            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("1/2"), 10));
+            Assert.Contains("tableLevel/cells1: Rival0", GameHost.Screen());
+            Assert.Contains("tableLevel/cells3: 00:50.00", GameHost.Screen());
+            GameHost.Click("btnNext");
+            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("2/2"), 10));
             string screen = GameHost.Screen();
-            Assert.Contains(OnlineSettings.COL_HILI_COLOR + GameSettings.HeroName, screen);
-            Assert.Contains(CarInfoData.datas[0].CarName, screen);
-            Assert.Contains("1/1", screen);
+            Assert.Contains("tableLevel/cells0: " + OnlineSettings.COL_HILI_COLOR + "9", screen);
+            Assert.Contains("tableLevel/cells1: " + OnlineSettings.COL_HILI_COLOR + GameSettings.HeroName, screen);
+            Assert.Contains("tableLevel/cells3: " + OnlineSettings.COL_HILI_COLOR + "00:55.50", screen);
+            Assert.Contains("tableLevel/cells4: " + OnlineSettings.COL_HILI_COLOR + CarInfoData.datas[0].CarName, screen);
 
             GameHost.Click("btnSkill");
-            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("tableSkill/cells3: " + OnlineSettings.COL_HILI_COLOR + ArchiveInfoManager.SkillPoint), 10));
+            Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("tableSkill/labelPage: 1/2"), 10));
+            Assert.Contains("tableSkill/cells3: " + OnlineSettings.COL_HILI_COLOR + ArchiveInfoManager.SkillPoint, GameHost.Screen());
+            Assert.Contains("tableSkill/cells43: Rival6", GameHost.Screen());
             GameHost.Click("btnBack");
             Assert.Null(EngineHost.FindActive("ViewOnline(Clone)"));
         }
