@@ -8,7 +8,7 @@ using Xunit;
 public class OnlineTests
 {
     // a loopback address of these tests' own, apart from other test runs on this machine
-    internal const string SERVER_HOST = "127.0.10.1";
+    internal static readonly string SERVER_HOST = "127.0." + (Environment.ProcessId % 200 + 10) + ".1";
 
     // Server stand-in with the given settings (JSON), then the game started up to the main menu
     internal static GameServer StartServerAndGame(string settings)

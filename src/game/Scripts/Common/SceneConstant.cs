@@ -60,7 +60,7 @@ public class SceneConstant
                 break;
             case 3:
                 isAwardRank = true;
-                // the award matches' screen (issue 11) opens here
+                AwardRankController.Create(commonController);
                 break;
         }
     }
