@@ -26,6 +26,7 @@ public class GameServer : IDisposable
 
     private Dictionary<int, EntityUserInfo> users = new Dictionary<int, EntityUserInfo>();
     private List<EntityRecord> records = new List<EntityRecord>();
+    private int requestCount;
     private int nextUserId = 1;
     private int nextRaceId = 1;
     // per match: the best time of each player, and the replay files uploaded
@@ -38,13 +39,27 @@ public class GameServer : IDisposable
         this.settings = settings;
     }
 
+    // how many requests it has answered
+    public int RequestCount
+    {
+        get { lock (stateLock) { return requestCount; } }
+    }
+
     public void Start()
     {
         listener = new HttpListener();
         listener.Prefixes.Add("http://" + Host + ":" + PORT_API + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_UPLOAD + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_DOWNLOAD + "/");
-        listener.Start();
+        try
+        {
+            listener.Start();
+        }
+        catch (Exception)
+        {
+            listener.Close();
+            throw;
+        }
         thread = new Thread(Serve);
         thread.IsBackground = true;
         thread.Start();
@@ -97,9 +112,14 @@ public class GameServer : IDisposable
         }
         string path = req.Url.AbsolutePath;
         Console.WriteLine("GameServer: " + req.HttpMethod + " " + req.Url.Port + path);
+        lock (stateLock)
+        {
+            requestCount++;
+        }
         if (req.Url.Port == PORT_API && path.StartsWith("/d2/"))
         {
             string json = Utils.ConvertBytes2String(body, true);
+            Console.WriteLine("GameServer: " + json);
             object answer;
             lock (stateLock)
             {

@@ -10,7 +10,15 @@ public class ComponentConstant
     private static AbstractController dialog;
     private static DialogCommonController dialogArchive;
 
-    public static AbstractController CreateAlert(CommonController common, AbstractController parent, string title, string message, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel) { throw new System.NotImplementedException(); }
+    /// <summary>
+    /// 提示框：标题、内容、一个按钮（确定）
+    /// </summary>
+    public static AbstractController CreateAlert(CommonController common, AbstractController parent, string title, string message, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
+    {
+        DialogCommonController alert = CreateDialog(common, parent == null ? null : parent.gameObject, parent, title, message, confirm, cancel);
+        alert.btnCancel.gameObject.SetActive(false);
+        return alert;
+    }
 
     public static DialogCommonController CreateDialog(GameObject parent, AbstractController controller, string title, string desc, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
     {
