@@ -30,6 +30,7 @@ public class MainMenuTests
         foreach (string[] screen in new string[][] { new[] { "btnAbout", "ViewAbout(Clone)" }, new[] { "btnHelp", "ViewHelp(Clone)" }, new[] { "btnSetting", "ViewSetting(Clone)" } })
         {
             GameHost.Click(screen[0]);
+            GameHost.Wait(0.1f);
             Assert.NotEqual(string.Empty, Text(screen[1] + "/labTitle"));
             GameHost.Click(screen[1] + "/btnBack");
             Assert.Null(EngineHost.FindActive(screen[1]));
@@ -66,6 +67,7 @@ public class MainMenuTests
         EngineHost.Reset();
         StartMenu();
         GameHost.Click("btnSetting");
+        GameHost.Wait(0.1f);
         Assert.True(EngineHost.FindActive("ViewSetting(Clone)").GetComponentInChildren<Camera>().GetComponent<AudioListener>().enabled);
         AudioSource music = EngineHost.FindActive("SoundBackground").GetComponent<AudioSource>();
 
