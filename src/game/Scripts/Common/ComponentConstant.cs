@@ -26,7 +26,10 @@ public class ComponentConstant
         return controllerDialog;
     }
 
-    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId) { throw new System.NotImplementedException(); }
+    public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId)
+    {
+        DialogBuyController.Create(parent, controller).Init(desc, currency, suggest, confirm, cancel, hintId);
+    }
 
     /// <summary>
     /// 军衔列表：技能点与当前军衔

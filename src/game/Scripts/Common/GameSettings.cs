@@ -75,11 +75,13 @@ public class GameSettings
     public static string PhoneNumber
     {
         get { return PlayerPrefs.GetString(KEY_PHONE_NUMBER, string.Empty); }
+        set { PlayerPrefs.SetString(KEY_PHONE_NUMBER, value); }
     }
 
     public static string RealName
     {
         get { return PlayerPrefs.GetString(KEY_REAL_NAME, string.Empty); }
+        set { PlayerPrefs.SetString(KEY_REAL_NAME, value); }
     }
 
     public static string FirstLaunchTime
@@ -203,6 +205,7 @@ public class GameSettings
 
     public static int IndexExamPage
     {
+        get { return PlayerPrefs.GetInt(KEY_INDEX_EXAM_PAGE, 0); }
         set { PlayerPrefs.SetInt(KEY_INDEX_EXAM_PAGE, value); }
     }
 
