@@ -28,7 +28,10 @@ public class ComponentConstant
 
     public static void CreateBuyDialog(CommonController common, GameObject parent, AbstractController controller, string desc, int currency, ShopInfo suggest, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel, int hintId)
     {
-        DialogBuyController.Create(parent, controller).Init(desc, currency, suggest, confirm, cancel, hintId);
+        DialogBuyController controllerDialog = CreatePrefab("Prefab/Component/DialogBuy", parent).GetComponent<DialogBuyController>();
+        controllerDialog.Init(desc, currency, suggest, confirm, cancel, hintId);
+        controllerDialog.PushView(controllerDialog);
+        dialog = controllerDialog;
     }
 
     /// <summary>

@@ -59,8 +59,7 @@ public class SceneConstant
                 ExamController.Create(commonController);
                 break;
             case 3:
-                isAwardRank = true;
-                // the award matches' screen (issue 11) opens here
+                AwardRankController.Create(commonController);
                 break;
         }
     }

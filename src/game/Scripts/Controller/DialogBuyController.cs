@@ -24,7 +24,9 @@ public class DialogBuyController : AbstractController
         labelSuggest.text = BuyInfoModel.GetItemName(suggest.BuyInfo);
         labelSuggestCurrency.text = string.Format(i18n.GetString(496), (float)suggest.PharseCurrency / 100);
         labelHint.text = i18n.GetString(hintId);
+        btnConfirm.SetLabel(914);
         btnConfirm.SetDelegate(Confirm);
+        btnCancel.SetLabel(915);
         btnCancel.SetDelegate(Back);
     }
 
@@ -44,23 +46,5 @@ public class DialogBuyController : AbstractController
         {
             delCancel(button);
         }
-    }
-
-
-    public static DialogBuyController Create(GameObject parent, AbstractController controller)
-    {
-        GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/Dialog/DialogBuy"));
-        if (parent == null)
-        {
-            parent = GameObject.FindGameObjectWithTag("PanelRoot");
-        }
-        go.transform.parent = parent.transform;
-        go.transform.localPosition = Vector3.zero;
-        go.transform.localScale = new Vector3(1, 1, 1);
-        if (controller != null)
-        {
-            controller.PushView(go.GetComponent<DialogBuyController>());
-        }
-        return go.GetComponent<DialogBuyController>();
     }
 }
