@@ -68,6 +68,9 @@ public class LevelTests
         Assert.True(chapter.IsLocked());
         Assert.Equal(price - 1, GameSettings.CountCoin);
         Assert.NotNull(EngineHost.FindActive("DialogBuy(Clone)"));
+        GameHost.Click("btnCancel");
+        Assert.Null(EngineHost.FindActive("DialogBuy(Clone)"));
+        Assert.True(chapter.IsLocked());
         Assert.NotNull(EngineHost.FindActive("ItemChapter(Clone)/panLock"));
     }
 

@@ -52,7 +52,7 @@ public class ShopTests
         BuyInfo item = LockedChapter().UnlockChapterShopInfo.BuyInfo;
         SetCoins(0);
         bool failed = false;
-        BuyInfoModel.Buy(item, null, null, go => failed = true);
+        BuyInfoModel.Buy(item, null, msg => { }, go => failed = true);
 
         ShopInfo pack = ShopInfoManager.GetSuitedShopInfo(ShopInfoManager.ShopType.SHOP_COIN.ToString(), item.Currency);
         DialogBuyController dialog = EngineHost.FindActive("DialogBuy(Clone)").GetComponent<DialogBuyController>();
@@ -97,7 +97,7 @@ public class ShopTests
     {
         LevelTests.OpenFromMainMenu("btnOffline");
         bool failed = false;
-        BuyInfoModel.Buy(ShopInfoData.datas[2].BuyInfo, null, null, go => failed = true);
+        BuyInfoModel.Buy(ShopInfoData.datas[2].BuyInfo, null, msg => { }, go => failed = true);
         Assert.Equal(i18n.GetString(498), EngineHost.FindActive("DialogCommon(Clone)/labTitle").GetComponent<UILabel>().text);
         GameHost.Click("btnCancel");
         Assert.True(failed);

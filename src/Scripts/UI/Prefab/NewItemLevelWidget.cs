@@ -15,10 +15,10 @@ public class NewItemLevelWidget : AbstractWidget
     public UISprite imgTrack;
 
     //星星
-    public GameObject[] imgStars;
+    public UISprite[] imgStars;
 
     //锁
-    public GameObject panLock;
+    public UISprite imgLock;
 
     private int index;
 
@@ -42,9 +42,10 @@ public class NewItemLevelWidget : AbstractWidget
         imgTrack.spriteName = levelInfo.TrackInfo.TrackPic;
         for (int i = 0; i < imgStars.Length; i++)
         {
-            imgStars[i].SetActive(i < levelInfo.UnlockStars);
+            imgStars[i].spriteName = i < levelInfo.UnlockStars ? "Star" : "StarEmpty";
         }
-        panLock.SetActive(IsLocked);
+        imgLock.spriteName = "Lock";
+        imgLock.gameObject.SetActive(IsLocked);
     }
 
     public bool IsLocked
