@@ -59,7 +59,6 @@ public class SceneConstant
                 ExamController.Create(commonController);
                 break;
             case 3:
-                isAwardRank = true;
                 AwardRankController.Create(commonController);
                 break;
         }
