@@ -431,6 +431,21 @@ public class GameServer : IDisposable
         return page;
     }
 
+    // the state the data file gives, else by its dates: 0 not begun, 1 open, 3 prizes given
+    private static int StateOf(ServerMatch m)
+    {
+        if (m.match.state != null)
+        {
+            return m.match.state.Value;
+        }
+        long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        if (now < m.match.begin.GetValueOrDefault())
+        {
+            return 0;
+        }
+        return now < m.match.end.GetValueOrDefault() ? 1 : 3;
+    }
+
     private ServerMatch FindMatch(int? matchId)
     {
         foreach (ServerMatch m in settings.matches)
@@ -546,7 +561,7 @@ public class GameServer : IDisposable
             copy.trackDir = e.trackDir;
             copy.carLimitType = e.carLimitType;
             copy.carLimitValue = e.carLimitValue;
-            copy.state = e.state;
+            copy.state = StateOf(m);
             copy.awardList = AwardList(m, request.userId);
             response.matchList.Add(copy);
         }
@@ -583,7 +598,7 @@ public class GameServer : IDisposable
         {
             return (int)OnlineController.Error.RESULT_BLACK;
         }
-        if (m.match.state != 1)
+        if (StateOf(m) != 1)
         {
             return (int)OnlineController.Error.RESULT_MATCH_FINISHED;
         }
@@ -679,7 +694,7 @@ public class GameServer : IDisposable
         List<EntityAwardRankResult> list = AwardList(m, request.userId);
         EntityAwardRankResult mine = list[list.Count - 1];
         string key = request.matchId + "/" + request.userId;
-        if (m.match.state != 3 || mine.awardType == 0)
+        if (StateOf(m) != 3 || mine.awardType == 0)
         {
             response.status = (int)OnlineController.Error.RESULT_NO_MATCH;
         }

@@ -6,6 +6,61 @@ using Xunit;
 
 public class AwardRankTests
 {
+    // an open match (fee 100, two laps, two rivals, three prizes) and a finished one with a prize for its first
+    private const string MATCHES = "{\"matches\":[{\"match\":{\"matchId\":1,\"name\":\"Desert Cup\",\"begin\":0,\"end\":1,\"costType\":1,\"costValue\":100,"
+        + "\"trackId\":21002,\"trackLap\":2,\"trackDir\":0,\"carLimitType\":22001,\"carLimitValue\":0,\"state\":1,\"awardList\":["
+        + "{\"matchNo\":1,\"award\":\"5000\",\"awardType\":4,\"awardGid\":40001,\"awardNum\":5000},{\"matchNo\":2,\"award\":\"20\",\"awardType\":4,\"awardGid\":40004,\"awardNum\":20}]},"
+        + "\"aiList\":[{\"aiName\":\"Viper\",\"aiIcon\":1,\"carId\":30002,\"carLevel\":1,\"carPaint\":70001,\"n2oCount\":3,\"crashCount\":2,\"skillPoint\":100},"
+        + "{\"aiName\":\"Blaze\",\"aiIcon\":2,\"carId\":30003,\"carLevel\":1,\"carPaint\":70001,\"n2oCount\":2,\"crashCount\":4,\"skillPoint\":50}]}]}";
+
+    // the game in Chinese (award matches are shown in Chinese only) against a server with MATCHES, at the award matches
+    private static GameServer OpenAwardRank()
+    {
+        Environment.SetEnvironmentVariable("LC_ALL", "zh_CN.UTF-8");
+        GameServer server = OnlineTests.StartServerAndGame(MATCHES);
+        GameHost.Click("btnAwardRank");
+        Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("match0/labelTitle: Desert Cup"), 10));
+        return server;
+    }
+
+    [Fact]
+    public void EnteringAMatchAndABetterTimeUploadsTheRecordAndReplay()
+    {
+        string locale = Environment.GetEnvironmentVariable("LC_ALL");
+        try
+        {
+            using (GameServer server = OpenAwardRank())
+            {
+                int coins = GameSettings.CountCoin;
+                GameHost.Click("match0/btnStart");
+                Assert.True(EngineHost.RunUntil(() => EngineHost.FindActive("ViewCar(Clone)") != null, 10));
+                Assert.Equal(coins - 100, GameSettings.CountCoin);
+                Assert.Equal("Viper", AwardRankManager.CurrentAIInfo.GetAIInfoMatchById(0).RoleInfo.Name);
+
+                GameHost.Click("btnMain");
+                Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "Race", 20));
+                GameHost.Execute("finish 30/1/0,31/0/1 40/0/0,41/0/0 42/0/0,43/0/0");
+                Assert.True(EngineHost.RunUntil(() => EntityAwardRank.GetUserRecode(1) > 0, 20));
+                Assert.Equal(61f, EntityAwardRank.GetUserRecode(1), 2);
+                Assert.True(EngineHost.RunUntil(() => EngineHost.FindActive("panWaiting") == null, 20));
+
+                SceneConstant.ShowCommonScene(3);
+                Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("rankItems0/labelTime: 01:01.00"), 10));
+                GameHost.Click("btnRank");
+                Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("tableRank/cells3: " + OnlineSettings.COL_HILI_COLOR + "01:01.00"), 10));
+                Assert.NotNull(EngineHost.FindActive("tableRank/rowButtons0"));
+
+                GameHost.Click("tableRank/rowButtons0");
+                Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "Race", 20));
+                Assert.False(RaceManager.IsNormal);
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LC_ALL", locale);
+        }
+    }
+
     private static EntityAwardRankAIInfo Rival(string name, int crashCount)
     {
         EntityAwardRankAIInfo ai = new EntityAwardRankAIInfo();
