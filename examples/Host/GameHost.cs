@@ -100,7 +100,11 @@ public static class GameHost
             case "quit":
                 Application.Quit();
                 return string.Empty;
-            // "finish ...": the race outcome, handed to RaceManager (race owner).
+            // "finish ...": the race outcome, handed to RaceManager: one word a racer (the player first),
+            // its laps "time/n2o/crash" joined by ','
+            case "finish":
+                EngineHost.Step(delegate { RaceManager.instance.Finish(commandLine.Trim().Substring(6)); });
+                return string.Empty;
             default:
                 return "Unknown command: " + words[0] + " (click NAME, wait SECONDS, screen, quit)\n";
         }
