@@ -464,7 +464,7 @@ public class GameServer : IDisposable
         List<EntityAwardRankItem> rank;
         if (!matchRanks.TryGetValue(matchId, out rank))
         {
-            rank = new List<EntityAwardRankItem>();
+            rank = new List<EntityAwardRankItem>(FindMatch(matchId).rankList);
             matchRanks[matchId] = rank;
         }
         return rank;
@@ -713,7 +713,7 @@ public class GameServer : IDisposable
     // keeps an uploaded replay file for the player's ranking row
     private int StoreReplay(string matchId, string userId, string fileName, byte[] file)
     {
-        if (file == null || matchId == null || userId == null || fileName == null)
+        if (file == null || matchId == null || userId == null || fileName == null || FindMatch(int.Parse(matchId)) == null)
         {
             return 400;
         }

@@ -8,4 +8,6 @@ public class ServerMatch
     public EntityAwardRank match;
     // the AI rivals of matchStart
     public List<EntityAwardRankAIInfo> aiList = new List<EntityAwardRankAIInfo>();
+    // results it already has (players by their server ids), faster first
+    public List<EntityAwardRankItem> rankList = new List<EntityAwardRankItem>();
 }

@@ -13,13 +13,18 @@ public class AwardRankTests
         + "\"aiList\":[{\"aiName\":\"Viper\",\"aiIcon\":1,\"carId\":30002,\"carLevel\":1,\"carPaint\":70001,\"n2oCount\":3,\"crashCount\":2,\"skillPoint\":100},"
         + "{\"aiName\":\"Blaze\",\"aiIcon\":2,\"carId\":30003,\"carLevel\":1,\"carPaint\":70001,\"n2oCount\":2,\"crashCount\":4,\"skillPoint\":50}]}]}";
 
-    // the game in Chinese (award matches are shown in Chinese only) against a server with MATCHES, at the award matches
-    private static GameServer OpenAwardRank()
+    // a finished match whose first prize (5000 coins) the player (the server's first user) has won
+    private const string WON = "{\"matches\":[{\"match\":{\"matchId\":2,\"name\":\"City Sprint\",\"begin\":0,\"end\":1,\"costType\":0,\"costValue\":0,"
+        + "\"trackId\":21001,\"trackLap\":3,\"trackDir\":1,\"state\":3,\"awardList\":[{\"matchNo\":1,\"award\":\"5000\",\"awardType\":4,\"awardGid\":40001,\"awardNum\":5000}]},"
+        + "\"rankList\":[{\"userId\":1,\"userName\":\"Player\",\"skillPoint\":0,\"carId\":30001,\"matchTime\":6100,\"n2oCount\":0,\"crashCount\":0}]}]}";
+
+    // the game in Chinese (award matches are shown in Chinese only) against a server with these matches, at the award matches
+    private static GameServer OpenAwardRank(string matches, string name)
     {
         Environment.SetEnvironmentVariable("LC_ALL", "zh_CN.UTF-8");
-        GameServer server = OnlineTests.StartServerAndGame(MATCHES);
+        GameServer server = OnlineTests.StartServerAndGame(matches);
         GameHost.Click("btnAwardRank");
-        Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("match0/labelTitle: Desert Cup"), 10));
+        Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("match0/labelTitle: " + name), 10));
         return server;
     }
 
@@ -29,7 +34,7 @@ public class AwardRankTests
         string locale = Environment.GetEnvironmentVariable("LC_ALL");
         try
         {
-            using (GameServer server = OpenAwardRank())
+            using (GameServer server = OpenAwardRank(MATCHES, "Desert Cup"))
             {
                 int coins = GameSettings.CountCoin;
                 GameHost.Click("match0/btnStart");
@@ -53,6 +58,32 @@ public class AwardRankTests
                 GameHost.Click("tableRank/rowButtons0");
                 Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "Race", 20));
                 Assert.False(RaceManager.IsNormal);
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LC_ALL", locale);
+        }
+    }
+
+    [Fact]
+    public void APlayerWithAPrizeClaimsItOnce()
+    {
+        string locale = Environment.GetEnvironmentVariable("LC_ALL");
+        try
+        {
+            using (GameServer server = OpenAwardRank(WON, "City Sprint"))
+            {
+                int coins = GameSettings.CountCoin;
+                GameHost.Click("match0/btnStart");
+                EngineHost.FindActive("labelRealName").GetComponent<UILabel>().text = "Li Lei";
+                EngineHost.FindActive("labelPhone").GetComponent<UILabel>().text = "13800000000";
+                GameHost.Click("btnClaimOk");
+                Assert.True(EngineHost.RunUntil(() => GameSettings.CountCoin == coins + 5000, 10));
+                Assert.Equal("13800000000", GameSettings.PhoneNumber);
+                Assert.Null(EngineHost.FindActive("btnClaimOk"));
+                Assert.True(AwardRankManager.CurrentEntity.GetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo));
+                Assert.False(EngineHost.FindActive("match0/btnStart").GetComponent<Collider>().enabled);
             }
         }
         finally
