@@ -38,7 +38,15 @@ public class SceneConstant
 
     public static void ReplaceScene(AbstractController current, int from, int to)
     {
-        current.gameObject.SetActive(false);
+        // the garage reads its entry when it is built: leaving it removes it, the other screens are kept
+        if (from == 1)
+        {
+            current.Remove();
+        }
+        else
+        {
+            current.gameObject.SetActive(false);
+        }
         SceneLast = from;
         ShowScene(to);
     }
