@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class StartupTests
+{
+    // a loopback address of these tests' own, apart from other test runs on this machine
+    private const string SERVER_HOST = "127.0.30.1";
+
+    private static IDisposable StartServer(bool smsSupport)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "d2-startup-" + Guid.NewGuid() + ".json");
+        File.WriteAllText(file, "{\"smsSupport\":" + (smsSupport ? "true" : "false") + "}");
+        return GameServerApp.Start(file);
+    }
+
+    private static void Reset(string prefsFile)
+    {
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", SERVER_HOST);
+        Environment.SetEnvironmentVariable("D2_PLAYERPREFS", prefsFile);
+        EngineHost.Reset();
+    }
+
+    // Starts the host and runs until MainScene; returns the progress texts the Preload scene showed
+    private static List<string> StartUpToMainScene()
+    {
+        GameHost.Start();
+        List<string> progress = new List<string>();
+        while (Application.loadedLevelName == "Preload" && progress.Count < 300)
+        {
+            EngineHost.Step();
+            GameObject label = EngineHost.FindActive("PreloadView/labelProgress");
+            if (label != null)
+                progress.Add(label.GetComponent<UILabel>().text);
+        }
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        return progress;
+    }
+
+    [Fact]
+    public void StartUpShowsProgressSavesFirstLaunchChecksSmsPayAndLoadsMainScene()
+    {
+        Reset(null);
+        using (StartServer(false))
+        {
+            GameHost.Start();
+            EngineHost.Step();
+            Assert.Equal(i18n.GetString(19), EngineHost.FindActive("PreloadView/labelLoading").GetComponent<UILabel>().text);
+            List<string> progress = StartUpToMainScene();
+
+            // the progress rises while the next scene loads
+            int last = -1;
+            foreach (string text in progress)
+            {
+                int value = int.Parse(text.TrimEnd('%'));
+                Assert.True(value >= last);
+                last = value;
+            }
+            Assert.Equal("0%", progress[0]);
+            Assert.True(last >= 50);
+
+            double launch = double.Parse(GameSettings.FirstLaunchTime);
+            Assert.InRange(new TimeSpan(DateTime.Now.Ticks).TotalSeconds - launch, 0, 60);
+
+            // the server says SMS pay is not supported: the flag flips and the shop uses the third-party pay way
+            Assert.True(EngineHost.RunUntil(() => Payment.SMSPayDisabled == 1, 10));
+            Assert.Equal(DateTime.Now.ToShortDateString(), PreloadController.LastCheckSmsSupportDay);
+            Assert.Equal(0, GameSettings.PayWay);
+            Assert.Equal(ShopInfoManager.savedPayWay, Payment.CurrentPayWay);
+        }
+    }
+
+    [Fact]
+    public void ASecondStartTheSameDayKeepsTheSavedStateAndDoesNotAskAgain()
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "d2-startup-prefs-" + Guid.NewGuid() + ".txt");
+        try
+        {
+            Reset(prefs);
+            string firstLaunch;
+            using (StartServer(false))
+            {
+                StartUpToMainScene();
+                Assert.True(EngineHost.RunUntil(() => Payment.SMSPayDisabled == 1, 10));
+                firstLaunch = GameSettings.FirstLaunchTime;
+            }
+
+            // the next start reads the same PlayerPrefs file; the server now says SMS pay works
+            Reset(prefs);
+            using (StartServer(true))
+            {
+                StartUpToMainScene();
+                GameHost.Wait(1);
+                Assert.Equal(firstLaunch, GameSettings.FirstLaunchTime);
+                Assert.Equal(1, Payment.SMSPayDisabled);
+            }
+        }
+        finally
+        {
+            Reset(null);
+            File.Delete(prefs);
+        }
+    }
+
+    [Fact]
+    public void WithoutTheServerStartUpStillReachesMainSceneAndAsksAgainNextTime()
+    {
+        Reset(null);
+        StartUpToMainScene();
+        GameHost.Wait(1);
+        Assert.Equal(0, Payment.SMSPayDisabled);
+        Assert.Equal(string.Empty, PreloadController.LastCheckSmsSupportDay);
+        Assert.False(string.IsNullOrEmpty(GameSettings.FirstLaunchTime));
+    }
+}
