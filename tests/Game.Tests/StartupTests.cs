@@ -4,10 +4,19 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class StartupTests
+public class StartupTests : IDisposable
 {
     // a loopback address of these tests' own, apart from other test runs on this machine
     private const string SERVER_HOST = "127.0.30.1";
+
+    private readonly string serverHostBefore = Environment.GetEnvironmentVariable("D2_SERVER_HOST");
+    private readonly string prefsBefore = Environment.GetEnvironmentVariable("D2_PLAYERPREFS");
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", serverHostBefore);
+        Environment.SetEnvironmentVariable("D2_PLAYERPREFS", prefsBefore);
+    }
 
     private static IDisposable StartServer(bool smsSupport)
     {
