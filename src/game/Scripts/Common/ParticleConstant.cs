@@ -7,8 +7,7 @@ public class ParticleConstant
     // The light effect is art: a placeholder object under the widget's object.
     public static void ShowEffectItemLight(GameObject go, UIWidget widget)
     {
-        GameObject effect = new GameObject();
-        effect.name = EFFECT_ITEM_LIGHT;
+        GameObject effect = new GameObject(EFFECT_ITEM_LIGHT);
         effect.transform.parent = go.transform;
         effect.transform.localPosition = Vector3.zero;
     }
