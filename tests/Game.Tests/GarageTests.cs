@@ -4,13 +4,14 @@ using Xunit;
 
 public class GarageTests
 {
-    // Main menu → Offline → the level at that index of chapter 0 (the levels before it unlocked) → the garage
-    private static void EnterFromLevel(int index)
+    // Main menu (with that car chosen) → Offline → the level at that index of chapter 0 (the levels before it unlocked) → the garage
+    private static void EnterFromLevel(int index, int carId = 0)
     {
         Environment.SetEnvironmentVariable("D2_SERVER_HOST", "127.0.0.1");
         EngineHost.Reset();
         GameHost.Start();
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "MainScene", 30));
+        CarInfoManager.ChangeCarById(carId);
         for (int i = 0; i < index; i++)
         {
             LevelInfoManager.UnlockNextLevel(0);
@@ -71,8 +72,7 @@ public class GarageTests
         // level 3: type 3, only car LimitId; entering switches to it and Next stays on it
         LevelInfo level = LevelInfoData.datas[3];
         Assert.Equal(3, level.LimitType.Id);
-        CarInfoManager.ChangeCarById(5);
-        EnterFromLevel(3);
+        EnterFromLevel(3, 5);
         Assert.Equal(level.LimitId, CarInfoManager.GetCurrentCarInfo().Id);
         GameHost.Click("btnNext");
         Assert.Equal(level.LimitId, CarInfoManager.GetCurrentCarInfo().Id);
@@ -85,8 +85,7 @@ public class GarageTests
         // level 4: type 4, no class better than LimitId; a better car is switched to the first car of that class
         level = LevelInfoData.datas[4];
         Assert.Equal(4, level.LimitType.Id);
-        CarInfoManager.ChangeCarById(11);
-        EnterFromLevel(4);
+        EnterFromLevel(4, 11);
         CarInfo forced = CarInfoManager.GetCurrentCarInfo();
         Assert.Equal(level.LimitId, forced.ClassType.Id);
         CarInfoManager.ChangeCarById(5);
