@@ -63,6 +63,7 @@ public class AwardRankTests
         finally
         {
             Environment.SetEnvironmentVariable("LC_ALL", locale);
+            SceneConstant.isAwardRank = false;
         }
     }
 
@@ -89,6 +90,7 @@ public class AwardRankTests
         finally
         {
             Environment.SetEnvironmentVariable("LC_ALL", locale);
+            SceneConstant.isAwardRank = false;
         }
     }
 

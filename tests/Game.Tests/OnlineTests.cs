@@ -42,11 +42,11 @@ public class OnlineTests
         return server;
     }
 
-    // level 0 won in 55.5 s with the first car, waiting for upload
+    // level 0 won in 99.5 s (or the faster record an earlier test left) with the first car, waiting for upload
     private static LevelInfo SetLevelRecord()
     {
         LevelInfo level = LevelInfoData.datas[0];
-        level.RecordTime = 55.5f;
+        level.RecordTime = 99.5f;
         PlayerPrefs.SetInt("LV_Upload" + level.GID, 1);
         PlayerPrefs.SetInt("LV_CarID_" + level.GID, CarInfoData.datas[0].GID);
         return level;
@@ -84,18 +84,18 @@ public class OnlineTests
             // eight players faster: the player's row is the first of page 2
             for (int i = 0; i < 8; i++)
             {
-                PostRecord("Rival" + i, level.GID, 5000 + i);
+                PostRecord("Rival" + i, level.GID, 1000 + i);
             }
             ViewOnline.Show(null, new GameObject("parentPan"), ViewOnline.TabEnum.Level, level.Id, LevelInfoData.EXAM_FIRST_ID);
             Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("1/2"), 10));
             Assert.Contains("tableLevel/cells1: Rival0", GameHost.Screen());
-            Assert.Contains("tableLevel/cells3: 00:50.00", GameHost.Screen());
+            Assert.Contains("tableLevel/cells3: 00:10.00", GameHost.Screen());
             GameHost.Click("btnNext");
             Assert.True(EngineHost.RunUntil(() => GameHost.Screen().Contains("2/2"), 10));
             string screen = GameHost.Screen();
             Assert.Contains("tableLevel/cells0: " + OnlineSettings.COL_HILI_COLOR + "9", screen);
             Assert.Contains("tableLevel/cells1: " + OnlineSettings.COL_HILI_COLOR + GameSettings.HeroName, screen);
-            Assert.Contains("tableLevel/cells3: " + OnlineSettings.COL_HILI_COLOR + "00:55.50", screen);
+            Assert.Contains("tableLevel/cells3: " + OnlineSettings.COL_HILI_COLOR + Utils.ConvertTime2String(level.RecordTime), screen);
             Assert.Contains("tableLevel/cells4: " + OnlineSettings.COL_HILI_COLOR + CarInfoData.datas[0].CarName, screen);
 
             GameHost.Click("btnSkill");

@@ -107,9 +107,18 @@ public class AwardRankController : AbstractController
             GameSettings.SubCountCoin(entity.costValue.Value);
         }
         SceneConstant.isAwardRank = true;
+        RaceGhostManager.currentLevelInfo = CreateLevel(entity);
         CarController.entry = 0;
         CarView.entry = 0;
         SceneConstant.ReplaceScene(this, 3, 1);
+    }
+
+    // the match's level, with the player's best time of the match as its record
+    private static LevelInfoMatch CreateLevel(EntityAwardRank entity)
+    {
+        return new LevelInfoMatch(63, 20001, entity.matchId.Value, 0, entity.GetTrackInfo().Id,
+                          entity.trackDir.Value, entity.trackLap.Value,
+                          (int)EntityAwardRank.GetUserRecode(entity.matchId.Value));
     }
 
     private void ShowRank(GameObject go)
@@ -149,9 +158,7 @@ public class AwardRankController : AbstractController
         }
         EntityAwardRank entity = AwardRankManager.CurrentEntity;
         SceneConstant.isAwardRank = true;
-        LevelInfoMatch level = new LevelInfoMatch(63, 20001, entity.matchId.Value, 0, entity.GetTrackInfo().Id,
-                          entity.trackDir.Value, entity.trackLap.Value,
-                          (int)EntityAwardRank.GetUserRecode(entity.matchId.Value));
+        LevelInfoMatch level = CreateLevel(entity);
         RaceGhostManager.currentLevelInfo = level;
         VehicleInfo player = new VehicleInfo(true, replayItem.userName, replayItem.userIcon.GetValueOrDefault(),
                           CarInfoManager.GetCarInfoByGID(replayItem.carId.Value));

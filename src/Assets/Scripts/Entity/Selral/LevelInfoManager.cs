@@ -28,6 +28,11 @@ public class LevelInfoManager
 
     public static LevelInfo GetSelectedLevelInfo()
     {
+        // an award match races its own level (id 63), made when the match starts
+        if (SceneConstant.isAwardRank && RaceGhostManager.currentLevelInfo is LevelInfoMatch)
+        {
+            return RaceGhostManager.currentLevelInfo;
+        }
         if (mSelectedLevelId < 0 || mSelectedLevelId >= LevelInfoData.datas.Length)
         {
             return null;
