@@ -67,10 +67,10 @@ public class RaceResultTests
 
         GameHost.Click("container");
         GameHost.Wait(0.5f);
-        GameHost.Execute("finish" + Outcome(level, 61, 64, 66, 68, 70, 72));
+        GameHost.Execute("finish" + Outcome(level, 50, 64, 66, 68, 70, 72));
         GameHost.Wait(6);
         string result = GameHost.Screen();
-        Assert.Contains(string.Format(i18n.GetString(143), 1, Utils.ConvertTime2String(61)), result);
+        Assert.Contains(string.Format(i18n.GetString(143), 1, Utils.ConvertTime2String(50)), result);
         Assert.Contains("labelPlayerNames5: " + AIInfoManager.GetAIInfosByLevelId(0)[4].Name, result);
         Assert.Equal(3, level.UnlockStars);
         Assert.Equal(coins + level.FirstPassRewardCoin + level.StarRewardCoin[0] + level.RecordRewardCoin, GameSettings.CountCoin);
