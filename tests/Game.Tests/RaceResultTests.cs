@@ -165,4 +165,19 @@ public class RaceResultTests
         Assert.Contains("panelSuggest/labelSuggestTitle: Driving", screen);
         Assert.Contains("labelSuggestCoins: x", screen);
     }
+
+    [Fact]
+    public void WinOnALevelEndingIn6AsksForARatingUntilRated()
+    {
+        Begin();
+        Race(6, 100, 110);
+        int coins = GameSettings.CountCoin;
+        int n2o = GameSettings.CountN2O;
+        GameHost.Click("btnRate");
+        Assert.Equal(coins + 10000, GameSettings.CountCoin);
+        Assert.Equal(n2o + 10, GameSettings.CountN2O);
+        Assert.Null(EngineHost.FindActive("DialogRate(Clone)"));
+        Race(16, 100, 110);
+        Assert.Null(EngineHost.FindActive("DialogRate(Clone)"));
+    }
 }

@@ -94,7 +94,9 @@ public class ComponentConstant
 
     public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
     {
-        RateDialogController.Create(parent, title, confirm, cancel);
+        RateDialogController rate = CreatePrefab("Prefab/Component/DialogRate", parent).GetComponent<RateDialogController>();
+        rate.Init(title, confirm, cancel);
+        rate.PushView(rate);
     }
 
     /// <summary>

@@ -1,44 +1,33 @@
 using UnityEngine;
 
-// the dialog that asks the player to rate the game
+/// <summary>
+/// 评价对话框：去评价或以后再说
+/// </summary>
 public class RateDialogController : AbstractController
 {
-    public UILabel labelTitle;
-    public UILabel labelDesc;
+    public UILabel labTitle;
+    public UILabel labDesc;
     public LabelButtonWidget btnRate;
     public LabelButtonWidget btnCancel;
 
     private UIEventListener.VoidDelegate delRate;
     private UIEventListener.VoidDelegate delCancel;
 
-    void Start()
+    public void Init(string title, UIEventListener.VoidDelegate rate, UIEventListener.VoidDelegate cancel)
     {
-        PushView(this);
-    }
-
-    public static RateDialogController Create(GameObject parent, string title,
-        UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
-    {
-        GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/Component/DialogRate"));
-        if (parent != null)
-        {
-            go.transform.parent = parent.transform;
-        }
-        RateDialogController controller = go.GetComponent<RateDialogController>();
-        controller.delRate = confirm;
-        controller.delCancel = cancel;
-        controller.labelTitle.text = title != null ? title : "Rate D2 Air Racing";
-        controller.labelDesc.text = "Rate us 5 stars and get 10000 coins and 10 nitros!";
-        controller.btnRate.SetLabel("Rate");
-        controller.btnRate.SetDelegate(controller.Rate);
-        controller.btnCancel.SetLabel("Later");
-        controller.btnCancel.SetDelegate(controller.Back);
-        return controller;
+        delRate = rate;
+        delCancel = cancel;
+        labTitle.text = title != null ? title : "Rate D2 Air Racing";
+        labDesc.text = "Rate us 5 stars and get 10000 coins and 10 nitros!";
+        btnRate.SetLabel("Rate");
+        btnRate.SetDelegate(Rate);
+        btnCancel.SetLabel("Later");
+        btnCancel.SetDelegate(Back);
     }
 
     private void Rate(GameObject button)
     {
-        Close();
+        Remove();
         if (delRate != null)
         {
             delRate(button);
@@ -47,16 +36,10 @@ public class RateDialogController : AbstractController
 
     public override void Back(GameObject button)
     {
-        Close();
+        Remove();
         if (delCancel != null)
         {
             delCancel(button);
         }
-    }
-
-    private void Close()
-    {
-        Remove();
-        Destroy(gameObject);
     }
 }
