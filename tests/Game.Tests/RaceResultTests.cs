@@ -67,10 +67,10 @@ public class RaceResultTests
 
         GameHost.Click("container");
         GameHost.Wait(0.5f);
-        GameHost.Execute("finish" + Outcome(level, 61, 64, 66, 68, 70, 72));
+        GameHost.Execute("finish" + Outcome(level, 50, 64, 66, 68, 70, 72));
         GameHost.Wait(6);
         string result = GameHost.Screen();
-        Assert.Contains(string.Format(i18n.GetString(143), 1, Utils.ConvertTime2String(61)), result);
+        Assert.Contains(string.Format(i18n.GetString(143), 1, Utils.ConvertTime2String(50)), result);
         Assert.Contains("labelPlayerNames5: " + AIInfoManager.GetAIInfosByLevelId(0)[4].Name, result);
         Assert.Equal(3, level.UnlockStars);
         Assert.Equal(coins + level.FirstPassRewardCoin + level.StarRewardCoin[0] + level.RecordRewardCoin, GameSettings.CountCoin);
@@ -164,5 +164,20 @@ public class RaceResultTests
         string screen = GameHost.Screen();
         Assert.Contains("panelSuggest/labelSuggestTitle: Driving", screen);
         Assert.Contains("labelSuggestCoins: x", screen);
+    }
+
+    [Fact]
+    public void WinOnALevelEndingIn6AsksForARatingUntilRated()
+    {
+        Begin();
+        Race(6, 100, 110);
+        int coins = GameSettings.CountCoin;
+        int n2o = GameSettings.CountN2O;
+        GameHost.Click("btnRate");
+        Assert.Equal(coins + 10000, GameSettings.CountCoin);
+        Assert.Equal(n2o + 10, GameSettings.CountN2O);
+        Assert.Null(EngineHost.FindActive("DialogRate(Clone)"));
+        Race(16, 100, 110);
+        Assert.Null(EngineHost.FindActive("DialogRate(Clone)"));
     }
 }
