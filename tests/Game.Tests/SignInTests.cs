@@ -45,9 +45,10 @@ public class SignInTests
         Assert.Equal(-1, GameSettings.DailyCheckinAutoAlert);
         Assert.Null(EngineHost.FindActive("checkAutoAlert"));
 
-        int n2o = GameSettings.CountN2O;
+        // the reward is weighed before it raises the wealth
+        int expected = GameSettings.CountN2O + Reward(3);
         GameHost.Click("btnSignIn");
-        Assert.Equal(n2o + Reward(3), GameSettings.CountN2O);
+        Assert.Equal(expected, GameSettings.CountN2O);
         Assert.Equal("SignInGetted", State(3));
         Assert.Equal(DateTime.Now.Date.ToString(), GameSettings.SignInDataTime);
         Assert.Equal(3, GameSettings.CountSignIn);
@@ -69,9 +70,9 @@ public class SignInTests
     {
         StartOnDay(daysAgo, countSignIn, 5);
         Assert.Equal("SignInToday", State(0));
-        int coins = GameSettings.CountCoin;
+        int expected = GameSettings.CountCoin + Reward(0);
         GameHost.Click("btnSignIn");
-        Assert.Equal(coins + Reward(0), GameSettings.CountCoin);
+        Assert.Equal(expected, GameSettings.CountCoin);
         Assert.Equal(0, GameSettings.CountSignIn);
         Assert.Equal(continued, GameSettings.CountSigninContinue);
     }
