@@ -8,7 +8,7 @@ public class RaceResultTests
 {
     private static void Begin()
     {
-        Environment.SetEnvironmentVariable("D2_SERVER_HOST", "127.0.0.1");
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", OnlineTests.SERVER_HOST);
         EngineHost.Reset();
         GameHost.Start();
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "MainScene", 30));

@@ -7,7 +7,7 @@ using Xunit;
 public class StartupTests : IDisposable
 {
     // a loopback address of these tests' own, apart from other test runs on this machine
-    private const string SERVER_HOST = "127.0.30.1";
+    private static readonly string SERVER_HOST = OnlineTests.SERVER_HOST;
 
     private readonly string serverHostBefore = Environment.GetEnvironmentVariable("D2_SERVER_HOST");
     private readonly string prefsBefore = Environment.GetEnvironmentVariable("D2_PLAYERPREFS");

@@ -14,7 +14,7 @@ public class ViewOnline : AbstractController
     }
 
     public static int CurrentLevel;
-    public static int CurrentExam;
+    public static int CurrentExam = LevelInfoData.EXAM_FIRST_ID;
 
     public LabelButtonWidget btnLevel;
     public LabelButtonWidget btnExam;
