@@ -485,7 +485,7 @@ public class GameServer : IDisposable
         return null;
     }
 
-    // the prizes with the players holding them, then the asking player's own place and prize
+    // the prizes with the players holding them, then the asking player's own place (and prize, once given: state 3)
     private List<EntityAwardRankResult> AwardList(ServerMatch m, int? userId)
     {
         List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
@@ -514,7 +514,7 @@ public class GameServer : IDisposable
             if (userId != null && rank[i].userId == userId)
             {
                 EntityAwardRankResult prize = Prize(m, i + 1);
-                if (prize != null)
+                if (prize != null && StateOf(m) == 3)
                 {
                     mine = CopyPrize(prize);
                     mine.isUser = true;
@@ -543,7 +543,6 @@ public class GameServer : IDisposable
     {
         ResponseAwardRank response = new ResponseAwardRank();
         response.status = 0;
-        response.curDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         response.matchList = new List<EntityAwardRank>();
         foreach (ServerMatch m in settings.matches)
         {
