@@ -45,7 +45,8 @@ public class SignInTests
         Assert.Equal(-1, GameSettings.DailyCheckinAutoAlert);
         Assert.Null(EngineHost.FindActive("checkAutoAlert"));
 
-        // the reward is weighed before it raises the wealth
+        // the reward is weighed before it raises the wealth; a wealth level above 1 multiplies it
+        GameSettings.AddCountCoin(50000);
         int expected = GameSettings.CountN2O + Reward(3);
         GameHost.Click("btnSignIn");
         Assert.Equal(expected, GameSettings.CountN2O);
