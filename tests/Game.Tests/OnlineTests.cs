@@ -112,8 +112,9 @@ public class OnlineTests
     {
         using (GameServer server = StartServerAndGame("{}"))
         {
-            Assert.True(EngineHost.RunUntil(() => OnlineSettings.UserID != null, 10));
-            GameHost.Wait(0.5f);
+            // the menu's UpdateAll answered, with nothing more on its way
+            FieldInfo waiting = typeof(OnlineController).GetField("currentRequestCallback", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True(EngineHost.RunUntil(() => OnlineSettings.UserID != null && waiting.GetValue(null) == null, 10));
             int sent = server.RequestCount;
             OnlineController.Instance.UpdateAll();
             GameHost.Wait(1);
