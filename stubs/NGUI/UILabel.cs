@@ -1,6 +1,4 @@
 // Stands in for NGUI's UILabel: holds its text and font size.
-using UnityEngine;
-
 public class UILabel : UIWidget
 {
     private string labelText = string.Empty;

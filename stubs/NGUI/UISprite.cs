@@ -1,6 +1,4 @@
 // Stands in for NGUI's UISprite: holds the name of its sprite (no art).
-using UnityEngine;
-
 public class UISprite : UIWidget
 {
     private string sprite = string.Empty;

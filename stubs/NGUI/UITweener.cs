@@ -6,9 +6,7 @@ public abstract class UITweener : MonoBehaviour
     public enum Method
     {
         Linear,
-        EaseIn,
         EaseOut,
-        EaseInOut,
     }
 
     public UITweener.Method method = Method.Linear;
@@ -16,30 +14,15 @@ public abstract class UITweener : MonoBehaviour
 
     private float factor;
 
-    public float tweenFactor { get { return factor; } }
-
     public void PlayForward()
     {
         enabled = true;
     }
 
-    public void ResetToBeginning()
-    {
-        factor = 0f;
-        Sample(0f);
-    }
-
     private void Update()
     {
-        factor = duration > 0f ? Mathf.Clamp01(factor + Time.deltaTime / duration) : 1f;
-        float value = factor;
-        if (method == Method.EaseIn)
-            value = 1f - Mathf.Cos(factor * Mathf.PI * 0.5f);
-        else if (method == Method.EaseOut)
-            value = Mathf.Sin(factor * Mathf.PI * 0.5f);
-        else if (method == Method.EaseInOut)
-            value = factor - Mathf.Sin(factor * Mathf.PI * 2f) / (Mathf.PI * 2f);
-        Sample(value);
+        factor = Mathf.Clamp01(factor + Time.deltaTime / duration);
+        Sample(method == Method.EaseOut ? Mathf.Sin(factor * Mathf.PI * 0.5f) : factor);
         if (factor >= 1f)
             enabled = false;
     }

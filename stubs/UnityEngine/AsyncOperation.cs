@@ -5,11 +5,9 @@ namespace UnityEngine
     {
         internal string sceneName;
         internal int steps;
-        internal bool activate;
-        internal bool isDoneFlag;
 
-        public bool allowSceneActivation { get { return activate; } set { activate = value; } }
-        public float progress { get { return isDoneFlag ? 1f : steps / 10f; } }
-        public bool isDone { get { return isDoneFlag; } internal set { isDoneFlag = value; } }
+        public bool allowSceneActivation { get; set; }
+        public float progress { get { return isDone ? 1f : steps / 10f; } }
+        public bool isDone { get; internal set; }
     }
 }

@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         private bool playing;
 
-        public AudioClip clip;
         public bool playOnAwake { get; set; }
         public bool isPlaying { get { return playing; } }
 

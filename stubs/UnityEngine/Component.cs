@@ -1,6 +1,4 @@
 // Stands in for UnityEngine.Component: a part of a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -10,7 +8,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public Collider collider { get { return owner.GetComponent<Collider>(); } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public override string name { get { return owner.name; } set { owner.name = value; } }
 
@@ -22,11 +19,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             return owner.GetComponentInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return owner.GetComponentsInChildren<T>();
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stands in for UnityEngine.Coroutine: a running routine and what it waits for (run by EngineHost).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -15,10 +15,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, null, false)
         {
         }
@@ -86,25 +82,21 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             List<T> found = new List<T>();
-            Collect(found, false, true);
+            Collect(found, true);
             return found.Count > 0 ? found[0] : null;
         }
 
         public T[] GetComponentsInChildren<T>() where T : Component
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-        {
             List<T> found = new List<T>();
-            Collect(found, includeInactive, false);
+            Collect(found, false);
             return found.ToArray();
         }
 
-        private bool Collect<T>(List<T> found, bool includeInactive, bool firstOnly) where T : Component
+        // This object and its active descendants.
+        private bool Collect<T>(List<T> found, bool firstOnly) where T : Component
         {
-            if (!includeInactive && !active)
+            if (!active)
                 return false;
             foreach (Component c in components)
             {
@@ -117,7 +109,7 @@ namespace UnityEngine
             }
             foreach (Transform child in ownTransform.children.ToArray())
             {
-                if (child.owner.Collect(found, includeInactive, firstOnly) && firstOnly)
+                if (child.owner.Collect(found, firstOnly) && firstOnly)
                     return true;
             }
             return false;
@@ -135,11 +127,6 @@ namespace UnityEngine
             components.Add(c);
             EngineHost.ComponentAdded(c);
             return c;
-        }
-
-        public static GameObject Find(string name)
-        {
-            return EngineHost.FindActive(name);
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

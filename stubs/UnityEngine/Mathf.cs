@@ -12,11 +12,6 @@ namespace UnityEngine
             return (float)Math.Sin(f);
         }
 
-        public static float Cos(float f)
-        {
-            return (float)Math.Cos(f);
-        }
-
         public static float Abs(float f)
         {
             return Math.Abs(f);

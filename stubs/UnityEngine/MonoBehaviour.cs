@@ -1,5 +1,4 @@
 // Stands in for UnityEngine.MonoBehaviour: scripts; lifecycle, Invoke and coroutines run by EngineHost on game time.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -12,11 +11,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return EngineHost.StartCoroutine(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineHost.StopCoroutines(this);
         }
 
         public void Invoke(string methodName, float time)
@@ -37,11 +31,6 @@ namespace UnityEngine
         public void CancelInvoke()
         {
             EngineHost.CancelInvoke(this, null);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return EngineHost.IsInvoking(this, methodName);
         }
     }
 }

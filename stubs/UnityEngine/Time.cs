@@ -5,6 +5,5 @@ namespace UnityEngine
     {
         public static float deltaTime { get { return EngineHost.FrameTime; } }
         public static float time { get { return EngineHost.frameCount * EngineHost.FrameTime; } }
-        public static int frameCount { get { return EngineHost.frameCount; } }
     }
 }

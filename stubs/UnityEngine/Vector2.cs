@@ -12,8 +12,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 zero { get { return new Vector2(0, 0); } }
-
         public static bool operator ==(Vector2 lhs, Vector2 rhs)
         {
             return lhs.x == rhs.x && lhs.y == rhs.y;

@@ -63,6 +63,5 @@ namespace UnityEngine
         public string error { get { return isDone ? failure : null; } }
         public byte[] bytes { get { return isDone && body != null ? body : new byte[0]; } }
         public int size { get { return bytes.Length; } }
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
     }
 }
