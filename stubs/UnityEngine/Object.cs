@@ -1,6 +1,4 @@
 // Stands in for UnityEngine.Object (Unity 4): names, Instantiate/Destroy, false when null or destroyed.
-using System;
-
 namespace UnityEngine
 {
     public class Object
@@ -18,13 +16,9 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             Object clone = Instantiate(original);
-            GameObject go = clone as GameObject;
-            Transform t = go != null ? go.transform : (clone is Component ? ((Component)clone).transform : null);
-            if (t != null)
-            {
-                t.localPosition = position;
-                t.localEulerAngles = rotation.eulerAngles;
-            }
+            Transform t = ((GameObject)clone).transform;
+            t.localPosition = position;
+            t.localEulerAngles = rotation.eulerAngles;
             return clone;
         }
 
@@ -39,13 +33,10 @@ namespace UnityEngine
             EngineHost.DestroyNow(obj);
         }
 
+        // The scripts keep only root GameObjects.
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject;
-            if (go == null && target is Component)
-                go = ((Component)target).gameObject;
-            if (go != null)
-                go.transform.root.gameObject.dontDestroyOnLoad = true;
+            ((GameObject)target).dontDestroyOnLoad = true;
         }
 
         internal static bool IsNull(Object o)

@@ -1,5 +1,4 @@
 // Stands in for UnityEngine.Transform: the hierarchy (parent, children, Find by name or path) and local placement.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,21 +17,10 @@ namespace UnityEngine
             set { EngineHost.SetParent(this, value); }
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.parentTransform != null)
-                    t = t.parentTransform;
-                return t;
-            }
-        }
-
         public Vector3 localPosition { get { return position; } set { position = value; } }
         public Vector3 localScale { get { return scale; } set { scale = value; } }
         public Vector3 localEulerAngles { get { return euler; } set { euler = value; } }
-        public Quaternion localRotation { get { return Quaternion.Euler(euler.x, euler.y, euler.z); } set { euler = value.eulerAngles; } }
+        public Quaternion localRotation { get { return Quaternion.Euler(euler); } }
         public int childCount { get { return children.Count; } }
 
         // A child by name, or a descendant by path "a/b"; inactive ones included, as in Unity.
@@ -65,11 +53,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        internal string Path
-        {
-            get { return parentTransform == null ? name : parentTransform.Path + "/" + name; }
         }
     }
 }
