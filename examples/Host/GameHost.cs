@@ -10,17 +10,13 @@ public static class GameHost
 {
     private static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>();
 
-    // Points the engine at the resources and the scene list, then loads the first scene.
+    // Gives the engine the scene list, then loads the first scene.
     public static void Start()
     {
-        EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
-        scenes.Clear();
         foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "scenes.txt")))
         {
             int colon = line.IndexOf(':');
-            if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#") || colon < 0)
-                continue;
-            scenes[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            scenes[line.Substring(0, colon)] = line.Substring(colon + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         }
         EngineHost.SceneLayouts = SceneLayouts;
         EngineHost.LoadScene("Preload");
@@ -36,9 +32,9 @@ public static class GameHost
     public static void Click(string name)
     {
         UIEventListener listener = null;
-        foreach (GameObject go in ActiveObjects())
+        foreach (GameObject go in EngineHost.ActiveObjects())
         {
-            if (go.name != name && !PathOf(go).EndsWith("/" + name) && PathOf(go) != name)
+            if (!EngineHost.IsNamed(go, name))
                 continue;
             Collider collider = go.GetComponent<Collider>();
             if (collider != null && !collider.enabled)
@@ -52,8 +48,7 @@ public static class GameHost
         }
         if (listener == null)
             throw new ArgumentException("No active clickable object '" + name + "'");
-        UIEventListener clicked = listener;
-        EngineHost.Step(delegate { clicked.onClick(clicked.gameObject); });
+        EngineHost.Step(delegate { listener.onClick(listener.gameObject); });
     }
 
     public static void Wait(float seconds)
@@ -66,17 +61,18 @@ public static class GameHost
     {
         StringBuilder sb = new StringBuilder();
         sb.Append("[").Append(Application.loadedLevelName).Append("]\n");
-        foreach (GameObject go in ActiveObjects())
+        foreach (GameObject go in EngineHost.ActiveObjects())
         {
+            string path = EngineHost.PathOf(go);
             UILabel label = go.GetComponent<UILabel>();
             if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
-                sb.Append(PathOf(go)).Append(": ").Append(label.text.Replace("\n", "\\n")).Append('\n');
+                sb.Append(path).Append(": ").Append(label.text.Replace("\n", "\\n")).Append('\n');
             UISprite sprite = go.GetComponent<UISprite>();
             if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
-                sb.Append(PathOf(go)).Append(": [").Append(sprite.spriteName).Append("]\n");
+                sb.Append(path).Append(": [").Append(sprite.spriteName).Append("]\n");
             UIEventListener listener = go.GetComponent<UIEventListener>();
             if (listener != null && listener.onClick != null)
-                sb.Append(PathOf(go)).Append(": <click>\n");
+                sb.Append(path).Append(": <click>\n");
         }
         return sb.ToString();
     }
@@ -108,34 +104,5 @@ public static class GameHost
             default:
                 return "Unknown command: " + words[0] + " (click NAME, wait SECONDS, screen, quit)\n";
         }
-    }
-
-    private static List<GameObject> ActiveObjects()
-    {
-        List<GameObject> list = new List<GameObject>();
-        foreach (GameObject root in EngineHost.Roots)
-            AddActive(root, list);
-        return list;
-    }
-
-    private static void AddActive(GameObject go, List<GameObject> list)
-    {
-        if (!go.activeSelf)
-            return;
-        list.Add(go);
-        for (int i = 0; i < go.transform.childCount; i++)
-            AddActive(go.transform.GetChild(i).gameObject, list);
-    }
-
-    private static string PathOf(GameObject go)
-    {
-        Transform t = go.transform;
-        string path = t.name;
-        while (t.parent != null)
-        {
-            t = t.parent;
-            path = t.name + "/" + path;
-        }
-        return path;
     }
 }

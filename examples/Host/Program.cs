@@ -6,7 +6,6 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        EngineHost.Reset();
         GameHost.Start();
         string line;
         while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)

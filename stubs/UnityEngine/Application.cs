@@ -21,7 +21,6 @@ namespace UnityEngine
         public static void Quit()
         {
             Debug.Log("Application.Quit");
-            PlayerPrefs.SaveIfDirty();
             EngineHost.QuitRequested = true;
         }
 

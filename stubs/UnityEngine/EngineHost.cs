@@ -29,7 +29,6 @@ namespace UnityEngine
         private static int buildDepth;
         private static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-        internal static readonly List<Touch> touches = new List<Touch>();
 
         private class InvokeEntry
         {
@@ -38,8 +37,6 @@ namespace UnityEngine
             public float due;
             public float repeat;
         }
-
-        public static IEnumerable<GameObject> Roots { get { return roots.ToArray(); } }
 
         public static void Reset()
         {
@@ -52,7 +49,6 @@ namespace UnityEngine
             invokes.Clear();
             pendingAwake.Clear();
             pendingRequests.Clear();
-            touches.Clear();
             buildDepth = 0;
             pendingLevel = null;
             inFrame = false;
@@ -60,14 +56,7 @@ namespace UnityEngine
             loadedLevel = string.Empty;
             QuitRequested = false;
             PrefabLayout.ClearCache();
-            PlayerPrefs.SaveIfDirty();
             PlayerPrefs.Load();
-        }
-
-        public static void SetTouches(params Touch[] given)
-        {
-            touches.Clear();
-            touches.AddRange(given);
         }
 
         public static void LoadScene(string name)
@@ -168,13 +157,25 @@ namespace UnityEngine
         {
             foreach (GameObject go in ActiveObjects())
             {
-                if (go.name == nameOrPath)
-                    return go;
-                string path = go.transform.Path;
-                if (path == nameOrPath || path.EndsWith("/" + nameOrPath))
+                if (IsNamed(go, nameOrPath))
                     return go;
             }
             return null;
+        }
+
+        // The object is so named, or its path from the root ("a/b/c") is or ends with nameOrPath.
+        public static bool IsNamed(GameObject go, string nameOrPath)
+        {
+            if (go.name == nameOrPath)
+                return true;
+            string path = PathOf(go);
+            return path == nameOrPath || path.EndsWith("/" + nameOrPath);
+        }
+
+        public static string PathOf(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            return parent == null ? go.name : PathOf(parent.gameObject) + "/" + go.name;
         }
 
         public static void SendFocus(bool focus)
@@ -183,14 +184,8 @@ namespace UnityEngine
                 CallMessage(b, "OnApplicationFocus", new object[] { focus });
         }
 
-        public static void SendPause(bool pause)
-        {
-            foreach (MonoBehaviour b in ActiveBehaviours())
-                CallMessage(b, "OnApplicationPause", new object[] { pause });
-        }
-
         // Active objects of the scene, depth first in hierarchy order.
-        internal static List<GameObject> ActiveObjects()
+        public static List<GameObject> ActiveObjects()
         {
             List<GameObject> list = new List<GameObject>();
             foreach (GameObject go in roots.ToArray())
@@ -337,16 +332,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void LogException(string where, Exception e)
+        private static void LogException(string where, Exception e)
         {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            foreach (string line in e.ToString().Split('\n'))
-            {
-                if (line.Contains("System.Reflection.") || line.Contains("InvokeStub_"))
-                    continue;
-                sb.Append(line.TrimEnd()).Append('\n');
-            }
-            Console.Error.Write("Exception in " + where + ": " + sb);
+            Console.Error.WriteLine("Exception in " + where + ": " + e);
         }
 
         // ---- Invoke ----
@@ -364,16 +352,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour target, string method)
         {
             invokes.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-        {
-            foreach (InvokeEntry e in invokes)
-            {
-                if (e.target == (object)target && e.method == method)
-                    return true;
-            }
-            return false;
         }
 
         private static void RunInvokes()
@@ -412,15 +390,6 @@ namespace UnityEngine
             coroutines.Add(c);
             Advance(c);
             return c;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine c in coroutines.ToArray())
-            {
-                if (c.owner == (object)owner)
-                    Stop(c);
-            }
         }
 
         private static void Stop(Coroutine c)
@@ -486,7 +455,7 @@ namespace UnityEngine
                 {
                     op.steps++;
                 }
-                else if (op.activate)
+                else if (op.allowSceneActivation)
                 {
                     pendingAsync.Remove(op);
                     pendingLevel = null;
@@ -503,7 +472,6 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadScene(level);
             }
-            PlayerPrefs.SaveIfDirty();
         }
 
         // Real time passes for HTTP answers: a frame waits up to its own length while requests are open.
@@ -542,32 +510,18 @@ namespace UnityEngine
                 pendingDestroy.Add(obj);
         }
 
+        // The scripts destroy only GameObjects.
         internal static void DestroyNow(Object obj)
         {
-            if (Object.IsNull(obj))
+            GameObject go = (GameObject)obj;
+            if (Object.IsNull(go))
                 return;
-            GameObject go = obj as GameObject;
-            if (go == null && obj is Transform)
-                go = ((Transform)obj).gameObject;
-            if (go != null)
-            {
-                Transform t = go.transform;
-                if (t.parentTransform != null)
-                    t.parentTransform.children.Remove(t);
-                else
-                    roots.Remove(go);
-                MarkDestroyed(go);
-            }
-            else if (obj is Component)
-            {
-                Component c = (Component)obj;
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
+            Transform t = go.transform;
+            if (t.parentTransform != null)
+                t.parentTransform.children.Remove(t);
             else
-            {
-                obj.destroyed = true;
-            }
+                roots.Remove(go);
+            MarkDestroyed(go);
         }
 
         private static void MarkDestroyed(GameObject go)

@@ -11,12 +11,6 @@ namespace UnityEngine
     {
         private static Dictionary<string, object> values;
         private static string file;
-        private static bool dirty;
-
-        static PlayerPrefs()
-        {
-            AppDomain.CurrentDomain.ProcessExit += delegate { SaveIfDirty(); };
-        }
 
         private static Dictionary<string, object> Values
         {
@@ -76,23 +70,7 @@ namespace UnityEngine
             Set(key, value);
         }
 
-        public static bool HasKey(string key)
-        {
-            return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key))
-                dirty = true;
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            dirty = true;
-        }
-
+        // The host saves when it stops, as Unity does on quit.
         public static void Save()
         {
             if (values == null || file == null)
@@ -105,7 +83,6 @@ namespace UnityEngine
                 sb.Append(type).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(text)).Append('\n');
             }
             File.WriteAllText(file, sb.ToString());
-            dirty = false;
         }
 
         private static void Set(string key, object value)
@@ -113,20 +90,12 @@ namespace UnityEngine
             if (value == null)
                 value = string.Empty;
             Values[key] = value;
-            dirty = true;
-        }
-
-        internal static void SaveIfDirty()
-        {
-            if (dirty)
-                Save();
         }
 
         // Reads the store again from D2_PLAYERPREFS (empty when unset or missing).
         internal static void Load()
         {
             values = new Dictionary<string, object>();
-            dirty = false;
             file = Environment.GetEnvironmentVariable("D2_PLAYERPREFS");
             if (string.IsNullOrEmpty(file))
             {
@@ -138,8 +107,6 @@ namespace UnityEngine
             foreach (string line in File.ReadAllLines(file))
             {
                 string[] parts = line.Split('\t');
-                if (parts.Length != 3)
-                    continue;
                 string key = Unescape(parts[1]);
                 string text = Unescape(parts[2]);
                 if (parts[0] == "i")

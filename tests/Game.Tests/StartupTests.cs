@@ -32,10 +32,9 @@ public class StartupTests : IDisposable
         EngineHost.Reset();
     }
 
-    // Starts the host and runs until MainScene; returns the progress texts the Preload scene showed
-    private static List<string> StartUpToMainScene()
+    // Runs the started host until MainScene; returns the progress texts the Preload scene showed
+    private static List<string> RunUpToMainScene()
     {
-        GameHost.Start();
         List<string> progress = new List<string>();
         while (Application.loadedLevelName == "Preload" && progress.Count < 300)
         {
@@ -57,7 +56,8 @@ public class StartupTests : IDisposable
             GameHost.Start();
             EngineHost.Step();
             Assert.Equal(i18n.GetString(19), EngineHost.FindActive("PreloadView/labelLoading").GetComponent<UILabel>().text);
-            List<string> progress = StartUpToMainScene();
+            Assert.Equal("0%", EngineHost.FindActive("PreloadView/labelProgress").GetComponent<UILabel>().text);
+            List<string> progress = RunUpToMainScene();
 
             // the progress rises while the next scene loads
             int last = -1;
@@ -67,7 +67,6 @@ public class StartupTests : IDisposable
                 Assert.True(value >= last);
                 last = value;
             }
-            Assert.Equal("0%", progress[0]);
             Assert.True(last >= 50);
 
             double launch = double.Parse(GameSettings.FirstLaunchTime);
@@ -91,16 +90,20 @@ public class StartupTests : IDisposable
             string firstLaunch;
             using (StartServer(false))
             {
-                StartUpToMainScene();
+                GameHost.Start();
+                RunUpToMainScene();
                 Assert.True(EngineHost.RunUntil(() => Payment.SMSPayDisabled == 1, 10));
                 firstLaunch = GameSettings.FirstLaunchTime;
             }
+            // the host saves PlayerPrefs when it stops
+            PlayerPrefs.Save();
 
             // the next start reads the same PlayerPrefs file; the server now says SMS pay works
             Reset(prefs);
             using (StartServer(true))
             {
-                StartUpToMainScene();
+                GameHost.Start();
+                RunUpToMainScene();
                 GameHost.Wait(1);
                 Assert.Equal(firstLaunch, GameSettings.FirstLaunchTime);
                 Assert.Equal(1, Payment.SMSPayDisabled);
@@ -117,7 +120,8 @@ public class StartupTests : IDisposable
     public void WithoutTheServerStartUpStillReachesMainSceneAndAsksAgainNextTime()
     {
         Reset(null);
-        StartUpToMainScene();
+        GameHost.Start();
+        RunUpToMainScene();
         GameHost.Wait(1);
         Assert.Equal(0, Payment.SMSPayDisabled);
         Assert.Equal(string.Empty, PreloadController.LastCheckSmsSupportDay);
