@@ -9,9 +9,9 @@ namespace UnityEngine
 {
     public static class EngineHost
     {
-        public const float FrameTime = 1f / 30f;
+        internal const float FrameTime = 1f / 30f;
 
-        public static string ResourcesRoot = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+        internal static readonly string ResourcesRoot = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
         public static Func<string, string[]> SceneLayouts;
         public static bool QuitRequested;
 
