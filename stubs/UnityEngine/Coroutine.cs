@@ -9,7 +9,6 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
-        internal bool waitingForEndOfFrame;
         private object waitingFor;
         private int waitFrame;
         private float waitUntil;
@@ -23,11 +22,12 @@ namespace UnityEngine
         internal void Wait(object instruction)
         {
             waitingFor = instruction;
-            waitingForEndOfFrame = instruction is WaitForEndOfFrame;
             waitFrame = EngineHost.frameCount;
             if (instruction is WaitForSeconds)
                 waitUntil = Time.time + ((WaitForSeconds)instruction).seconds;
         }
+
+        internal bool waitingForEndOfFrame { get { return waitingFor is WaitForEndOfFrame; } }
 
         internal bool Ready()
         {

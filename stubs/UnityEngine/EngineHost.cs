@@ -123,7 +123,7 @@ namespace UnityEngine
                 RunInvokes();
                 foreach (Coroutine c in coroutines.ToArray())
                 {
-                    if (!c.done && c.waitingForEndOfFrame == false && c.Ready())
+                    if (!c.done && !c.waitingForEndOfFrame && c.Ready())
                         Advance(c);
                 }
                 EndOfFrame();
@@ -280,14 +280,9 @@ namespace UnityEngine
                 roots.Remove(go);
             t.parentTransform = parent;
             if (parent != null)
-            {
                 parent.children.Add(t);
-            }
             else
-            {
-                go.isAsset = false;
                 roots.Add(go);
-            }
             AwakeTree(go);
         }
 

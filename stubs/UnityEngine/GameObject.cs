@@ -8,8 +8,8 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
-        private Transform ownTransform;
-        internal bool isAsset;
+        private readonly Transform ownTransform;
+        internal readonly bool isAsset;
         internal bool dontDestroyOnLoad;
         internal string layoutPath;
 
