@@ -7,7 +7,6 @@ public class ClassInfoData
 	public const int CLASS_A = 1;
 	public const int CLASS_B = 2;
 	public const int CLASS_C = 3;
-	public const int _ID_MAX = 4;
 
 	public static readonly ClassInfo[] datas = new ClassInfo[]
 	{

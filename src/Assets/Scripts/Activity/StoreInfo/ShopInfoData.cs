@@ -3,17 +3,7 @@
 /// </summary>
 public class ShopInfoData
 {
-    public const int SHOP_REMOVE_ADS = 2;
-    public const int SHOP_CAR_BUY = 6;
-    public const int SHOP_CAR_TRY = 22;
-    public const int SHOP_CHAPTER = 38;
     public const int SHOP_PAINT_ALL = 52;
-    public const int SHOP_UPGRADE = 53;
-    public const int SHOP_GIFT_FIRST = 73;
-    public const int SHOP_GIFT_CHAPTER = 74;
-    public const int SHOP_GIFT_BIG = 75;
-    public const int SHOP_TICKET = 76;
-    public const int _ID_MAX = 85;
 
     public static readonly ShopInfo[] datas = new ShopInfo[]
     {

@@ -3,8 +3,6 @@
 /// </summary>
 public class ArchiveInfoData
 {
-    public const int _ID_MAX = 10;
-
     public static readonly ArchiveInfo[] datas = new ArchiveInfo[]
     {
         /*              gid  名字  图标          大图标           前景图标          技巧值 氮气*/

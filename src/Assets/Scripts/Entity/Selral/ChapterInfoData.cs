@@ -4,7 +4,6 @@
 public class ChapterInfoData
 {
     public const int CHAPTER_EXAM = 9;
-    public const int _ID_MAX = 10;
 
     public static readonly ChapterInfo[] datas = new ChapterInfo[]
     {

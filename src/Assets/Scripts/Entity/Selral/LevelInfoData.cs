@@ -4,7 +4,6 @@
 public class LevelInfoData
 {
     public const int EXAM_FIRST_ID = 54;
-    public const int _ID_MAX = 63;
 
     public static readonly LevelInfo[] datas = new LevelInfo[]
     {

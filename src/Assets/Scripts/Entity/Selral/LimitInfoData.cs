@@ -10,7 +10,6 @@ public class LimitInfoData
     public const int LIMIT_MAX_CLASS = 4;    // 车级不高于
     public const int LIMIT_ONLY_CAR = 5;     // 只能用该车
     public const int LIMIT_ONLY_CLASS = 6;   // 只能用该车级
-    public const int _ID_MAX = 7;
 
     public static readonly LimitInfo[] datas = new LimitInfo[]
     {

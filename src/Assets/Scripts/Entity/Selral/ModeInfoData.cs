@@ -6,7 +6,6 @@ public class ModeInfoData
     public const int MODE_POSITION = 0;   // 前三名过关, 名次定星
     public const int MODE_TIME_LIMIT = 1; // 完赛过关, 用时定星
     public const int MODE_DUEL = 2;       // 完赛且前两名过关
-    public const int _ID_MAX = 3;
 
     public static readonly ModeInfo[] datas = new ModeInfo[]
     {

@@ -9,7 +9,6 @@ public class TrackInfoData
     public const int TRACK_MOUNTAIN = 3;
     public const int TRACK_HARBOR = 4;
     public const int TRACK_AIRPORT = 5;
-    public const int _ID_MAX = 6;
 
     public static readonly TrackInfo[] datas = new TrackInfo[]
     {

@@ -3,8 +3,6 @@
 /// </summary>
 public class WealthLevelData
 {
-    public const int _ID_MAX = 10;
-
     public static readonly WealthLevel[] datas = new WealthLevel[]
     {
         /*                  财富    倍数  名字*/
