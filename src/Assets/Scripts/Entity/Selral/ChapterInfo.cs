@@ -11,7 +11,6 @@ public class ChapterInfo
     private const string CHAPTER_UNLOCK_LEVEL = "ChapterUnlockLevel";
 
     private int mId;
-    private int mGID;
     private int mNameStringId;
     private int mHintStringId;
     private int mShopInfoId;
@@ -20,10 +19,9 @@ public class ChapterInfo
 
     private UIEventListener.VoidDelegate delUpdateUI;
 
-    public ChapterInfo(int id, int gid, int nameStringId, int hintStringId, int shopInfoId)
+    public ChapterInfo(int id, int nameStringId, int hintStringId, int shopInfoId)
     {
         mId = id;
-        mGID = gid;
         mNameStringId = nameStringId;
         mHintStringId = hintStringId;
         mShopInfoId = shopInfoId;
@@ -32,11 +30,6 @@ public class ChapterInfo
     public int Id
     {
         get { return mId; }
-    }
-
-    public int GID
-    {
-        get { return mGID; }
     }
 
     public string NameString

@@ -7,16 +7,16 @@ public class ChapterInfoData
 
     public static readonly ChapterInfo[] datas = new ChapterInfo[]
     {
-        /*             gid  名字 描述 解锁商品*/
-        new ChapterInfo(0, 11001, 750, 760, 38),
-        new ChapterInfo(1, 11002, 751, 761, 39),
-        new ChapterInfo(2, 11003, 752, 762, 40),
-        new ChapterInfo(3, 11004, 753, 763, 41),
-        new ChapterInfo(4, 11005, 754, 764, 42),
-        new ChapterInfo(5, 11006, 755, 765, 43),
-        new ChapterInfo(6, 11007, 756, 766, 44),
-        new ChapterInfo(7, 11008, 757, 767, 45),
-        new ChapterInfo(8, 11009, 758, 768, 46),
-        new ChapterInfo(CHAPTER_EXAM, 11010, 759, 769, 47),
+        /*                 名字 描述 解锁商品*/
+        new ChapterInfo(0, 750, 760, 38),
+        new ChapterInfo(1, 751, 761, 39),
+        new ChapterInfo(2, 752, 762, 40),
+        new ChapterInfo(3, 753, 763, 41),
+        new ChapterInfo(4, 754, 764, 42),
+        new ChapterInfo(5, 755, 765, 43),
+        new ChapterInfo(6, 756, 766, 44),
+        new ChapterInfo(7, 757, 767, 45),
+        new ChapterInfo(8, 758, 768, 46),
+        new ChapterInfo(CHAPTER_EXAM, 759, 769, 47),
     };
 }

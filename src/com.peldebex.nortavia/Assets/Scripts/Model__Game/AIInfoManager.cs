@@ -22,7 +22,7 @@ public class AIInfoManager
             {
                 carId = CarInfoData._ID_MAX - 1;
             }
-            infos[i] = new AIInfo(i, AI_NAMES[i], carId, i % PaintInfoManager.PAINT_COUNT, (levelId % 6) * 5 / 6);
+            infos[i] = new AIInfo(AI_NAMES[i], carId);
         }
         return infos;
     }

@@ -5,13 +5,11 @@ public class PaintInfo
 {
     private int mId;
     private int mGID;
-    private int mCarId;
 
-    public PaintInfo(int id, int gid, int carId)
+    public PaintInfo(int id, int gid)
     {
         mId = id;
         mGID = gid;
-        mCarId = carId;
     }
 
     /// <summary>
@@ -25,11 +23,6 @@ public class PaintInfo
     public int GID
     {
         get { return mGID; }
-    }
-
-    public int CarId
-    {
-        get { return mCarId; }
     }
 
     public bool IsLocked

@@ -7,7 +7,7 @@ using UnityEngine;
 public class PaintInfoManager
 {
     private const string PAINT_ALL_UNLOCKED = "Paint_All_Unlocked";
-    public const int PAINT_COUNT = 4;
+    private const int PAINT_COUNT = 4;
 
     private static PaintInfo[][] mPaints;
 
@@ -25,7 +25,7 @@ public class PaintInfoManager
                     mPaints[i] = new PaintInfo[PAINT_COUNT];
                     for (int j = 0; j < PAINT_COUNT; j++)
                     {
-                        mPaints[i][j] = new PaintInfo(j, 70001 + i * PAINT_COUNT + j, i);
+                        mPaints[i][j] = new PaintInfo(j, 70001 + i * PAINT_COUNT + j);
                     }
                 }
             }

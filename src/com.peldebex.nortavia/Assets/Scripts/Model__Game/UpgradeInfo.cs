@@ -46,20 +46,20 @@ public class UpgradeInfo
     }
 
     /// <summary>
-    /// 升到此级的购买信息 (0级为null)
+    /// 升到此级的购买信息 (0级没有)
     /// </summary>
     public BuyInfo UpgradeBuyInfo
     {
-        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId].BuyInfo; }
+        get { return ShopInfoData.datas[mShopInfoId].BuyInfo; }
     }
 
     public ShopInfo MaxSpeedShopInfo
     {
-        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId]; }
+        get { return ShopInfoData.datas[mShopInfoId]; }
     }
 
     public ShopInfo AcceleShopInfo
     {
-        get { return mShopInfoId < 0 ? null : ShopInfoData.datas[mShopInfoId]; }
+        get { return ShopInfoData.datas[mShopInfoId]; }
     }
 }

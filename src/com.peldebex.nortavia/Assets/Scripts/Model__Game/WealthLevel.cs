@@ -3,23 +3,16 @@
 /// </summary>
 public class WealthLevel
 {
-    private int mId;
     private int mMinWealth;
     private int mNameStringId;
 
     public float multiples;
 
-    public WealthLevel(int id, int minWealth, float multiples, int nameStringId)
+    public WealthLevel(int minWealth, float multiples, int nameStringId)
     {
-        mId = id;
         mMinWealth = minWealth;
         this.multiples = multiples;
         mNameStringId = nameStringId;
-    }
-
-    public int Id
-    {
-        get { return mId; }
     }
 
     /// <summary>
