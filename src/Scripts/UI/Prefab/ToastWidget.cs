@@ -3,7 +3,7 @@ using UnityEngine;
 public class ToastWidget : MonoBehaviour
 {
     // seconds a toast shows
-    public const float DURATION = 2f;
+    private const float DURATION = 2f;
 
     public UILabel label;
 

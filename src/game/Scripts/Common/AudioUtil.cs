@@ -14,10 +14,6 @@ public class AudioUtil
     public static void PlayBackgroundMusic()
     {
         GameObject sound = GameObject.FindGameObjectWithTag("SoundBackground");
-        if (!sound)
-        {
-            return;
-        }
         if (GameSettings.MusicSwitch == 1)
         {
             if (!sound.audio.isPlaying)

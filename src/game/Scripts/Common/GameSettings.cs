@@ -32,12 +32,10 @@ public class GameSettings
     private const string KEY_INDEX_CAR_ITEM = "IndexCarItem";
 
     // first-launch values
-    public const string DEFAULT_HERO_NAME = "Player";
-    public const int DEFAULT_COUNT_COIN = 1000;
-    public const int DEFAULT_COUNT_N2O = 3;
-    public const int DEFAULT_LOGIN_DAY_COUNT = 30;
-    // protocol version of the online requests
-    public const int PROTOCOL_VER = 1;
+    private const string DEFAULT_HERO_NAME = "Player";
+    private const int DEFAULT_COUNT_COIN = 1000;
+    private const int DEFAULT_COUNT_N2O = 3;
+    private const int DEFAULT_LOGIN_DAY_COUNT = 30;
 
     public static string HeroName
     {
@@ -67,9 +65,10 @@ public class GameSettings
         get { return PlayerPrefs.GetInt(KEY_COUNT_N2O, DEFAULT_COUNT_N2O); }
     }
 
+    // protocol version of the online requests
     public static int ProtocolVer
     {
-        get { return PROTOCOL_VER; }
+        get { return 1; }
     }
 
     public static string PhoneNumber
@@ -262,13 +261,12 @@ public class GameSettings
         }
     }
 
-    // what the game reads after start-up
+    // the car lists, made once: they outlive a restart in the same process
     public static void LoadData()
     {
         if (CarInfoManager.GetCarList().Count == 0)
         {
             CarInfoManager.Init();
         }
-        WealthManager.UpdateWealth();
     }
 }

@@ -65,12 +65,11 @@ public class ArchiveInfoManager
         return archive;
     }
 
+    /// <summary>
+    /// 奖励赛的条件可高于最高称号, 取最高称号
+    /// </summary>
     public static ArchiveInfo GetArchivementById(int id)
     {
-        if (id < 0)
-        {
-            id = 0;
-        }
         if (id >= ArchiveInfoData.datas.Length)
         {
             id = ArchiveInfoData.datas.Length - 1;

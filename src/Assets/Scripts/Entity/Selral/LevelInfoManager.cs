@@ -52,21 +52,12 @@ public class LevelInfoManager
 
     public static ChapterInfo GetChapterInfoById(int chapterId)
     {
-        if (chapterId < 0 || chapterId >= ChapterInfoData.datas.Length)
-        {
-            return null;
-        }
         return ChapterInfoData.datas[chapterId];
     }
 
     public static List<LevelInfo> GetLevelInfosByChapterId(int chapterId)
     {
-        ChapterInfo chapter = GetChapterInfoById(chapterId);
-        if (chapter == null)
-        {
-            return new List<LevelInfo>();
-        }
-        return chapter.LevelInfos;
+        return ChapterInfoData.datas[chapterId].LevelInfos;
     }
 
     /// <summary>
@@ -102,10 +93,6 @@ public class LevelInfoManager
 
     public static void UnlockNextLevel(int chapterId)
     {
-        ChapterInfo chapter = GetChapterInfoById(chapterId);
-        if (chapter != null)
-        {
-            chapter.UnlockNextLevel();
-        }
+        ChapterInfoData.datas[chapterId].UnlockNextLevel();
     }
 }
