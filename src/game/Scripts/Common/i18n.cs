@@ -20,14 +20,7 @@ public class i18n
 
     public static string GetString(int id)
     {
-        Dictionary<int, string> table = GetTable(CurrentLanguage);
-        string text;
-        if (table.TryGetValue(id, out text))
-        {
-            return text;
-        }
-        Debug.Log("i18n: no string " + id);
-        return string.Empty;
+        return GetTable(CurrentLanguage)[id];
     }
 
     private static Dictionary<int, string> GetTable(int language)
@@ -47,11 +40,7 @@ public class i18n
             {
                 continue;
             }
-            int id;
-            if (int.TryParse(line.Substring(0, tab), out id))
-            {
-                table[id] = line.Substring(tab + 1).TrimEnd('\r').Replace("\\n", "\n");
-            }
+            table[int.Parse(line.Substring(0, tab))] = line.Substring(tab + 1).TrimEnd('\r').Replace("\\n", "\n");
         }
         tables[language] = table;
         return table;
