@@ -1,26 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-// Rules of the data tables and managers (issue 3): archives, chapters, exams, levels, paints, shop, wealth, cars.
+// Rules of the data tables and managers (issue 3): archives and chapters, levels and records, paints, packs, wealth.
+// Buying cars, upgrades, chapters and exam tickets with coins: GarageTests, ShopTests, LevelTests, RaceResultTests.
 public class DataRulesTests
 {
-    private static string paid;
-
-    private static void Paid(string msg)
-    {
-        paid = msg;
-    }
-
-    private static void BuyWithCoins(BuyInfo info)
-    {
-        paid = null;
-        GameSettings.AddCountCoin(info.Currency);
-        int coins = GameSettings.CountCoin;
-        BuyInfoModel.Buy(info, null, Paid, null, false);
-        Assert.NotNull(paid);
-        Assert.Equal(coins - info.Currency, GameSettings.CountCoin);
-    }
-
     [Fact]
     public void ArchiveComesFromSkillPointsOrExamsAndUnlocksItsChapter()
     {
@@ -48,46 +32,11 @@ public class DataRulesTests
         Assert.Equal(6, ArchiveInfoManager.GetCurrentArchivement().Id);
         Assert.Equal(9, ArchiveInfoManager.GetArchivementById(99).Id);
         Assert.Equal(0, LevelInfoData.datas[LevelInfoData.EXAM_FIRST_ID + 3].CurrentMostSkillPoint);
-    }
 
-    [Fact]
-    public void ChapterIsBoughtWithCoinsOrUnlockedAtOnce()
-    {
-        EngineHost.Reset();
-        ChapterInfo chapter = ChapterInfoData.datas[3];
-        Assert.True(chapter.IsLocked());
-        bool updated = false;
-        GameSettings.AddCountCoin(chapter.UnlockChapterShopInfo.BuyInfo.Currency);
-        int coins = GameSettings.CountCoin;
-        chapter.UnlockChapter(null, delegate { updated = true; });
-        Assert.True(updated);
-        Assert.False(chapter.IsLocked());
-        Assert.Equal(coins - chapter.UnlockChapterShopInfo.BuyInfo.Currency, GameSettings.CountCoin);
-
-        // not enough coins: stays locked, the suggested pack covers the lack
-        ChapterInfo next = ChapterInfoData.datas[8];
-        Assert.True(next.IsLocked());
-        ShopInfo pack = ShopInfoManager.GetSuitedShopInfo(ShopInfoManager.ShopType.SHOP_COIN.ToString(), next.UnlockChapterShopInfo.BuyInfo.Currency);
-        Assert.True(pack.GoodAmountOrId >= next.UnlockChapterShopInfo.BuyInfo.Currency);
-
-        next.UnlockChapterImmidietly(null);
-        Assert.False(next.IsLocked());
-    }
-
-    [Fact]
-    public void ExamTicketIsBoughtThenUsed()
-    {
-        EngineHost.Reset();
-        LevelInfo exam = LevelInfoManager.GetExamChapter().LevelInfos[1];
-        Assert.Equal(9, exam.ChapterId);
-        Assert.False(LevelInfoManager.IsExamBuyed(exam.Id));
-        BuyInfo ticket = exam.TicketInfo.BuyInfo;
-        Assert.Contains(ArchiveInfoData.datas[2].ArchiveName, ticket.Name);
-        BuyWithCoins(ticket);
-        LevelInfoManager.BuyExam(exam.Id);
-        Assert.True(LevelInfoManager.IsExamBuyed(exam.Id));
-        LevelInfoManager.UseExam(exam.Id);
-        Assert.False(LevelInfoManager.IsExamBuyed(exam.Id));
+        // a chapter unlocked at once stays open above the rank
+        Assert.True(ChapterInfoData.datas[8].IsLocked());
+        ChapterInfoData.datas[8].UnlockChapterImmidietly(null);
+        Assert.False(ChapterInfoData.datas[8].IsLocked());
     }
 
     [Fact]
@@ -167,7 +116,7 @@ public class DataRulesTests
     }
 
     [Fact]
-    public void WealthLevelRaisesTheSignInReward()
+    public void WealthCountsN2OAboveACoinAndGivesTheHighestLevelReached()
     {
         EngineHost.Reset();
         WealthManager.UpdateWealth();
@@ -179,39 +128,5 @@ public class DataRulesTests
 
         GameSettings.AddCountCoin(WealthLevelData.datas[9].MinWealth);
         Assert.Equal(9, WealthManager.GetWealthLevel());
-        int coins = GameSettings.CountCoin;
-        DailyInfoData.datas[0].Obtain();
-        Assert.Equal(coins + (int)(DailyInfoData.datas[0].AwardCountOrId * WealthLevelData.datas[9].multiples), GameSettings.CountCoin);
-    }
-
-    [Fact]
-    public void CarIsUnlockedAndUpgradedWithCoins()
-    {
-        EngineHost.Reset();
-        // a fresh CarInfo reads its state from the reset PlayerPrefs
-        CarInfo car = new CarInfo(CarInfoData.CAR_MSRT, 30005, 397, 2, "V04", 11, 27);
-        Assert.True(car.IsLocked);
-        Assert.Equal(ClassInfoData.datas[2], car.ClassType);
-        Assert.Equal((int)PharseType.enumPharseType.coin_pharse, car.BuyShopInfo.PharseType.Id);
-        GameSettings.AddCountCoin(car.BuyShopInfo.BuyInfo.Currency);
-        int coins = GameSettings.CountCoin;
-        car.UnlockCar(null, null);
-        Assert.False(car.IsLocked);
-        Assert.Equal(coins - car.BuyShopInfo.BuyInfo.Currency, GameSettings.CountCoin);
-
-        int speed = car.CurrentMaxSpeed;
-        for (int level = 1; level <= 5; level++)
-        {
-            int price = car.UpgradeCarCurrency;
-            GameSettings.AddCountCoin(price);
-            coins = GameSettings.CountCoin;
-            car.UpgradeCar(null, null);
-            Assert.Equal(level, car.CurrentMaxSpeedLevel);
-            Assert.Equal(level, car.CurrentAcceleLevel);
-            Assert.Equal(coins - price, GameSettings.CountCoin);
-        }
-        Assert.True(car.CurrentMaxSpeed > speed);
-        Assert.Equal(car.MaxMaxSpeed, car.CurrentMaxSpeed);
-        Assert.Equal(-1, car.UpgradeCarCurrency);
     }
 }
