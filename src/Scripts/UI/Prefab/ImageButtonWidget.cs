@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class ImageButtonWidget : AbstractWidget
 {
     public UISprite imgFG;

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class LabelButtonWidget : AbstractWidget
 {
     public UISprite imgBG;
