@@ -33,7 +33,7 @@ public class DataRulesTests
         Assert.Equal(9, ArchiveInfoManager.GetArchivementById(99).Id);
         Assert.Equal(0, LevelInfoData.datas[LevelInfoData.EXAM_FIRST_ID + 3].CurrentMostSkillPoint);
 
-        // a chapter unlocked at once stays open above the rank
+        // a chapter above the rank opens when unlocked at once
         Assert.True(ChapterInfoData.datas[8].IsLocked());
         ChapterInfoData.datas[8].UnlockChapterImmidietly(null);
         Assert.False(ChapterInfoData.datas[8].IsLocked());
