@@ -33,10 +33,6 @@ public class LevelInfoManager
         {
             return RaceGhostManager.currentLevelInfo;
         }
-        if (mSelectedLevelId < 0 || mSelectedLevelId >= LevelInfoData.datas.Length)
-        {
-            return null;
-        }
         return LevelInfoData.datas[mSelectedLevelId];
     }
 
