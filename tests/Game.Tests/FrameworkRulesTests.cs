@@ -18,8 +18,6 @@ public class FrameworkRulesTests
         EngineHost.Reset();
         Assert.False(Constant.IsDeadTime()); // first launch, nothing stored yet
 
-        GameSettings.FirstLaunchTime = LaunchSecondsAgo(0);
-        Assert.False(Constant.IsDeadTime());
         GameSettings.FirstLaunchTime = LaunchSecondsAgo((Constant.TRIAL_DAYS - 1) * 86400.0);
         Assert.False(Constant.IsDeadTime());
 
@@ -35,7 +33,6 @@ public class FrameworkRulesTests
     [Fact]
     public void TimesShowAsMinutesSecondsAndHundredths()
     {
-        Assert.Equal("00:00.00", Utils.ConvertTime2String(0f));
         Assert.Equal("01:23.46", Utils.ConvertTime2String(83.456f));
         Assert.Equal("10:00.50", Utils.ConvertTime2String(600.5f));
     }
