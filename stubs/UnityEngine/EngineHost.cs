@@ -310,7 +310,7 @@ namespace UnityEngine
         }
 
         // Calls a message (Awake, Start, Update, ...) if the script has it; errors are logged as Unity does.
-        internal static void CallMessage(MonoBehaviour b, string name, object[] args)
+        private static void CallMessage(MonoBehaviour b, string name, object[] args)
         {
             MethodInfo m = FindMethod(b.GetType(), name, args == null ? 0 : args.Length);
             if (m == null)

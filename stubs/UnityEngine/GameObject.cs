@@ -9,7 +9,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
         private readonly Transform ownTransform;
-        internal readonly bool isAsset;
+        private readonly bool isAsset;
         internal bool dontDestroyOnLoad;
         internal string layoutPath;
 
