@@ -6,8 +6,6 @@ public class SwitcherAnimationWidget : MonoBehaviour
     public UISprite imgOn;
     public UISprite imgOff;
 
-    private bool isOn;
-
     public void Init(bool isOn)
     {
         SetState(isOn);
@@ -25,8 +23,7 @@ public class SwitcherAnimationWidget : MonoBehaviour
 
     private void SetState(bool on)
     {
-        isOn = on;
-        imgOn.gameObject.SetActive(isOn);
-        imgOff.gameObject.SetActive(!isOn);
+        imgOn.gameObject.SetActive(on);
+        imgOff.gameObject.SetActive(!on);
     }
 }

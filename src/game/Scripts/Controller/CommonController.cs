@@ -1,19 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 // The common scene's stage: levels, garage, exams and award matches are shown in front of it.
-// The 3D car stage is art: here it keeps its state only.
+// The 3D car stage and its camera are art: only the car view's object is kept here.
 public class CommonController : MonoBehaviour
 {
-    private const float FIELD_OF_VIEW_OPERATE = 30;
-
     public CarShowWidget carShowWidget;
-
-    private bool isViewEnabled = true;
-
-    private float fieldOfView = FIELD_OF_VIEW_OPERATE;
 
     void Start()
     {
@@ -33,16 +24,13 @@ public class CommonController : MonoBehaviour
 
     public void EnableView()
     {
-        isViewEnabled = true;
     }
 
     public void DisableView()
     {
-        isViewEnabled = false;
     }
 
     public void ResetFieldOfView4OperateView()
     {
-        fieldOfView = FIELD_OF_VIEW_OPERATE;
     }
 }
