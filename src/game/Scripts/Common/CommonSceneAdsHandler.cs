@@ -1,6 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 // The rewarded videos of the common scene's screens: 300 coins, or 3 N2O.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine;
 
 // the replay file of the last race (Filepath) and its compressed form for upload/download (UploadPath)
 public class Playback

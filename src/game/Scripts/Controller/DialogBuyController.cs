@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 // Lacking coins: the item and its price, the suggested coin pack and its price, confirm or cancel.

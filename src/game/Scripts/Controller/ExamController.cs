@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class ExamController : AbstractController
@@ -59,12 +58,8 @@ public class ExamController : AbstractController
         {
             GameObject temp = (GameObject)Instantiate(Resources.Load("Prefab/View/ViewExam"));
             instance = temp.GetComponent<ExamController>();
-            instance.Init(commonController);
         }
-        else
-        {
-            instance.Init(commonController);
-            instance.gameObject.SetActive(true);
-        }
+        instance.gameObject.SetActive(true);
+        instance.Init(commonController);
     }
 }

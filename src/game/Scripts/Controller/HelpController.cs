@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// 帮助
 /// </summary>

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// 客服
 /// </summary>

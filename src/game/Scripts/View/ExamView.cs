@@ -1,5 +1,3 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -46,7 +44,7 @@ public class ExamView : AbstractView
                 item.ShowInfo();
             }
         }
-        indexPage = Math.Max(0, Math.Min(GameSettings.IndexExamPage, itemExamList.Count - 1));
+        indexPage = GameSettings.IndexExamPage;
         ShowPage();
         titleBar.UpdateData();
     }

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class LevelConfig
 {
     public int circles;

@@ -32,7 +32,7 @@ public class RaceManager : MonoBehaviour
     {
         if (isNormal)
         {
-            raceUI.ShowRacers(levelConfig.vehicles);
+            StartRace();
         }
         else
         {

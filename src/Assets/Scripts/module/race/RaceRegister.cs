@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class RaceRegister
 {
     public VehicleInfo vehicle;

@@ -8,7 +8,7 @@ public class RestartGameController : MonoBehaviour
         LevelInfo level = RaceGhostManager.currentLevelInfo;
         VehicleInfo player = new VehicleInfo(true, GameSettings.HeroName, GameSettings.HeroHead,
                                              CarInfoManager.GetCurrentCarInfo());
-        AIInfo[] infos = AIInfoManager.GetAIInfosByLevelId(level.Id);
-        RaceGhostManager.StartNornalLevel(RaceConfig.GetLevelConfig(level, player), player, infos.Length + 1, true);
+        LevelConfig config = RaceConfig.GetLevelConfig(level, player);
+        RaceGhostManager.StartNornalLevel(config, player, config.vehicles.Length, true);
     }
 }

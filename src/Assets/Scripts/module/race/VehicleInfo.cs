@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class VehicleInfo
 {
     public bool isHero;
