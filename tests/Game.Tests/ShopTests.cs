@@ -21,7 +21,7 @@ public class ShopTests
     {
         foreach (ShopInfo info in ShopInfoData.datas)
         {
-            if (info != null && info.ShopType == shopType)
+            if (info.ShopType == shopType)
             {
                 return info;
             }

@@ -90,7 +90,7 @@ public class NewTitleBarInfoWidget : MonoBehaviour
         int index = 0;
         foreach (ShopInfo info in ShopInfoData.datas)
         {
-            if (info != null && info.ShopType.Equals(shopType))
+            if (info.ShopType.Equals(shopType))
             {
                 ItemNewStoreGoodsWidget.Create(controller, panel, info, index, UpdateData);
                 index++;
@@ -114,9 +114,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
     {
         btnDoubleLine.gameObject.SetActive(true);
         btnDoubleLine.SetLabel(line1 + "\n" + line2);
-        if (del != null)
-        {
-            btnDoubleLine.SetDelegate(del);
-        }
+        btnDoubleLine.SetDelegate(del);
     }
 }
