@@ -173,7 +173,7 @@ public class RaceResultTests
         Race(6, 100, 110);
         int coins = GameSettings.CountCoin;
         int n2o = GameSettings.CountN2O;
-        GameHost.Click("btnRate");
+        GameHost.Click("DialogRate(Clone)/btnConfirm");
         Assert.Equal(coins + 10000, GameSettings.CountCoin);
         Assert.Equal(n2o + 10, GameSettings.CountN2O);
         Assert.Null(EngineHost.FindActive("DialogRate(Clone)"));

@@ -91,8 +91,10 @@ public class ComponentConstant
 
     public static void CreateRateDialog(CommonController common, GameObject parent, AbstractController controller, string title, UIEventListener.VoidDelegate confirm, UIEventListener.VoidDelegate cancel)
     {
-        RateDialogController rate = CreatePrefab("Prefab/Component/DialogRate", parent).GetComponent<RateDialogController>();
-        rate.Init(title, confirm, cancel);
+        DialogCommonController rate = CreatePrefab("Prefab/Component/DialogRate", parent).GetComponent<DialogCommonController>();
+        rate.Init(title != null ? title : "Rate D2 Air Racing", "Rate us 5 stars and get 10000 coins and 10 nitros!", confirm, cancel);
+        rate.btnConfirm.SetLabel("Rate");
+        rate.btnCancel.SetLabel("Later");
         rate.PushView(rate);
     }
 
