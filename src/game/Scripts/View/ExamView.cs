@@ -14,8 +14,6 @@ public class ExamView : AbstractView
 
     private List<ItemExamWidget> itemExamList = new List<ItemExamWidget>();
 
-    private int indexPage;
-
     void Start()
     {
         btnPrev.SetDelegate(SelectPrev);
@@ -44,37 +42,36 @@ public class ExamView : AbstractView
                 item.ShowInfo();
             }
         }
-        indexPage = GameSettings.IndexExamPage;
         ShowPage();
         titleBar.UpdateData();
     }
 
     private void SelectPrev(GameObject button)
     {
-        if (indexPage > 0)
+        if (GameSettings.IndexExamPage > 0)
         {
-            indexPage--;
+            GameSettings.IndexExamPage--;
             ShowPage();
         }
     }
 
     private void SelectNext(GameObject button)
     {
-        if (indexPage < itemExamList.Count - 1)
+        if (GameSettings.IndexExamPage < itemExamList.Count - 1)
         {
-            indexPage++;
+            GameSettings.IndexExamPage++;
             ShowPage();
         }
     }
 
     private void ShowPage()
     {
-        GameSettings.IndexExamPage = indexPage;
+        int page = GameSettings.IndexExamPage;
         for (int i = 0; i < itemExamList.Count; i++)
         {
-            itemExamList[i].gameObject.SetActive(i == indexPage);
+            itemExamList[i].gameObject.SetActive(i == page);
         }
-        viewScroll.transform.localPosition = new Vector3(-ItemExamWidget.WIDTH * indexPage * Constant.ratioWidth, 0, 0);
+        viewScroll.transform.localPosition = new Vector3(-ItemExamWidget.WIDTH * page * Constant.ratioWidth, 0, 0);
         UpdateIndexTip();
     }
 
@@ -85,8 +82,9 @@ public class ExamView : AbstractView
 
     public void UpdateIndexTip()
     {
-        labelIndexTip.text = (indexPage + 1) + "/" + itemExamList.Count;
-        btnPrev.gameObject.SetActive(indexPage > 0);
-        btnNext.gameObject.SetActive(indexPage < itemExamList.Count - 1);
+        int page = GameSettings.IndexExamPage;
+        labelIndexTip.text = (page + 1) + "/" + itemExamList.Count;
+        btnPrev.gameObject.SetActive(page > 0);
+        btnNext.gameObject.SetActive(page < itemExamList.Count - 1);
     }
 }
