@@ -4,33 +4,33 @@ using UnityEngine;
 // The 3D car stage and its camera are art: only the car view's object is kept here.
 public class CommonController : MonoBehaviour
 {
-    public CarShowWidget carShowWidget;
+	public CarShowWidget carShowWidget;
 
-    void Start()
-    {
-        SceneConstant.OnCommonSceneLoaded(this);
-    }
+	void Start()
+	{
+		SceneConstant.OnCommonSceneLoaded(this);
+	}
 
-    public void HideCarView()
-    {
-        carShowWidget.carView.SetActive(false);
-    }
+	public void HideCarView()
+	{
+		carShowWidget.carView.SetActive(false);
+	}
 
-    public void ShowOperateView()
-    {
-        carShowWidget.carView.SetActive(true);
-        ResetFieldOfView4OperateView();
-    }
+	public void ShowOperateView()
+	{
+		carShowWidget.carView.SetActive(true);
+		ResetFieldOfView4OperateView();
+	}
 
-    public void EnableView()
-    {
-    }
+	public void EnableView()
+	{
+	}
 
-    public void DisableView()
-    {
-    }
+	public void DisableView()
+	{
+	}
 
-    public void ResetFieldOfView4OperateView()
-    {
-    }
+	public void ResetFieldOfView4OperateView()
+	{
+	}
 }

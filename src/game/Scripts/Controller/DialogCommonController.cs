@@ -33,7 +33,8 @@ public class DialogCommonController : AbstractController
 	private void Confirm(GameObject button)
 	{
 		Remove();
-		if(delConfirm != null) {
+		if (delConfirm != null)
+		{
 			delConfirm(button);
 		}
 	}
@@ -41,7 +42,8 @@ public class DialogCommonController : AbstractController
 	public override void Back(GameObject button)
 	{
 		Remove();
-		if(delCancel != null) {
+		if (delCancel != null)
+		{
 			delCancel(button);
 		}
 	}

@@ -36,11 +36,16 @@ public class GiftDialogController : AbstractController
 
 	private void ShowGood(UILabel label, TypeInfo type, int amountOrId)
 	{
-		if(type.Id == TypeInfoData.T_RMB) {
+		if (type.Id == TypeInfoData.T_RMB)
+		{
 			label.gameObject.SetActive(false);
-		}else if(type.Id == TypeInfoData.T_CAR) {
+		}
+		else if (type.Id == TypeInfoData.T_CAR)
+		{
 			label.text = CarInfoManager.GetCarInfoById(amountOrId).CarName;
-		}else{
+		}
+		else
+		{
 			label.text = i18n.GetString(type.nameResId) + " x" + amountOrId;
 		}
 	}
@@ -57,7 +62,8 @@ public class GiftDialogController : AbstractController
 		GiveGood(shopInfo.GoodType3, shopInfo.GoodAmountOrId3);
 		shopInfo.IsGot = true;
 		ToastWidget.Toast(msg);
-		if(delGiftGot != null) {
+		if (delGiftGot != null)
+		{
 			delGiftGot(null);
 		}
 		Back(null);
@@ -65,7 +71,8 @@ public class GiftDialogController : AbstractController
 
 	private void GiveGood(TypeInfo type, int amountOrId)
 	{
-		switch(type.Id) {
+		switch (type.Id)
+		{
 		case TypeInfoData.T_COIN: GameSettings.AddCountCoin(amountOrId); break;
 		case TypeInfoData.T_N2O: GameSettings.AddCountN2O(amountOrId); break;
 		case TypeInfoData.T_CAR: CarInfoManager.GetCarInfoById(amountOrId).UnlockCarImmediately(null); break;
@@ -74,7 +81,8 @@ public class GiftDialogController : AbstractController
 
 	public override void Back(GameObject button)
 	{
-		if(delClose != null) {
+		if (delClose != null)
+		{
 			delClose(button);
 		}
 	}

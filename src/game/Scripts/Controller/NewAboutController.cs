@@ -25,7 +25,8 @@ public class NewAboutController : AbstractController
 	public override void Back(GameObject button)
 	{
 		Remove();
-		if(delBack != null) {
+		if (delBack != null)
+		{
 			delBack(button);
 		}
 	}

@@ -70,7 +70,8 @@ public class NewSettingController : AbstractController
 	public override void Back(GameObject button)
 	{
 		Remove();
-		if(delBack != null) {
+		if (delBack != null)
+		{
 			delBack(button);
 		}
 	}
