@@ -27,11 +27,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
         titleBars.Add(this);
         btnCoinShop.SetDelegate(ShowCoinShop);
         btnN2OShop.SetDelegate(ShowN2OShop);
-        btnDoubleLine.gameObject.SetActive(false);
-        btnS.gameObject.SetActive(false);
-        btnA.gameObject.SetActive(false);
-        btnB.gameObject.SetActive(false);
-        btnC.gameObject.SetActive(false);
         UpdateData();
     }
 

@@ -23,27 +23,15 @@ public class LevelView : AbstractView
 
 	private List<ItemChapterWidget> itemChapterList = new List<ItemChapterWidget>();
 
-	private bool isMoveable;
-
-	public bool IsMoveable
-	{
-		get { return isMoveable; }
-		set { isMoveable = value; }
-	}
+	public bool IsMoveable { get; set; }
 
 	public bool IsChapterNewShow
 	{
 		set { panelChapterNew.SetActive(value); }
 	}
 
-	void Awake()
-	{
-		panelChapterNew.SetActive(false);
-	}
-
 	public void SetNeededController(AbstractController controller, CommonController commonController)
 	{
-		this.commonController = commonController;
 		btnPrev.SetDelegate(delSelectPrev);
 		btnNext.SetDelegate(delSelectNext);
 		btnFreeCoins.SetDelegate(delFreeCoins);
