@@ -19,7 +19,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
     public LabelButtonWidget btnB;
     public LabelButtonWidget btnC;
 
-    private AbstractController controller;
     private bool isShopFilled;
 
     void Awake()
@@ -71,16 +70,15 @@ public class NewTitleBarInfoWidget : MonoBehaviour
 
     public void SetNeededController(AbstractController controller, CommonController commonController)
     {
-        this.controller = controller;
         if (!isShopFilled)
         {
-            FillShop(panelCoinShop.gameObject, ShopInfoManager.ShopType.SHOP_COIN.ToString());
-            FillShop(panelN2OShop.gameObject, ShopInfoManager.ShopType.SHOP_N2O.ToString());
+            FillShop(controller, panelCoinShop.gameObject, ShopInfoManager.ShopType.SHOP_COIN.ToString());
+            FillShop(controller, panelN2OShop.gameObject, ShopInfoManager.ShopType.SHOP_N2O.ToString());
             isShopFilled = true;
         }
     }
 
-    private void FillShop(GameObject panel, string shopType)
+    private void FillShop(AbstractController controller, GameObject panel, string shopType)
     {
         int index = 0;
         foreach (ShopInfo info in ShopInfoData.datas)
