@@ -1,5 +1,3 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,7 +19,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
     public LabelButtonWidget btnB;
     public LabelButtonWidget btnC;
 
-    private AbstractController controller;
     private bool isShopFilled;
 
     void Awake()
@@ -29,11 +26,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
         titleBars.Add(this);
         btnCoinShop.SetDelegate(ShowCoinShop);
         btnN2OShop.SetDelegate(ShowN2OShop);
-        btnDoubleLine.gameObject.SetActive(false);
-        btnS.gameObject.SetActive(false);
-        btnA.gameObject.SetActive(false);
-        btnB.gameObject.SetActive(false);
-        btnC.gameObject.SetActive(false);
         UpdateData();
     }
 
@@ -78,21 +70,20 @@ public class NewTitleBarInfoWidget : MonoBehaviour
 
     public void SetNeededController(AbstractController controller, CommonController commonController)
     {
-        this.controller = controller;
         if (!isShopFilled)
         {
-            FillShop(panelCoinShop.gameObject, ShopInfoManager.ShopType.SHOP_COIN.ToString());
-            FillShop(panelN2OShop.gameObject, ShopInfoManager.ShopType.SHOP_N2O.ToString());
+            FillShop(controller, panelCoinShop.gameObject, ShopInfoManager.ShopType.SHOP_COIN.ToString());
+            FillShop(controller, panelN2OShop.gameObject, ShopInfoManager.ShopType.SHOP_N2O.ToString());
             isShopFilled = true;
         }
     }
 
-    private void FillShop(GameObject panel, string shopType)
+    private void FillShop(AbstractController controller, GameObject panel, string shopType)
     {
         int index = 0;
         foreach (ShopInfo info in ShopInfoData.datas)
         {
-            if (info != null && info.ShopType.Equals(shopType))
+            if (info.ShopType.Equals(shopType))
             {
                 ItemNewStoreGoodsWidget.Create(controller, panel, info, index, UpdateData);
                 index++;
@@ -116,9 +107,6 @@ public class NewTitleBarInfoWidget : MonoBehaviour
     {
         btnDoubleLine.gameObject.SetActive(true);
         btnDoubleLine.SetLabel(line1 + "\n" + line2);
-        if (del != null)
-        {
-            btnDoubleLine.SetDelegate(del);
-        }
+        btnDoubleLine.SetDelegate(del);
     }
 }

@@ -1,48 +1,36 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 // The common scene's stage: levels, garage, exams and award matches are shown in front of it.
-// The 3D car stage is art: here it keeps its state only.
+// The 3D car stage and its camera are art: only the car view's object is kept here.
 public class CommonController : MonoBehaviour
 {
-    private const float FIELD_OF_VIEW_OPERATE = 30;
+	public CarShowWidget carShowWidget;
 
-    public CarShowWidget carShowWidget;
+	void Start()
+	{
+		SceneConstant.OnCommonSceneLoaded(this);
+	}
 
-    private bool isViewEnabled = true;
+	public void HideCarView()
+	{
+		carShowWidget.carView.SetActive(false);
+	}
 
-    private float fieldOfView = FIELD_OF_VIEW_OPERATE;
+	public void ShowOperateView()
+	{
+		carShowWidget.carView.SetActive(true);
+		ResetFieldOfView4OperateView();
+	}
 
-    void Start()
-    {
-        SceneConstant.OnCommonSceneLoaded(this);
-    }
+	public void EnableView()
+	{
+	}
 
-    public void HideCarView()
-    {
-        carShowWidget.carView.SetActive(false);
-    }
+	public void DisableView()
+	{
+	}
 
-    public void ShowOperateView()
-    {
-        carShowWidget.carView.SetActive(true);
-        ResetFieldOfView4OperateView();
-    }
-
-    public void EnableView()
-    {
-        isViewEnabled = true;
-    }
-
-    public void DisableView()
-    {
-        isViewEnabled = false;
-    }
-
-    public void ResetFieldOfView4OperateView()
-    {
-        fieldOfView = FIELD_OF_VIEW_OPERATE;
-    }
+	public void ResetFieldOfView4OperateView()
+	{
+	}
 }
