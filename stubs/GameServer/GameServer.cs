@@ -17,11 +17,10 @@ public class GameServer : IDisposable
         get { return Environment.GetEnvironmentVariable("D2_SERVER_HOST") ?? "127.0.0.1"; }
     }
 
-    private static JSONParameters jsonParam = new JSONParameters { UseExtensions = false, SerializeNullValues = false };
+    private static JSONParameters jsonParam = new JSONParameters { SerializeNullValues = false };
 
     private ServerSettings settings;
     private HttpListener listener;
-    private Thread thread;
     private object stateLock = new object();
 
     private Dictionary<int, EntityUserInfo> users = new Dictionary<int, EntityUserInfo>();
@@ -29,10 +28,9 @@ public class GameServer : IDisposable
     private int requestCount;
     private int nextUserId = 1;
     private int nextRaceId = 1;
-    // per match: the best time of each player, and the replay files uploaded
-    private Dictionary<int, List<EntityAwardRankItem>> matchRanks = new Dictionary<int, List<EntityAwardRankItem>>();
+    // the replay files uploaded, and the prizes claimed (matchId/userId)
     private Dictionary<string, byte[]> replays = new Dictionary<string, byte[]>();
-    private Dictionary<string, RequestGetAwardQuery> claims = new Dictionary<string, RequestGetAwardQuery>();
+    private HashSet<string> claims = new HashSet<string>();
 
     public GameServer(ServerSettings settings)
     {
@@ -51,38 +49,25 @@ public class GameServer : IDisposable
         listener.Prefixes.Add("http://" + Host + ":" + PORT_API + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_UPLOAD + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_DOWNLOAD + "/");
-        try
-        {
-            listener.Start();
-        }
-        catch (Exception)
-        {
-            listener.Close();
-            throw;
-        }
-        thread = new Thread(Serve);
+        listener.Start();
+        Thread thread = new Thread(Serve);
         thread.IsBackground = true;
         thread.Start();
     }
 
     public void Dispose()
     {
-        if (listener != null)
-        {
-            listener.Close();
-            listener = null;
-        }
+        listener.Close();
     }
 
     private void Serve()
     {
-        HttpListener l = listener;
-        while (l != null && l.IsListening)
+        while (true)
         {
             HttpListenerContext context;
             try
             {
-                context = l.GetContext();
+                context = listener.GetContext();
             }
             catch (Exception)
             {
@@ -213,7 +198,7 @@ public class GameServer : IDisposable
 
     private bool IsBlack(EntityUserInfo user)
     {
-        return user != null && user.name != null && settings.blackUsers.Contains(user.name);
+        return settings.blackUsers.Contains(user.name);
     }
 
     private ResponseUserUpdate UpdateUser(RequestUserUpdate request)
@@ -229,27 +214,12 @@ public class GameServer : IDisposable
             nextUserId = Math.Max(nextUserId, user.id.Value + 1);
             users[user.id.Value] = user;
         }
+        // what the rankings show
         user.name = request.name ?? user.name;
         user.icon = request.icon ?? user.icon;
-        user.imei = request.imei ?? user.imei;
-        user.imsi = request.imsi ?? user.imsi;
-        user.phonenum = request.phonenum ?? user.phonenum;
         user.skill = request.skillPoint ?? user.skill;
         user.star = request.starCount ?? user.star;
         user.exam = request.examPassCount ?? user.exam;
-        user.coin = request.coinCount ?? user.coin;
-        user.n2o = request.n2oCount ?? user.n2o;
-        user.wealth = request.wealth ?? user.wealth;
-        user.smsPay = request.smsPay ?? user.smsPay;
-        user.thirdPay = request.thirdPay ?? user.thirdPay;
-        if (request.carIds != null)
-        {
-            user.car = request.carIds.Length;
-        }
-        if (request.paintIds != null)
-        {
-            user.paint = request.paintIds.Length;
-        }
 
         ResponseUserUpdate response = new ResponseUserUpdate();
         response.userId = user.id;
@@ -337,7 +307,7 @@ public class GameServer : IDisposable
         }
         list.Sort(delegate(EntityUserInfo a, EntityUserInfo b)
         {
-            int c = (b.skill ?? 0).CompareTo(a.skill ?? 0);
+            int c = b.skill.Value.CompareTo(a.skill.Value);
             return c != 0 ? c : a.id.Value.CompareTo(b.id.Value);
         });
         return list;
@@ -360,49 +330,33 @@ public class GameServer : IDisposable
 
     private ResponseRecordQuery QueryRecords(RequestRecordQuery request)
     {
-        List<EntityRecord> ranked = new List<EntityRecord>();
+        List<EntityRecord> all = new List<EntityRecord>();
         foreach (EntityRecord r in records)
         {
-            EntityUserInfo user;
-            if (r.levelId == request.levelId && (request.carId == null || r.cid == request.carId)
-                && users.TryGetValue(r.uid.Value, out user) && !IsBlack(user))
+            EntityUserInfo user = users[r.uid.Value];
+            if (r.levelId == request.levelId && (request.carId == null || r.cid == request.carId) && !IsBlack(user))
             {
-                // best time of each player on the level
-                EntityRecord same = null;
-                foreach (EntityRecord o in ranked)
-                {
-                    if (o.uid == r.uid)
-                    {
-                        same = o;
-                    }
-                }
-                if (same != null && same.t <= r.t)
-                {
-                    continue;
-                }
-                if (same != null)
-                {
-                    ranked.Remove(same);
-                }
-                EntityRecord row = new EntityRecord();
-                row.id = r.id;
-                row.uid = r.uid;
-                row.name = user.name;
-                row.icon = user.icon;
-                row.skill = user.skill ?? 0;
-                row.levelId = r.levelId;
-                row.cid = r.cid;
-                row.t = r.t;
-                row.n2o = r.n2o;
-                row.crash = r.crash;
-                ranked.Add(row);
+                r.name = user.name;
+                r.icon = user.icon;
+                r.skill = user.skill;
+                all.Add(r);
             }
         }
-        ranked.Sort(delegate(EntityRecord a, EntityRecord b)
+        all.Sort(delegate(EntityRecord a, EntityRecord b)
         {
             int c = a.t.Value.CompareTo(b.t.Value);
             return c != 0 ? c : a.id.Value.CompareTo(b.id.Value);
         });
+        // the best time of each player on the level
+        List<EntityRecord> ranked = new List<EntityRecord>();
+        HashSet<int> players = new HashSet<int>();
+        foreach (EntityRecord r in all)
+        {
+            if (players.Add(r.uid.Value))
+            {
+                ranked.Add(r);
+            }
+        }
         ResponseRecordQuery response = new ResponseRecordQuery();
         response.recordList = Page(ranked, request, response);
         for (int i = 0; i < ranked.Count; i++)
@@ -418,8 +372,8 @@ public class GameServer : IDisposable
     // the page asked for by pageOffset/pageSize
     private static List<T> Page<T>(List<T> all, RequestQueryBase request, ResponseQueryBase response)
     {
-        int offset = Math.Max(0, request.pageOffset ?? 0);
-        int size = request.pageSize ?? 10;
+        int offset = request.pageOffset.Value;
+        int size = request.pageSize.Value;
         List<T> page = new List<T>();
         for (int i = offset; i < all.Count && i < offset + size; i++)
         {
@@ -458,71 +412,35 @@ public class GameServer : IDisposable
         return null;
     }
 
-    // the players of a match by time
-    private List<EntityAwardRankItem> MatchRank(int matchId)
-    {
-        List<EntityAwardRankItem> rank;
-        if (!matchRanks.TryGetValue(matchId, out rank))
-        {
-            rank = new List<EntityAwardRankItem>(FindMatch(matchId).rankList);
-            matchRanks[matchId] = rank;
-        }
-        return rank;
-    }
-
-    private static EntityAwardRankResult Prize(ServerMatch m, int place)
-    {
-        if (m.match.awardList != null)
-        {
-            foreach (EntityAwardRankResult prize in m.match.awardList)
-            {
-                if (prize.matchNo == place)
-                {
-                    return prize;
-                }
-            }
-        }
-        return null;
-    }
-
     // the prizes with the players holding them, then the asking player's own place (and prize, once given: state 3)
     private List<EntityAwardRankResult> AwardList(ServerMatch m, int? userId)
     {
-        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
+        List<EntityAwardRankItem> rank = m.rankList;
+        int place = rank.FindIndex(delegate(EntityAwardRankItem i) { return i.userId == userId; }) + 1;
         List<EntityAwardRankResult> list = new List<EntityAwardRankResult>();
-        if (m.match.awardList != null)
+        EntityAwardRankResult mine = new EntityAwardRankResult();
+        mine.awardType = 0;
+        foreach (EntityAwardRankResult prize in m.match.awardList)
         {
-            foreach (EntityAwardRankResult prize in m.match.awardList)
+            EntityAwardRankResult row = CopyPrize(prize);
+            row.isUser = false;
+            if (prize.matchNo <= rank.Count)
             {
-                EntityAwardRankResult row = CopyPrize(prize);
-                row.isUser = false;
-                int index = prize.matchNo.Value - 1;
-                if (index >= 0 && index < rank.Count)
-                {
-                    row.userName = rank[index].userName;
-                    row.matchTime = rank[index].matchTime;
-                }
-                list.Add(row);
+                row.userName = rank[prize.matchNo.Value - 1].userName;
+                row.matchTime = rank[prize.matchNo.Value - 1].matchTime;
+            }
+            list.Add(row);
+            if (prize.matchNo == place && StateOf(m) == 3)
+            {
+                mine = CopyPrize(prize);
             }
         }
-        EntityAwardRankResult mine = new EntityAwardRankResult();
         mine.isUser = true;
-        mine.matchNo = 0;
-        mine.awardType = 0;
-        for (int i = 0; i < rank.Count; i++)
+        mine.matchNo = place;
+        if (place > 0)
         {
-            if (userId != null && rank[i].userId == userId)
-            {
-                EntityAwardRankResult prize = Prize(m, i + 1);
-                if (prize != null && StateOf(m) == 3)
-                {
-                    mine = CopyPrize(prize);
-                    mine.isUser = true;
-                }
-                mine.matchNo = i + 1;
-                mine.userName = rank[i].userName;
-                mine.matchTime = rank[i].matchTime;
-            }
+            mine.userName = rank[place - 1].userName;
+            mine.matchTime = rank[place - 1].matchTime;
         }
         list.Add(mine);
         return list;
@@ -571,7 +489,7 @@ public class GameServer : IDisposable
     {
         ResponseAwardRankUpdate response = new ResponseAwardRankUpdate();
         response.status = 0;
-        RequestAwardRankQuery query = request.matchQueryReq ?? new RequestAwardRankQuery();
+        RequestAwardRankQuery query = request.matchQueryReq;
         if (request.userUpdateReq != null)
         {
             response.userUpdateRsp = UpdateUser(request.userUpdateReq);
@@ -627,15 +545,8 @@ public class GameServer : IDisposable
         {
             return response;
         }
-        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
-        EntityAwardRankItem item = null;
-        foreach (EntityAwardRankItem i in rank)
-        {
-            if (i.userId == request.userId)
-            {
-                item = i;
-            }
-        }
+        List<EntityAwardRankItem> rank = m.rankList;
+        EntityAwardRankItem item = rank.Find(delegate(EntityAwardRankItem i) { return i.userId == request.userId; });
         if (item == null || request.matchTime < item.matchTime)
         {
             if (item == null)
@@ -646,7 +557,7 @@ public class GameServer : IDisposable
             }
             item.userName = request.userName;
             item.userIcon = user.icon;
-            item.skillPoint = user.skill ?? 0;
+            item.skillPoint = user.skill;
             item.carId = request.carId;
             item.matchTime = request.matchTime;
             item.n2oCount = request.n2oCount;
@@ -669,7 +580,7 @@ public class GameServer : IDisposable
             response.status = (int)OnlineController.Error.RESULT_INVALID_MATCHID;
             return response;
         }
-        List<EntityAwardRankItem> rank = MatchRank(m.match.matchId.Value);
+        List<EntityAwardRankItem> rank = m.rankList;
         response.rankList = Page(rank, request, response);
         for (int i = 0; i < rank.Count; i++)
         {
@@ -693,17 +604,16 @@ public class GameServer : IDisposable
         List<EntityAwardRankResult> list = AwardList(m, request.userId);
         EntityAwardRankResult mine = list[list.Count - 1];
         string key = request.matchId + "/" + request.userId;
-        if (StateOf(m) != 3 || mine.awardType == 0)
+        if (mine.awardType == 0)
         {
             response.status = (int)OnlineController.Error.RESULT_NO_MATCH;
         }
-        else if (claims.ContainsKey(key))
+        else if (!claims.Add(key))
         {
             response.status = (int)OnlineController.Error.RESULT_ALREADY_AWARD;
         }
         else
         {
-            claims[key] = request;
             response.status = 0;
         }
         return response;
@@ -712,11 +622,7 @@ public class GameServer : IDisposable
     // keeps an uploaded replay file for the player's ranking row
     private int StoreReplay(string matchId, string userId, string fileName, byte[] file)
     {
-        if (file == null || matchId == null || userId == null || fileName == null || FindMatch(int.Parse(matchId)) == null)
-        {
-            return 400;
-        }
-        foreach (EntityAwardRankItem item in MatchRank(int.Parse(matchId)))
+        foreach (EntityAwardRankItem item in FindMatch(int.Parse(matchId)).rankList)
         {
             if (item.userId == int.Parse(userId))
             {
@@ -732,24 +638,9 @@ public class GameServer : IDisposable
     // the contents of the first file part of a multipart/form-data body
     private static byte[] FilePart(byte[] body, string contentType)
     {
-        int b = contentType == null ? -1 : contentType.IndexOf("boundary=");
-        if (b < 0)
-        {
-            return null;
-        }
-        string boundary = contentType.Substring(b + 9).Trim('"');
-        byte[] end = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary);
-        int start = IndexOf(body, System.Text.Encoding.ASCII.GetBytes("\r\n\r\n"), 0);
-        if (start < 0)
-        {
-            return null;
-        }
-        start += 4;
-        int stop = IndexOf(body, end, start);
-        if (stop < 0)
-        {
-            return null;
-        }
+        string boundary = contentType.Substring(contentType.IndexOf("boundary=") + 9).Trim('"');
+        int start = IndexOf(body, System.Text.Encoding.ASCII.GetBytes("\r\n\r\n"), 0) + 4;
+        int stop = IndexOf(body, System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary), start);
         byte[] file = new byte[stop - start];
         Array.Copy(body, start, file, 0, file.Length);
         return file;
