@@ -1,5 +1,4 @@
 // Stand-in for the game's online server: one award match of its data file.
-using System;
 using System.Collections.Generic;
 
 public class ServerMatch

@@ -1,5 +1,4 @@
 // Stand-in for the game's online server: the settings and data it is given at its start.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using fastJSON;

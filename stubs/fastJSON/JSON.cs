@@ -1,5 +1,4 @@
 // Stand-in for fastJSON's JSON class: hands on to System.Text.Json.
-using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -9,7 +8,7 @@ namespace fastJSON
     {
         public static string ToJSON(object obj, JSONParameters param)
         {
-            return JsonSerializer.Serialize(obj, obj == null ? typeof(object) : obj.GetType(), Options(param));
+            return JsonSerializer.Serialize(obj, obj.GetType(), Options(param));
         }
 
         public static T ToObject<T>(string json, JSONParameters param)
@@ -17,24 +16,12 @@ namespace fastJSON
             return JsonSerializer.Deserialize<T>(json, Options(param));
         }
 
-        private static JsonSerializerOptions withNulls;
-        private static JsonSerializerOptions withoutNulls;
+        private static JsonSerializerOptions withNulls = new JsonSerializerOptions { IncludeFields = true };
+        private static JsonSerializerOptions withoutNulls = new JsonSerializerOptions { IncludeFields = true, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull };
 
         private static JsonSerializerOptions Options(JSONParameters param)
         {
-            if (param != null && !param.SerializeNullValues)
-            {
-                if (withoutNulls == null)
-                {
-                    withoutNulls = new JsonSerializerOptions { IncludeFields = true, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull };
-                }
-                return withoutNulls;
-            }
-            if (withNulls == null)
-            {
-                withNulls = new JsonSerializerOptions { IncludeFields = true };
-            }
-            return withNulls;
+            return param.SerializeNullValues ? withNulls : withoutNulls;
         }
     }
 }
