@@ -51,12 +51,12 @@ public abstract class TableDataProvider : MonoBehaviour
         RequestPage(0);
     }
 
-    public int ColCount
+    private int ColCount
     {
         get { return headers.Length; }
     }
 
-    public int PageSize
+    private int PageSize
     {
         get { return rowButtons.Length; }
     }
@@ -89,25 +89,26 @@ public abstract class TableDataProvider : MonoBehaviour
 
     public void SetColData(int col, object value)
     {
-        rowData[col] = new CellData(value == null ? string.Empty : value.ToString(), null, null);
+        SetColData(col, null, null, value);
     }
 
+    // the atlas is the sprite's art, which the table does not need
     public void SetColData(int col, UIAtlas atlas, string sprite, object value)
     {
-        rowData[col] = new CellData(value == null ? string.Empty : value.ToString(), atlas, sprite);
+        rowData[col] = new CellData(value == null ? string.Empty : value.ToString(), sprite);
     }
 
     private void PrevPage(GameObject go)
     {
         if (pageOffset > 0)
         {
-            RequestPage(Math.Max(0, pageOffset - PageSize));
+            RequestPage(pageOffset - PageSize);
         }
     }
 
     private void NextPage(GameObject go)
     {
-        if (response != null && response.totalCount != null && pageOffset + PageSize < response.totalCount.Value)
+        if (response != null && pageOffset + PageSize < response.totalCount)
         {
             RequestPage(pageOffset + PageSize);
         }
@@ -132,20 +133,16 @@ public abstract class TableDataProvider : MonoBehaviour
     {
         ShowWaiting(false);
         ResponseQueryBase rsp = res as ResponseQueryBase;
-        if (error == (int)OnlineController.Error.SUCCESS && rsp != null && rsp.status != null && rsp.status.Value != 0)
+        if (error == (int)OnlineController.Error.SUCCESS)
         {
             error = rsp.status.Value;
         }
-        if (error != (int)OnlineController.Error.SUCCESS || rsp == null)
+        if (error != (int)OnlineController.Error.SUCCESS)
         {
             OnlineController.Instance.ShowErrorMessage(error, controller.gameObject, Retry, null);
             return;
         }
         response = rsp;
-        if (response.pageOffset == null)
-        {
-            response.pageOffset = pageOffset;
-        }
         FillTable();
     }
 
@@ -172,7 +169,7 @@ public abstract class TableDataProvider : MonoBehaviour
             }
             rowButtons[r].SetActive(data != null && NeedClick(r));
         }
-        int pages = Math.Max(1, (response.totalCount.GetValueOrDefault() + PageSize - 1) / PageSize);
+        int pages = Math.Max(1, (response.totalCount.Value + PageSize - 1) / PageSize);
         labelPage.text = (first / PageSize + 1) + "/" + pages;
     }
 }
