@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -41,14 +40,20 @@ public class AwardRankController : AbstractController
         AwardRankManager.Instance.LoadAwardRankList(OnListCallback);
     }
 
+    // the server's status once the request went through
+    private static int ErrorOf(object response, int error)
+    {
+        if (error == (int)OnlineController.Error.SUCCESS)
+        {
+            return ((ResponseQueryBase)response).status.Value;
+        }
+        return error;
+    }
+
     private void OnListCallback(object request, object response, int error)
     {
         awardRankView.ShowWaiting(false);
-        ResponseAwardRank rsp = response as ResponseAwardRank;
-        if (error == 0 && rsp != null && rsp.status.Value != 0)
-        {
-            error = rsp.status.Value;
-        }
+        error = ErrorOf(response, error);
         if (error != 0)
         {
             OnlineController.Instance.ShowErrorMessage(error, gameObject, LoadList, null);
@@ -91,11 +96,7 @@ public class AwardRankController : AbstractController
     private void OnAIInfoCallback(object request, object response, int error)
     {
         awardRankView.ShowWaiting(false);
-        ResponseAIInfo rsp = response as ResponseAIInfo;
-        if (error == 0 && rsp != null && rsp.status.Value != 0)
-        {
-            error = rsp.status.Value;
-        }
+        error = ErrorOf(response, error);
         if (error != 0)
         {
             OnlineController.Instance.ShowErrorMessage(error, gameObject, StartMatch, null);
@@ -107,7 +108,6 @@ public class AwardRankController : AbstractController
             GameSettings.SubCountCoin(entity.costValue.Value);
         }
         SceneConstant.isAwardRank = true;
-        RaceGhostManager.currentLevelInfo = CreateLevel(entity);
         CarController.entry = 0;
         CarView.entry = 0;
         SceneConstant.ReplaceScene(this, 3, 1);
@@ -139,10 +139,10 @@ public class AwardRankController : AbstractController
     {
         MatchDataProvider table = awardRankView.tableRank;
         replayItem = table.GetResponse().rankList[table.GetRowIndex(go)];
-        OnlineController.Instance.GetReplayFile(replayItem.replayFile, replayItem.replaySize.Value, OnReplayCallback);
+        RequestReplay(go);
     }
 
-    private void RetryReplay(GameObject go)
+    private void RequestReplay(GameObject go)
     {
         awardRankView.tableRank.ShowWaiting(true);
         OnlineController.Instance.GetReplayFile(replayItem.replayFile, replayItem.replaySize.Value, OnReplayCallback);
@@ -153,7 +153,7 @@ public class AwardRankController : AbstractController
         awardRankView.tableRank.ShowWaiting(false);
         if (error != 0)
         {
-            OnlineController.Instance.ShowErrorMessage(error, gameObject, RetryReplay, null);
+            OnlineController.Instance.ShowErrorMessage(error, gameObject, RequestReplay, null);
             return;
         }
         EntityAwardRank entity = AwardRankManager.CurrentEntity;
@@ -185,11 +185,7 @@ public class AwardRankController : AbstractController
     private void OnClaimCallback(object request, object response, int error)
     {
         awardRankView.ShowWaiting(false);
-        ResponseQueryBase rsp = response as ResponseQueryBase;
-        if (error == 0 && rsp != null && rsp.status.Value != 0)
-        {
-            error = rsp.status.Value;
-        }
+        error = ErrorOf(response, error);
         if (error != 0)
         {
             OnlineController.Instance.ShowErrorMessage(error, gameObject, UploadClaim, null);
@@ -203,18 +199,6 @@ public class AwardRankController : AbstractController
     public override void Back(GameObject button)
     {
         Application.LoadLevel("MainScene");
-    }
-
-    public void Remove(bool isClean)
-    {
-        if (isClean)
-        {
-            DestroyImmediate(this.gameObject);
-        }
-        else
-        {
-            this.gameObject.SetActive(false);
-        }
     }
 
     public static void Create(CommonController commonController)
