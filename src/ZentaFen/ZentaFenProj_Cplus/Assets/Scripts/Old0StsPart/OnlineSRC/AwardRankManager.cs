@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 // 奖励赛列表、当前赛事和当前赛事的AI对手
 public class AwardRankManager
@@ -84,15 +82,11 @@ public class AwardRankManager
     private void OnListCallback(object req, object res, int error)
     {
         ResponseAwardRank response = res as ResponseAwardRank;
-        if (error == (int)OnlineController.Error.SUCCESS && response != null && response.status == 0)
+        if (error == (int)OnlineController.Error.SUCCESS && response.status == 0)
         {
-            matchList = response.matchList ?? new List<EntityAwardRank>();
+            matchList = response.matchList;
             for (int i = 0; i < matchList.Count; i++)
             {
-                if (matchList[i].awardList == null)
-                {
-                    matchList[i].awardList = new List<EntityAwardRankResult>();
-                }
                 matchList[i].SortAwardList();
             }
             if (currentItem >= matchList.Count)
@@ -115,12 +109,8 @@ public class AwardRankManager
     private void OnAIInfoCallback(object req, object res, int error)
     {
         ResponseAIInfo response = res as ResponseAIInfo;
-        if (error == (int)OnlineController.Error.SUCCESS && response != null && response.status == 0)
+        if (error == (int)OnlineController.Error.SUCCESS && response.status == 0)
         {
-            if (response.aiList == null)
-            {
-                response.aiList = new List<EntityAwardRankAIInfo>();
-            }
             currentAIInfo = response;
         }
         aiCallback(req, res, error);

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 // 奖励赛AI的角色信息
 public class RoleInfoMatch
 {
