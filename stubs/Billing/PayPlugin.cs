@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class PayPlugin
 {
-    public virtual void Pay(int buyId)
+    public void Pay(int buyId)
     {
         Payment.Pay(buyId, OnPayResult);
     }
