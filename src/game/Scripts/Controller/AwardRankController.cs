@@ -108,6 +108,8 @@ public class AwardRankController : AbstractController
             GameSettings.SubCountCoin(entity.costValue.Value);
         }
         SceneConstant.isAwardRank = true;
+        // the garage's start button reads the selected level: the match's own
+        RaceGhostManager.currentLevelInfo = CreateLevel(entity);
         CarController.entry = 0;
         CarView.entry = 0;
         SceneConstant.ReplaceScene(this, 3, 1);
