@@ -28,16 +28,12 @@ public class AwardRankView : AbstractView
 
 	public void Init()
 	{
-		itemGrid.transform.parent = viewScroll.transform;
 		btnPrev.SetDelegate(ShowPrev);
 		btnNext.SetDelegate(ShowNext);
 		btnBack.SetDelegate(delBack);
 		btnRank.SetDelegate(delRank);
 		btnClaimOk.SetDelegate(delClaimOk);
 		btnClaimCancel.SetDelegate(HideClaim);
-		tableRank.gameObject.SetActive(false);
-		ShowClaim(false);
-		ShowWaiting(false);
 	}
 
 	public void ShowWaiting(bool show)
