@@ -57,12 +57,12 @@ public class ShopTests
         ShopInfo pack = ShopInfoManager.GetSuitedShopInfo(ShopInfoManager.ShopType.SHOP_COIN.ToString(), item.Currency);
         DialogBuyController dialog = EngineHost.FindActive("DialogBuy(Clone)").GetComponent<DialogBuyController>();
         Assert.Equal(BuyInfoModel.GetItemName(pack.BuyInfo), dialog.labelSuggest.text);
-        Assert.Equal(i18n.GetString(5), dialog.labelHint.text);
+        Assert.Equal(i18n.GetString(5), dialog.labDesc.text);
 
         GameHost.Click("btnConfirm");
         Assert.NotNull(GameObject.FindGameObjectWithTag("ObjPay"));
         dialog = EngineHost.FindActive("DialogBuy(Clone)").GetComponent<DialogBuyController>();
-        Assert.Equal(i18n.GetString(504), dialog.labelHint.text);
+        Assert.Equal(i18n.GetString(504), dialog.labDesc.text);
         GameHost.Click("btnCancel");
         Assert.True(failed);
         Assert.Null(EngineHost.FindActive("DialogBuy(Clone)"));
