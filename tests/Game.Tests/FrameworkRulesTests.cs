@@ -28,6 +28,8 @@ public class FrameworkRulesTests
         Assert.True(Constant.IsDeadTime());
         GameSettings.FirstLaunchTime = LaunchSecondsAgo(-86400.0);
         Assert.True(Constant.IsDeadTime());
+        GameSettings.FirstLaunchTime = "NaN";
+        Assert.True(Constant.IsDeadTime());
     }
 
     [Fact]

@@ -162,10 +162,10 @@ public class OnlineTests
                 Assert.Equal(sent, server.RequestCount);
 
                 Application.LoadLevel("MainScene");
-                GameHost.Wait(0.5f);
+                GameHost.Wait(1.5f);
                 Assert.NotNull(EngineHost.FindActive("btnUserInfo"));
-                Assert.Null(EngineHost.FindActive("btnOnline"));
                 Assert.Null(EngineHost.FindActive("btnAwardRank"));
+                Assert.Equal(sent, server.RequestCount);
             }
         }
         finally

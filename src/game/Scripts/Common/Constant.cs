@@ -38,6 +38,6 @@ public class Constant
         }
         double nowSeconds = new System.TimeSpan(System.DateTime.Now.Ticks).TotalSeconds;
         double passed = nowSeconds - firstSeconds;
-        return passed < 0 || passed > TRIAL_DAYS * 24 * 3600.0;
+        return !(passed >= 0 && passed <= TRIAL_DAYS * 24 * 3600.0);
     }
 }
