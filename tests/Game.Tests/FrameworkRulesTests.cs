@@ -37,6 +37,7 @@ public class FrameworkRulesTests
     {
         Assert.Equal("01:23.46", Utils.ConvertTime2String(83.456f));
         Assert.Equal("10:00.50", Utils.ConvertTime2String(600.5f));
+        Assert.Equal("--:--.--", Utils.ConvertTime2String(-1)); // a racer that did not finish
     }
 
     [Fact]

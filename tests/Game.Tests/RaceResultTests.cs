@@ -80,7 +80,10 @@ public class RaceResultTests
 
         GameHost.Click("btnShowBenefit");
         GameHost.Wait(6);
-        Assert.Contains(i18n.GetString(145), GameHost.Screen());
+        string benefits = GameHost.Screen();
+        Assert.Contains(i18n.GetString(145), benefits);
+        Assert.Contains("widgetBenefit0/spriteFirstPass: [TextFirstPass]", benefits);
+        Assert.Contains("widgetBenefit2/spriteNewRecord: [TextNewRecord]", benefits);
         GameHost.Click("btnContinue");
         GameHost.Wait(0.5f);
         Assert.NotNull(EngineHost.FindActive("ViewLevel(Clone)"));
@@ -138,8 +141,18 @@ public class RaceResultTests
         LevelInfo exam = LevelInfoManager.GetExamChapter().LevelInfos[0];
         LevelInfoManager.BuyExam(exam.Id);
         Race(exam.Id, 100, 90);
-        Assert.Contains("imgPass: [TextFAIL]", GameHost.Screen());
+        string lost = GameHost.Screen();
+        Assert.Contains("imgPass: [TextFAIL]", lost);
+        Assert.DoesNotContain("[TextNewRecord]", lost);
+        Assert.DoesNotContain("[TextFirstPass]", lost);
         Assert.False(LevelInfoManager.IsExamBuyed(exam.Id));
+
+        // too few coins for a new ticket: the pack offer, then the billing stand-in's failure
+        GameHost.Click("btnRetry");
+        Assert.NotNull(EngineHost.FindActive("DialogBuy(Clone)"));
+        GameHost.Click("btnConfirm");
+        Assert.Contains(i18n.GetString(504), GameHost.Screen());
+        GameHost.Click("btnCancel");
 
         int price = exam.TicketInfo.BuyInfo.Currency;
         GameSettings.AddCountCoin(price);
@@ -149,6 +162,8 @@ public class RaceResultTests
         Assert.Equal(coins - price, GameSettings.CountCoin);
         Assert.True(LevelInfoManager.IsExamBuyed(exam.Id));
         Assert.Null(EngineHost.FindActive("UI Root (2D)"));
+        // a mistyped outcome leaves the race running for the next one
+        Assert.Throws<FormatException>(() => GameHost.Execute("finish 30,3l 32,33"));
         GameHost.Execute("finish" + Outcome(exam, 100, 90));
         GameHost.Wait(6);
         Assert.Contains("imgPass: [TextFAIL]", GameHost.Screen());

@@ -7,6 +7,11 @@ public class Utils
     // 83.456 -> "01:23.46"
     public static string ConvertTime2String(float seconds)
     {
+        // a time below 0 is no time (a racer that did not finish)
+        if (seconds < 0)
+        {
+            return "--:--.--";
+        }
         int hundredths = (int)System.Math.Round(seconds * 100.0);
         int minutes = hundredths / 6000;
         int secs = hundredths / 100 % 60;

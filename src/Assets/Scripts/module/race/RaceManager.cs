@@ -61,9 +61,11 @@ public class RaceManager : MonoBehaviour
         {
             return;
         }
+        // read the outcome first: a mistyped one leaves the race running
+        RaceRegister[] registers = GetRegisters(outcome);
         isFinished = true;
         File.WriteAllText(Playback.Filepath, outcome);
-        NewResultController.Create(GetRegisters(outcome));
+        NewResultController.Create(registers);
     }
 
     public static RaceRegister[] GetRegisters(string outcome)
