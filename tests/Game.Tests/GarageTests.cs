@@ -35,6 +35,15 @@ public class GarageTests
     public void BuyUpgradeAndStartACoinCarFromALevel()
     {
         EnterFromLevel(0);
+        // tapping the car shows the big paint view (panels and title bar out), tapping again goes back
+        UIAnchor bar = EngineHost.FindActive("ViewCar(Clone)/titleBar").GetComponent<UIAnchor>();
+        Transform panMain = EngineHost.FindActive("ViewCar(Clone)/panMain").transform;
+        GameHost.Click("backCollider");
+        Assert.Equal(new Vector2(0, 200), bar.pixelOffset);
+        Assert.Equal(new Vector3(-1000, 0, 0), panMain.localPosition);
+        GameHost.Click("backCollider");
+        Assert.Equal(new Vector2(0, 0), bar.pixelOffset);
+        Assert.Equal(Vector3.zero, panMain.localPosition);
         LevelInfo level = LevelInfoManager.GetSelectedLevelInfo();
         CarInfo car = CarInfoManager.GetCurrentCarInfo();
         for (int i = 0; i < CarInfoData._ID_MAX && !(car.IsLocked && car.BuyShopInfo.BuyInfo.TypeCurrency == 1); i++)

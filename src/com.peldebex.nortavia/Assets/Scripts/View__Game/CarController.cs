@@ -22,7 +22,7 @@ public class CarController : AbstractController
         carView.delSelectPrev = SelectPrev;
         carView.delSelectNext = SelectNext;
         carView.delBuyCar = BuyCar;
-        carView.delChangePaint = ChangePaint;
+        carView.delSwitchPaint = ChangePaint;
         carView.delUpgrade = Upgrade;
 
         carView.delStartGame = StartGame;
@@ -111,7 +111,14 @@ public class CarController : AbstractController
 
     public void ChangePaint(GameObject button)
     {
-        carView.Show4Paint();
+        if (carView.IsPaintView)
+        {
+            carView.Hide4Paint();
+        }
+        else
+        {
+            carView.Show4Paint();
+        }
     }
 
     public void UpgradeSuccess(GameObject obj)
