@@ -31,6 +31,12 @@ public static class GameHost
     // Fires the onClick of the active object so named (or whose path ends so) within one frame.
     public static void Click(string name)
     {
+        Click(name, 0);
+    }
+
+    // The index-th (from 0, in screen order) of the active clickable objects so named.
+    public static void Click(string name, int index)
+    {
         UIEventListener listener = null;
         foreach (GameObject go in EngineHost.ActiveObjects())
         {
@@ -40,7 +46,7 @@ public static class GameHost
             if (collider != null && !collider.enabled)
                 continue;
             UIEventListener l = go.GetComponent<UIEventListener>();
-            if (l != null && l.onClick != null)
+            if (l != null && l.onClick != null && index-- == 0)
             {
                 listener = l;
                 break;
@@ -49,6 +55,21 @@ public static class GameHost
         if (listener == null)
             throw new ArgumentException("No active clickable object '" + name + "'");
         EngineHost.Step(delegate { listener.onClick(listener.gameObject); });
+    }
+
+    // Sets the text of the active UIInput so named, as if typed.
+    public static void Type(string name, string text)
+    {
+        foreach (GameObject go in EngineHost.ActiveObjects())
+        {
+            UIInput input = go.GetComponent<UIInput>();
+            if (input != null && EngineHost.IsNamed(go, name))
+            {
+                input.text = text;
+                return;
+            }
+        }
+        throw new ArgumentException("No active input '" + name + "'");
     }
 
     public static void Wait(float seconds)
@@ -86,7 +107,14 @@ public static class GameHost
         switch (words[0])
         {
             case "click":
-                Click(commandLine.Trim().Substring(5).Trim());
+                int index;
+                if (words.Length == 3 && int.TryParse(words[2], out index))
+                    Click(words[1], index);
+                else
+                    Click(commandLine.Trim().Substring(5).Trim());
+                return string.Empty;
+            case "type":
+                Type(words[1], commandLine.Trim().Substring(4).Trim().Substring(words[1].Length).Trim());
                 return string.Empty;
             case "wait":
                 Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
@@ -102,7 +130,7 @@ public static class GameHost
                 EngineHost.Step(delegate { RaceManager.instance.Finish(commandLine.Trim().Substring(6)); });
                 return string.Empty;
             default:
-                return "Unknown command: " + words[0] + " (click NAME, wait SECONDS, screen, quit)\n";
+                return "Unknown command: " + words[0] + " (click NAME [N], type PATH TEXT, wait SECONDS, screen, quit)\n";
         }
     }
 }

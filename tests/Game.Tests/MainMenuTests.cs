@@ -37,7 +37,7 @@ public class MainMenuTests
         }
 
         GameHost.Click("btnUserInfo");
-        EngineHost.FindActive("panelAvatar/labName").GetComponent<UILabel>().text = "Neo";
+        GameHost.Execute("type panelAvatar/labName Neo");
         GameHost.Click("btnAvatars3");
         GameHost.Click("btnSave");
         Assert.Equal("Neo", Text("btnUserInfo/label"));
