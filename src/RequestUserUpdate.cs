@@ -585,7 +585,7 @@ public class RequestUserUpdate
     /// </summary>
     private string FormatINTArray(int[] arr)
     {
-        if (arr == null)
+        if (arr == null || arr.Length == 0)
         {
             return null;
         }

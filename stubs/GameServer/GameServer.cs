@@ -21,6 +21,9 @@ public class GameServer : IDisposable
 
     private ServerSettings settings;
     private HttpListener listener;
+    // the API port speaks HTTPS: TLS ends there and the requests come on to this listener's apiPort
+    private TlsFront tls;
+    private int apiPort;
     private object stateLock = new object();
 
     private Dictionary<int, EntityUserInfo> users = new Dictionary<int, EntityUserInfo>();
@@ -46,10 +49,13 @@ public class GameServer : IDisposable
     public void Start()
     {
         listener = new HttpListener();
-        listener.Prefixes.Add("http://" + Host + ":" + PORT_API + "/");
+        apiPort = TlsFront.FreePort(Host);
+        listener.Prefixes.Add("http://" + Host + ":" + apiPort + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_UPLOAD + "/");
         listener.Prefixes.Add("http://" + Host + ":" + PORT_REPLAY_DOWNLOAD + "/");
         listener.Start();
+        tls = new TlsFront(Host, PORT_API, apiPort);
+        tls.Start();
         Thread thread = new Thread(Serve);
         thread.IsBackground = true;
         thread.Start();
@@ -57,6 +63,7 @@ public class GameServer : IDisposable
 
     public void Dispose()
     {
+        tls.Dispose();
         listener.Close();
     }
 
@@ -101,7 +108,7 @@ public class GameServer : IDisposable
         {
             requestCount++;
         }
-        if (req.Url.Port == PORT_API && path.StartsWith("/d2/"))
+        if (req.Url.Port == apiPort && path.StartsWith("/d2/"))
         {
             string json = Utils.ConvertBytes2String(body, true);
             Console.WriteLine("GameServer: " + json);

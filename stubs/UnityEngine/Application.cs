@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.Application: scene loading through EngineHost, Quit (the host stops), OpenURL (logged), locale.
+// Stands in for UnityEngine.Application: scene loading through EngineHost, Quit (the host stops), OpenURL (logged), locale, persistentDataPath.
 using System;
 
 namespace UnityEngine
@@ -22,6 +22,12 @@ namespace UnityEngine
         {
             Debug.Log("Application.Quit");
             EngineHost.QuitRequested = true;
+        }
+
+        // The user's own writable folder for the game's files (the local application data folder).
+        public static string persistentDataPath
+        {
+            get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "D2AirRacing"); }
         }
 
         public static void OpenURL(string url)

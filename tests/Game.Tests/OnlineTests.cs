@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Net.Http;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -63,10 +62,9 @@ public class OnlineTests
         request.records[0].cid = CarInfoData.datas[1].GID;
         request.records[0].t = hundredths;
         byte[] body = Utils.ConvertString2Bytes(fastJSON.JSON.ToJSON(request, new fastJSON.JSONParameters { SerializeNullValues = false }), true);
-        using (HttpClient client = new HttpClient())
-        {
-            Assert.True(client.PostAsync("http://" + SERVER_HOST + ":9814/d2/update", new ByteArrayContent(body)).Result.IsSuccessStatusCode);
-        }
+        WWW www = new WWW("https://" + SERVER_HOST + ":9814/d2/update", body);
+        Assert.True(System.Threading.SpinWait.SpinUntil(() => www.isDone, 10000));
+        Assert.Null(www.error);
     }
 
     [Fact]

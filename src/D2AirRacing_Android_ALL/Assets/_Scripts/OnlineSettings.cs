@@ -28,7 +28,7 @@ public class OnlineController : MonoBehaviour
     }
 
     private static string SERVER_HOST { get { return Environment.GetEnvironmentVariable("D2_SERVER_HOST") ?? "game-server.example"; } }
-    private static string SERVER_PRE { get { return "http://" + SERVER_HOST + ":9814/d2/"; } }
+    private static string SERVER_PRE { get { return "https://" + SERVER_HOST + ":9814/d2/"; } }
     private enum InterfaceEnum : int
     {
         user = 0,
@@ -266,7 +266,7 @@ public class OnlineController : MonoBehaviour
         request.carLevel = CarInfoManager.GetCurrentCarInfo().CurrentMaxSpeedLevel;
         request.carPaint = CarInfoManager.GetCurrentCarInfo().GetCurrentSelectedPaint().GID;
         request.crashCount = crashCount;
-        request.matchTime = (int)(Math.Round(recode, 2) * 100);
+        request.matchTime = (int)Math.Round(Math.Round(recode, 2) * 100);
         request.n2oCount = n2oCount;
         request.phoneNum = GameSettings.PhoneNumber;
         request.realName = GameSettings.RealName;
@@ -509,8 +509,9 @@ public class OnlineController : MonoBehaviour
 
             if (queueCallback != null)
             {
-                queueCallback();
+                Constant.VoidVoidDelegate queued = queueCallback;
                 queueCallback = null;
+                queued();
             }
         }
     }

@@ -49,7 +49,7 @@ public class SignInView : AbstractView
         }
         btnSignIn.gameObject.SetActive(!isObtained);
         btnSignIn.SetDelegate(delSignIn);
-        btnClose.SetDelegate(delSignIn);
+        btnClose.SetDelegate(delClose);
         btnAutoAlert.SetDelegate(delAutoAlert);
 
         int wealthLevel = WealthManager.GetWealthLevel();
@@ -66,7 +66,10 @@ public class SignInView : AbstractView
             if (wealthLevel >= 9)
             {
                 labWealthNext.cachedGameObject.SetActive(false);
-                labWealth.cachedTransform.localPosition = labWealthNext.cachedTransform.localPosition;
+                if (labWealth != null)
+                {
+                    labWealth.cachedTransform.localPosition = labWealthNext.cachedTransform.localPosition;
+                }
             }
             else
             {

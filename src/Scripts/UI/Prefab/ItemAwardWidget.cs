@@ -29,6 +29,7 @@ public class ItemAwardWidget : AbstractWidget
      */
     public void ShowInfo(int countMedal, string conditionShow, int award,  int countTreasure)
     {
+        labelAward.text = award.ToString();
         //如果迭代中达到条件
         if (countMedal > 0)
         {
@@ -39,6 +40,7 @@ public class ItemAwardWidget : AbstractWidget
             }
             //设置条件
             labelCondition.text = conditionShow;
+            labelTreasure.text = "x" + countTreasure;
         }
         else//没有达到条件
         {

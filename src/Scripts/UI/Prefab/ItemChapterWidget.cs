@@ -174,12 +174,13 @@ public class ItemChapterWidget : AbstractWidget
 
     private void GotoExamView(GameObject btn)
     {
-        if (index >= LevelInfoManager.GetExamChapter().LevelInfos.Count)
+        int examIndex = index;
+        if (examIndex >= LevelInfoManager.GetExamChapter().LevelInfos.Count)
         {
-            index = LevelInfoManager.GetExamChapter().LevelInfos.Count - 1;
+            examIndex = LevelInfoManager.GetExamChapter().LevelInfos.Count - 1;
         }
 
-        GameSettings.IndexExamPage = index - 1;
+        GameSettings.IndexExamPage = examIndex - 1;
         SceneConstant.ShowCommonScene(2);
     }
 

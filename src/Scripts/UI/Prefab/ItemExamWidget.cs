@@ -275,7 +275,7 @@ public class ItemExamWidget : AbstractWidget
 
     public LevelInfo ExamInfo
     {
-        get { return chapterInfo; }
+        get { return levelInfo; }
     }
 
 }

@@ -8,7 +8,7 @@ public class Playback
     {
         get
         {
-            string folder = Path.Combine(AppContext.BaseDirectory, "Replay");
+            string folder = Path.Combine(UnityEngine.Application.persistentDataPath, "Replay");
             Directory.CreateDirectory(folder);
             return folder;
         }

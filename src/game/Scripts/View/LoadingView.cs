@@ -240,6 +240,7 @@ public class LoadingView : AbstractView
 		if(waitForCountdown) {
 			countdown -= Time.deltaTime;
 			if(countdown <= 0) {	
+				waitForCountdown = false;
 				UIEventListener.Get(container).onClick(null);
 			}else{
 				labelProgress.text = i18n.GetString(111) + " (" + (int)countdown + ")";

@@ -86,6 +86,10 @@ public class ShopInfo
         mDiscount = info.Discount;
         mGoodType = info.GoodType.Id;
         mGoodAmountOrId = info.GoodAmountOrId;
+        mGoodType2 = info.GoodType2.Id;
+        mGoodAmountOrId2 = info.GoodAmountOrId2;
+        mGoodType3 = info.GoodType3.Id;
+        mGoodAmountOrId3 = info.GoodAmountOrId3;
         mHintStringId = info.HintId;
         mDescStringId = info.DescId;
 

@@ -406,7 +406,7 @@ public class LevelInfo
         {
             myRecord.cid = null;
         }
-        myRecord.t = (int)(Math.Round(RecordTime, 2) * 100);
+        myRecord.t = (int)Math.Round(Math.Round(RecordTime, 2) * 100);
         myRecord.n2o = GetProperty(PROPERTY_N2OCOUNT);
         myRecord.crash = GetProperty(PROPERTY_CRASHCOUNT);
         return myRecord;
@@ -438,7 +438,10 @@ public class LevelInfo
         {
             SetProperty(PROPERTY_RECORDID, record.levelId.Value, response.raceId.Value);
         }
-        SetProperty(PROPERTY_STATUS, record.levelId.Value, response.status.Value);
+        if (response.status != null)
+        {
+            SetProperty(PROPERTY_STATUS, record.levelId.Value, response.status.Value);
+        }
         if (response.status != null && (int)response.status <= 0)
         {
             SetProperty(PROPERTY_UPLOAD, record.levelId.Value, 0);

@@ -384,7 +384,10 @@ public class NewResultController : AbstractController,MadEventHandler
 
     public override void Back(GameObject button)
     {
-        delBack(button);
+        if (delBack != null)
+        {
+            delBack(button);
+        }
     }
 
     public static AbstractController Create(RaceRegister[] registers)
