@@ -122,6 +122,14 @@ public class OnlineTests
             OnlineController.Instance.UpdateAll();
             Assert.True(EngineHost.RunUntil(() => OnlineSettings.GetIntProperty(OnlineSettings.KEY_COINCOUNT) == GameSettings.CountCoin, 10));
             Assert.Equal(sent + 1, server.RequestCount);
+
+            // a request with an empty list is saved whole
+            RequestUserUpdate request = new RequestUserUpdate();
+            request.Load();
+            request.ChangePaintIDs(new int[0]);
+            request.ChangeWealth(12345);
+            request.Save();
+            Assert.Equal(12345, OnlineSettings.GetIntProperty("OL_WEALTH"));
         }
     }
 

@@ -77,6 +77,8 @@ public class RaceResultTests
         Assert.Equal(skill + level.FirstPassRewardSkilPoint + level.StarRewardSkillPoint[0] + level.RecordRewardSkillPoint, ArchiveInfoManager.SkillPoint);
         Assert.Equal(1, ChapterInfoData.datas[0].CurrentUnlockLevel);
         Assert.True(level.NeedUploaded());
+        // the back key leaves the result screen as it is
+        EngineHost.FindActive("UI Root (2D)").GetComponent<NewResultController>().Back(null);
 
         GameHost.Click("btnShowBenefit");
         GameHost.Wait(6);

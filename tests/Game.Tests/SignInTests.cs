@@ -64,6 +64,20 @@ public class SignInTests
         Assert.Null(EngineHost.FindActive("ViewSignIn(Clone)"));
     }
 
+    [Fact]
+    public void TheCloseButtonClosesWithoutSigningIn()
+    {
+        StartOnDay(1, 2, 5);
+        int coins = GameSettings.CountCoin;
+        int n2o = GameSettings.CountN2O;
+        GameHost.Click("ViewSignIn(Clone)/btnClose");
+        GameHost.Wait(1);
+        Assert.Null(EngineHost.FindActive("ViewSignIn(Clone)"));
+        Assert.Equal(coins, GameSettings.CountCoin);
+        Assert.Equal(n2o, GameSettings.CountN2O);
+        Assert.Equal(2, GameSettings.CountSignIn);
+    }
+
     [Theory]
     [InlineData(3, 2, 1)] // a missed day starts again at day 1
     [InlineData(1, 6, 8)] // after day 7 comes day 1
