@@ -139,9 +139,13 @@ public class TlsFront : IDisposable
             SubjectAlternativeNameBuilder names = new SubjectAlternativeNameBuilder();
             IPAddress ip;
             if (IPAddress.TryParse(host, out ip))
+            {
                 names.AddIpAddress(ip);
+            }
             else
+            {
                 names.AddDnsName(host);
+            }
             request.CertificateExtensions.Add(names.Build());
             return request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
         }
