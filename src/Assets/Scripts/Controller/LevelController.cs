@@ -160,8 +160,8 @@ public class LevelController : AbstractController
 
     protected void ShowCarSelectInvoke()
     {
-        CarController.entry = 1;
-        CarView.entry = 0;
+        CarController.entry = (int)CarController.EntryEnum.level;
+        CarView.entry = (int)CarView.EntryEnum.normal;
 
         SceneConstant.ReplaceScene(this, 0, 1);
     }

@@ -513,14 +513,14 @@ public class NewResultView : AbstractView
     private void BackToCarViewForUpgrade(GameObject btn)
     {
         CarView.rmdCarId = -1;
-        CarView.entry = 4;
+        CarView.entry = (int)CarView.EntryEnum.resultFailBetterCar;
         delBackToCarView(null);
     }
 
     private void BackToCarViewForBetterCar(GameObject btn)
     {
         CarView.rmdCarId = betterCarId;
-        CarView.entry = 4;
+        CarView.entry = (int)CarView.EntryEnum.resultFailBetterCar;
         delBackToCarView(null);
     }
 

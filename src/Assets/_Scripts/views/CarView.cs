@@ -126,7 +126,7 @@ public class CarView : AbstractView
 	private void Awake()
 	{
 		entryCurrent = CarView.entry;
-		CarView.entry = 0;
+		CarView.entry = (int)EntryEnum.normal;
 		spritePaint.spriteName = i18n.GetString(633);
 		spritePaintDisable.spriteName = i18n.GetString(632);
 		

@@ -110,8 +110,8 @@ public class AwardRankController : AbstractController
 		SceneConstant.isAwardRank = true;
 		// the garage's start button reads the selected level: the match's own
 		RaceGhostManager.currentLevelInfo = CreateLevel(entity);
-		CarController.entry = 0;
-		CarView.entry = 0;
+		CarController.entry = (int)CarController.EntryEnum.main;
+		CarView.entry = (int)CarView.EntryEnum.normal;
 		SceneConstant.ReplaceScene(this, 3, 1);
 	}
 

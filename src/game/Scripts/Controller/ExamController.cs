@@ -24,7 +24,7 @@ public class ExamController : AbstractController
 	private void ShowCarSelect(GameObject button)
 	{
 		CarController.entry = (int)CarController.EntryEnum.exam;
-		CarView.entry = 0;
+		CarView.entry = (int)CarView.EntryEnum.normal;
 
 		SceneConstant.ReplaceScene(this, 2, 1);
 	}

@@ -222,8 +222,8 @@ public class MainController : AbstractController, MadEventHandler
 	{
 		UMengConstant.CheckFirstGarageView();
 		
-		CarController.entry = 0;
-		CarView.entry = 1;
+		CarController.entry = (int)CarController.EntryEnum.main;
+		CarView.entry = (int)CarView.EntryEnum.garage;
 		UMengConstant.CheckFirstClickCar();
 		
 		SceneConstant.isAwardRank = false;

@@ -44,7 +44,7 @@ public class NewResultController : AbstractController,MadEventHandler
 
     void BackToCarView(GameObject button)
     {
-        CarController.entry = 3;
+        CarController.entry = (int)CarController.EntryEnum.result;
         SceneConstant.ShowCommonScene(1);
 
     }
