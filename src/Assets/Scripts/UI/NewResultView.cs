@@ -574,11 +574,11 @@ public class NewResultView : AbstractView
                     }
                     else
                     {
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             labelLap2[i].text = i18n.GetString(135);
                         }
-                        if (levelInfo.RaceType.Id == 1)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             labelLap2[i].text = i18n.GetString(136);
                         }
@@ -643,12 +643,12 @@ public class NewResultView : AbstractView
             }
             else
             {
-                if (levelInfo.RaceType.Id == 2)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                 {
                     labelTotalTime.text = i18n.GetString(135);
                     labelTotalRecord.gameObject.SetActive(false);
                 }
-                if (levelInfo.RaceType.Id == 1)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                 {
                     labelTotalTime.text = i18n.GetString(136);
                     labelTotalRecord.gameObject.SetActive(false);
@@ -669,7 +669,7 @@ public class NewResultView : AbstractView
                         labelPlayerNames[i].text = "[FFFF00]" + registers[i].vehicle.namePlayer + "[-]";
                         labelPlayerCarNames[i].text = "[FFFF00]" + registers[i].vehicle.carName + "[-]";
 
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             if (i > 1)
                             {
@@ -680,7 +680,7 @@ public class NewResultView : AbstractView
                                 labelTimes[i].text = "[FFFF00]" + Utils.ConvertTime2String(registers[i].totalTime) + "[-]";
                             }
                         }
-                        else if (levelInfo.RaceType.Id == 1)
+                        else if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             if (registers[i].totalTime < 0)
                             {
@@ -701,7 +701,7 @@ public class NewResultView : AbstractView
                         labelPlayerIndex[i].text = (i + 1) + string.Empty;
                         labelPlayerNames[i].text = registers[i].vehicle.namePlayer;
                         labelPlayerCarNames[i].text = registers[i].vehicle.carName;
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             if (i > 1)
                             {
@@ -712,7 +712,7 @@ public class NewResultView : AbstractView
                                 labelTimes[i].text = Utils.ConvertTime2String(registers[i].totalTime);
                             }
                         }
-                        else if (levelInfo.RaceType.Id == 1)
+                        else if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             if (!registers[i].isFinishedLaps || registers[i].totalTime > levelInfo.TimeLimitPassStandard[2])
                             {
@@ -951,11 +951,11 @@ public class NewResultView : AbstractView
                     }
                     else
                     {
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             labelLap2[i].text = i18n.GetString(135);
                         }
-                        if (levelInfo.RaceType.Id == 1)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             labelLap2[i].text = i18n.GetString(136);
                         }
@@ -1058,12 +1058,12 @@ public class NewResultView : AbstractView
             }
             else
             {
-                if (levelInfo.RaceType.Id == 2)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                 {
                     labelTotalTime.text = i18n.GetString(135);
                     labelTotalRecord.gameObject.SetActive(false);
                 }
-                if (levelInfo.RaceType.Id == 1)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                 {
                     labelTotalTime.text = i18n.GetString(136);
                     labelTotalRecord.gameObject.SetActive(false);
@@ -1074,11 +1074,11 @@ public class NewResultView : AbstractView
 
             if (totalTime == -1)
             {
-                if (levelInfo.RaceType.Id == 2)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                 {
                     labelTime.text = i18n.GetString(135);
                 }
-                if (levelInfo.RaceType.Id == 1)
+                if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                 {
                     labelTime.text = i18n.GetString(136);
                 }
@@ -1088,7 +1088,7 @@ public class NewResultView : AbstractView
                 labelTime.text = Utils.ConvertTime2String(totalTime);
             }
 
-            if (levelInfo.RaceType.Id == 1)
+            if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
             {
                 for (int i = 0; i < labelLapMode.Length; i++)
                 {
@@ -1202,7 +1202,7 @@ public class NewResultView : AbstractView
                         labelPlayerNames[i].text = "[FFFF00]" + registers[i].vehicle.namePlayer + "[-]";
                         labelPlayerCarNames[i].text = "[FFFF00]" + registers[i].vehicle.carName + "[-]";
 
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             if (i > 1)
                             {
@@ -1213,7 +1213,7 @@ public class NewResultView : AbstractView
                                 labelTimes[i].text = "[FFFF00]" + Utils.ConvertTime2String(registers[i].totalTime) + "[-]";
                             }
                         }
-                        else if (levelInfo.RaceType.Id == 1)
+                        else if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             if (registers[i].totalTime < 0)
                             {
@@ -1234,7 +1234,7 @@ public class NewResultView : AbstractView
                         labelPlayerIndex[i].text = (i + 1) + string.Empty;
                         labelPlayerNames[i].text = registers[i].vehicle.namePlayer;
                         labelPlayerCarNames[i].text = registers[i].vehicle.carName;
-                        if (levelInfo.RaceType.Id == 2)
+                        if (levelInfo.RaceType.Id == ModeInfoData.MODE_DUEL)
                         {
                             if (i > 1)
                             {
@@ -1245,7 +1245,7 @@ public class NewResultView : AbstractView
                                 labelTimes[i].text = Utils.ConvertTime2String(registers[i].totalTime);
                             }
                         }
-                        else if (levelInfo.RaceType.Id == 1)
+                        else if (levelInfo.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
                         {
                             if (!registers[i].isFinishedLaps || registers[i].totalTime > levelInfo.TimeLimitPassStandard[2])
                             {

@@ -143,7 +143,7 @@ public class CarController : AbstractController
             AudioUtil.PlaySoundEffect(carView.soundContinue);//播放点击继续音效
             UMengConstant.CheckFirstClickLoading();
 
-            LevelInfoMatch level = new LevelInfoMatch(63, 20001, AwardRankManager.CurrentEntity.matchId.Value, 0, AwardRankManager.CurrentEntity.GetTrackInfo().Id,
+            LevelInfoMatch level = new LevelInfoMatch(63, 20001, AwardRankManager.CurrentEntity.matchId.Value, ModeInfoData.MODE_POSITION, AwardRankManager.CurrentEntity.GetTrackInfo().Id,
                               AwardRankManager.CurrentEntity.trackDir.Value, AwardRankManager.CurrentEntity.trackLap.Value,
                               (int)EntityAwardRank.GetUserRecode(AwardRankManager.CurrentEntity.matchId.Value));
             RaceGhostManager.currentLevelInfo = level;

@@ -118,7 +118,7 @@ public class AwardRankController : AbstractController
 	// the match's level, with the player's best time of the match as its record
 	private static LevelInfoMatch CreateLevel(EntityAwardRank entity)
 	{
-		return new LevelInfoMatch(63, 20001, entity.matchId.Value, 0, entity.GetTrackInfo().Id,
+		return new LevelInfoMatch(63, 20001, entity.matchId.Value, ModeInfoData.MODE_POSITION, entity.GetTrackInfo().Id,
 						  entity.trackDir.Value, entity.trackLap.Value,
 						  (int)EntityAwardRank.GetUserRecode(entity.matchId.Value));
 	}

@@ -196,17 +196,17 @@ public class LoadingView : AbstractView
 				panelInfoLabelStand3Coin.text = "+" + levelInfoSelected.StarRewardCoin[2].ToString();
 				panelInfoLabelStand3SkillPoint.text = "+" + levelInfoSelected.StarRewardSkillPoint[2];
 				
-				if(levelInfoSelected.RaceType.Id == 0) {
+				if(levelInfoSelected.RaceType.Id == ModeInfoData.MODE_POSITION) {
 					panelInfoLabelStand1.text = string.Format(i18n.GetString(16), 1);
 					panelInfoLabelStand2.text = string.Format(i18n.GetString(16), 2);
 					panelInfoLabelStand3.text = string.Format(i18n.GetString(16), 3);
 				}
-				if(levelInfoSelected.RaceType.Id == 1) {
+				if(levelInfoSelected.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT) {
 					panelInfoLabelStand1.text = Utils.ConvertTime2String(levelInfoSelected.TimeLimitPassStandard[0]);
 					panelInfoLabelStand2.text = Utils.ConvertTime2String(levelInfoSelected.TimeLimitPassStandard[1]);
 					panelInfoLabelStand3.text = Utils.ConvertTime2String(levelInfoSelected.TimeLimitPassStandard[2]);
 				}
-				if(levelInfoSelected.RaceType.Id == 2) {
+				if(levelInfoSelected.RaceType.Id == ModeInfoData.MODE_DUEL) {
 					panelInfoLabelStand1.text = string.Format(i18n.GetString(16), 1);
 					panelInfoLabelStand2.text = string.Format(i18n.GetString(16), 2);
 					panelInfoLabelStand3.text = string.Format(i18n.GetString(16), 3);

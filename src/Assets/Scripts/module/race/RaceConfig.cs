@@ -14,7 +14,7 @@ public class RaceConfig
         LevelConfig config = new LevelConfig();
         config.circles = level.RoundAmount;
         config.vehicles = vehicles;
-        if (level.RaceType.Id == 1)
+        if (level.RaceType.Id == ModeInfoData.MODE_TIME_LIMIT)
         {
             config.timeLimit = level.TimeLimitPassStandard[2];
         }

@@ -214,7 +214,7 @@ public class NewResultController : AbstractController,MadEventHandler
 
             switch (levelInfo.RaceType.Id)
             {
-                case 0:
+                case ModeInfoData.MODE_POSITION:
                     {
                         if (hero.standing < 3)
                         {
@@ -230,7 +230,7 @@ public class NewResultController : AbstractController,MadEventHandler
                         }
                         break;
                     }
-                case 2:
+                case ModeInfoData.MODE_DUEL:
                     {
                         if (hero.finishedStatus == 0 && hero.standing < 2)
                         {
@@ -246,7 +246,7 @@ public class NewResultController : AbstractController,MadEventHandler
                         }
                         break;
                     }
-                case 1:
+                case ModeInfoData.MODE_TIME_LIMIT:
                     {
                         if (hero.finishedStatus == 0)
                         {
