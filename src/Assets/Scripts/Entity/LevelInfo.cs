@@ -301,7 +301,7 @@ public class LevelInfo
     {
         get
         {
-			if(ChapterId==9){//宝库奖励无金币
+			if(ChapterId==ChapterInfoData.CHAPTER_EXAM){//宝库奖励无金币
 				return 0;
 			}
             if (UnlockStars != 0)
@@ -319,12 +319,12 @@ public class LevelInfo
     {
         get
         {
-            if(ChapterId==9){
+            if(ChapterId==ChapterInfoData.CHAPTER_EXAM){
                 //以前通过的关卡不能再获得技能点奖励
-                if(Id-54+1<=ArchiveInfoManager.GetCurrentArchivement().Id){
+                if(Id-LevelInfoData.EXAM_FIRST_ID+1<=ArchiveInfoManager.GetCurrentArchivement().Id){
                     return 0;
                 }else{
-                    return ArchiveInfoData.datas[Id-54+1].SkillPoint;
+                    return ArchiveInfoData.datas[Id-LevelInfoData.EXAM_FIRST_ID+1].SkillPoint;
                 }
             }
             if (UnlockStars != 0||IsSkillPointObtained)

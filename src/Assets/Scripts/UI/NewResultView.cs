@@ -770,7 +770,7 @@ public class NewResultView : AbstractView
                     labelLevelUp.text = string.Empty;
                 }
 
-                if (levelInfo.ChapterId == 9)
+                if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
                 {
                     btnUpload.SetDelegate(delReturnToLevel);
                     btnRetry.Hide();
@@ -855,7 +855,7 @@ public class NewResultView : AbstractView
             {
                 UMengConstant.FailLevel("Level-" + levelInfo.Id);
                 UMengConstant.OnEvent("Pass", string.Format("{0}_FailCnt", levelInfo.GID));
-                if (levelInfo.ChapterId == 9)
+                if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
                 {
                     panelStar.SetActive(false);
 
@@ -972,7 +972,7 @@ public class NewResultView : AbstractView
             {
                 widgetLabelTotal.transform.localPosition = widgetLabelLap[RaceManager.levelConfig.circles].transform.localPosition;
             }
-            if (isWin && levelInfo.ChapterId != 9)
+            if (isWin && levelInfo.ChapterId != ChapterInfoData.CHAPTER_EXAM)
             {
                 if (isFirstPass)
                 {
@@ -1126,7 +1126,7 @@ public class NewResultView : AbstractView
             // 经验
             if (isWin)
             {
-                if (levelInfo.ChapterId == 9)
+                if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
                 {
                     if (archiveId < ArchiveInfoManager.GetCurrentArchivement().Id)
                     {

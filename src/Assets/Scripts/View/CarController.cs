@@ -225,7 +225,7 @@ public class CarController : AbstractController
         }
         else if (entry == (int)EntryEnum.result)
         {
-            if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == 9)
+            if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == ChapterInfoData.CHAPTER_EXAM)
             {
                 //现在还没有第10章,所以先设定届时返回到荒漠宝藏活动面板;
                 SceneConstant.ReplaceScene(this, 1, 2);

@@ -326,7 +326,7 @@ public class CarView : AbstractView
 						LevelInfoManager.GetSelectedLevelInfo().TrackInfo.TrackName + " " + LevelInfoManager.GetSelectedLevelInfo().RaceType.ModeName);
 					
 					#region 获取关卡信息
-					if(LevelInfoManager.GetSelectedLevelInfo().ChapterId == 9){
+					if(LevelInfoManager.GetSelectedLevelInfo().ChapterId == ChapterInfoData.CHAPTER_EXAM){
 						desc1 = "L-" + (LevelInfoManager.GetSelectedLevelInfo().Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id +1) + " " + i18n.GetString(383);
 					}
 					#endregion

@@ -131,7 +131,7 @@ public class LoadingView : AbstractView
 			string strTrackName = levelInfoSelected.TrackInfo.TrackName;
 			int strLevelId = levelInfoSelected.Id%6 + 1;
 			
-			if(levelInfoSelected.ChapterId >= 9) {
+			if(levelInfoSelected.ChapterId >= ChapterInfoData.CHAPTER_EXAM) {
 				strChapterId = "L";
 				strLevelId = levelInfoSelected.Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id + 1;
 				strTrackName = ArchiveInfoData.datas[strLevelId].ArchiveName;
@@ -159,7 +159,7 @@ public class LoadingView : AbstractView
 			
 			imgTrack.spriteName = levelInfoSelected.TrackInfo.TrackPic;
 
-			if(levelInfoSelected.ChapterId >= 9) {
+			if(levelInfoSelected.ChapterId >= ChapterInfoData.CHAPTER_EXAM) {
 				panelRegular.SetActive(false);
 				panelExam.SetActive(true);
 				panelExamBargeBackground.spriteName = ArchiveInfoData.datas[strLevelId].IconLarge;

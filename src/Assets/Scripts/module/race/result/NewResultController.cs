@@ -52,7 +52,7 @@ public class NewResultController : AbstractController,MadEventHandler
 
     void Continue (GameObject button)
     {
-        if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == 9)
+        if (LevelInfoManager.GetSelectedLevelInfo().ChapterId == ChapterInfoData.CHAPTER_EXAM)
         {
             SceneConstant.ShowCommonScene(2);
         }
@@ -137,7 +137,7 @@ public class NewResultController : AbstractController,MadEventHandler
     private void UpdateResultUMeng()
     {
         LevelInfo levelInfo = LevelInfoManager.GetSelectedLevelInfo();
-        if (levelInfo.ChapterId == 9 || levelInfo.ChapterId == 0)
+        if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM || levelInfo.ChapterId == 0)
         {
             string key = "FPSR" + levelInfo.GID;
             if (PlayerPrefs.GetInt(key, 0) == 0)
@@ -219,7 +219,7 @@ public class NewResultController : AbstractController,MadEventHandler
                         if (hero.standing < 3)
                         {
                             isWinner = true;
-                            if (levelInfo.ChapterId != 9)
+                            if (levelInfo.ChapterId != ChapterInfoData.CHAPTER_EXAM)
                             {
                                 starCount = 3 - hero.standing;
                                 if (levelInfo.UnlockStars == 0)
@@ -235,7 +235,7 @@ public class NewResultController : AbstractController,MadEventHandler
                         if (hero.finishedStatus == 0 && hero.standing < 2)
                         {
                             isWinner = true;
-                            if (levelInfo.ChapterId != 9)
+                            if (levelInfo.ChapterId != ChapterInfoData.CHAPTER_EXAM)
                             {
                                 starCount = 3 - hero.standing;
                                 if (levelInfo.UnlockStars == 0)
@@ -251,7 +251,7 @@ public class NewResultController : AbstractController,MadEventHandler
                         if (hero.finishedStatus == 0)
                         {
                             isWinner = true;
-                            if (levelInfo.ChapterId != 9)
+                            if (levelInfo.ChapterId != ChapterInfoData.CHAPTER_EXAM)
                             {
                                 if (hero.totalTime < levelInfo.TimeLimitPassStandard[0])
                                 {
@@ -280,7 +280,7 @@ public class NewResultController : AbstractController,MadEventHandler
             }
 
 
-            if (levelInfo.ChapterId == 9)
+            if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
             {
                 if (hero.standing != 0)
                 {
@@ -310,7 +310,7 @@ public class NewResultController : AbstractController,MadEventHandler
             // winner 
             if (isWinner)
             {
-                if (levelInfo.ChapterId == 9)
+                if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
                 {
                     ViewOnline.CurrentExam = levelInfo.Id;
                 }
@@ -369,7 +369,7 @@ public class NewResultController : AbstractController,MadEventHandler
     void ShowOnlineView(GameObject go)
     {
         LevelInfo levelInfo = LevelInfoManager.GetSelectedLevelInfo();
-        if (levelInfo.ChapterId == 9)
+        if (levelInfo.ChapterId == ChapterInfoData.CHAPTER_EXAM)
         {
             ViewOnline.Show(null, resultView.parentPan, ViewOnline.TabEnum.Exam,
             ViewOnline.CurrentLevel, LevelInfoManager.GetSelectedLevelInfo().Id);
