@@ -26,21 +26,21 @@ public class CarInfoManager
                 int typeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
                 switch (typeId)
                 {
-                    case 0:
+                    case LimitInfoData.LIMIT_NONE:
                         fixIndex = CarInfoData.datas.Length - 1;
                         break;
-                    case 1:
-                    case 3:
-                    case 5:
+                    case LimitInfoData.LIMIT_SUGGEST_CAR:
+                    case LimitInfoData.LIMIT_CAR:
+                    case LimitInfoData.LIMIT_ONLY_CAR:
                         CarInfo car = CarInfoManager.GetCarInfoByGID(AwardRankManager.CurrentEntity.carLimitValue.Value);
                         if (car != null)
                         {
                             fixIndex = car.Id;
                         }
                         break;
-                    case 2:
-                    case 4:
-                    case 6:
+                    case LimitInfoData.LIMIT_SUGGEST_CLASS:
+                    case LimitInfoData.LIMIT_MAX_CLASS:
+                    case LimitInfoData.LIMIT_ONLY_CLASS:
                         List<CarInfo> cList = CarInfoManager.GetCurrentCarClassListInfo(AwardRankManager.CurrentEntity.GetLimitClassId());
                         fixIndex = cList[cList.Count - 1].Id;
                         break;
@@ -61,11 +61,11 @@ public class CarInfoManager
             if (!SceneConstant.isAwardRank)
             {
                 mCarMinIndex = 0;
-                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 5)
+                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_ONLY_CAR)
                 {
                     mCarMinIndex = LevelInfoManager.GetSelectedLevelInfo().LimitId;
                 }
-                else if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 6)
+                else if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_ONLY_CLASS)
                 {
                     List<CarInfo> listInfo = GetCurrentCarClassListInfo(LevelInfoManager.GetSelectedLevelInfo().LimitId);
                     mCarMinIndex = listInfo[0].Id;
@@ -79,12 +79,12 @@ public class CarInfoManager
                     if (AwardRankManager.CurrentEntity.carLimitValue.HasValue)
                     {
                         int typeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
-                        if (typeId == 6)
+                        if (typeId == LimitInfoData.LIMIT_ONLY_CLASS)
                         {
                             List<CarInfo> cList = CarInfoManager.GetCurrentCarClassListInfo(AwardRankManager.CurrentEntity.GetLimitClassId());
                             mCarMinIndex = cList[0].Id;
                         }
-                        else if (typeId == 5)
+                        else if (typeId == LimitInfoData.LIMIT_ONLY_CAR)
                         {
                             CarInfo car = CarInfoManager.GetCarInfoByGID(AwardRankManager.CurrentEntity.carLimitValue.Value);
                             if (car != null)
@@ -106,14 +106,14 @@ public class CarInfoManager
             if (!SceneConstant.isAwardRank)
             {
                 mCarMaxIndex = CarInfoData.datas.Length - 1;
-                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 4 ||
-                    LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 6)
+                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_MAX_CLASS ||
+                    LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_ONLY_CLASS)
                 {
                     List<CarInfo> listInfos = GetCurrentCarClassListInfo(LevelInfoManager.GetSelectedLevelInfo().LimitId);
                     mCarMaxIndex = (listInfos[listInfos.Count - 1]).Id;
                 }
-                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 3 ||
-                    LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == 5)
+                if (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_CAR ||
+                    LevelInfoManager.GetSelectedLevelInfo().LimitType.Id == LimitInfoData.LIMIT_ONLY_CAR)
                 {
                     mCarMaxIndex = LevelInfoManager.GetSelectedLevelInfo().LimitId;
                 }
@@ -126,12 +126,12 @@ public class CarInfoManager
                     if (AwardRankManager.CurrentEntity.carLimitValue.HasValue)
                     {
                         int typeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
-                        if (typeId == 6 || typeId == 4)
+                        if (typeId == LimitInfoData.LIMIT_ONLY_CLASS || typeId == LimitInfoData.LIMIT_MAX_CLASS)
                         {
                             List<CarInfo> cList = CarInfoManager.GetCurrentCarClassListInfo(AwardRankManager.CurrentEntity.GetLimitClassId());
                             mCarMaxIndex = cList[cList.Count - 1].Id;
                         }
-                        else if (typeId == 3 || typeId == 5)
+                        else if (typeId == LimitInfoData.LIMIT_CAR || typeId == LimitInfoData.LIMIT_ONLY_CAR)
                         {
                             CarInfo car = CarInfoManager.GetCarInfoByGID(AwardRankManager.CurrentEntity.carLimitValue.Value);
                             if (car != null)

@@ -888,7 +888,7 @@ public class NewResultView : AbstractView
                 else
                 {
                     int limitId = levelInfo.LimitId;
-                    if (levelInfo.LimitType.Id == 4)
+                    if (levelInfo.LimitType.Id == LimitInfoData.LIMIT_MAX_CLASS)
                     {
                         List<CarInfo> carInfoList = CarInfoManager.GetCurrentCarClassListInfo(limitId);
                         if (carInfoList.Count > 0 && carInfoList[carInfoList.Count - 1].Id != hero.vehicle.carId)
@@ -903,7 +903,7 @@ public class NewResultView : AbstractView
                             btnUpload.SetDelegate(delRetry);
                         }
                     }
-                    else if (levelInfo.LimitType.Id == 3)
+                    else if (levelInfo.LimitType.Id == LimitInfoData.LIMIT_CAR)
                     {
                         // 最高时速为XX的车都用过了
                         labelLoseTop.text = i18n.GetString(163);
@@ -911,9 +911,9 @@ public class NewResultView : AbstractView
                     }
                     else
                     {
-                        if (levelInfo.LimitType.Id == 1
-                            || levelInfo.LimitType.Id == 2
-                            || levelInfo.LimitType.Id == 0)
+                        if (levelInfo.LimitType.Id == LimitInfoData.LIMIT_SUGGEST_CAR
+                            || levelInfo.LimitType.Id == LimitInfoData.LIMIT_SUGGEST_CLASS
+                            || levelInfo.LimitType.Id == LimitInfoData.LIMIT_NONE)
                         {
                             if (hero.vehicle.carId != CarInfoData.datas[15].Id)
                             {

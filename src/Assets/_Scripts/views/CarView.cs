@@ -291,27 +291,27 @@ public class CarView : AbstractView
 				int dynamicTypeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
 				switch(dynamicTypeId)
 				{
-				case 0:
+				case LimitInfoData.LIMIT_NONE:
 					desc2 = i18n.GetString(381);
                     break;
-				case 1:
+				case LimitInfoData.LIMIT_SUGGEST_CAR:
 					desc2 = string.Format(i18n.GetString(101), CarInfoManager.GetCarInfoById(CarInfoManager.AwardRankFitCarIndex).CarName);
 					break;
-				case 3:
+				case LimitInfoData.LIMIT_CAR:
 					desc2 = string.Format(i18n.GetString(103), CarInfoManager.GetCarInfoById(CarInfoManager.AwardRankFitCarIndex).CarName);
 					break;
-				case 2:
+				case LimitInfoData.LIMIT_SUGGEST_CLASS:
 					desc2 = string.Format(i18n.GetString(100), ClassInfoData.datas[AwardRankManager.CurrentEntity.GetLimitClassId()].ClassTypeName);
 					break;
-				case 4:
+				case LimitInfoData.LIMIT_MAX_CLASS:
 					desc2 = string.Format(i18n.GetString(102), ClassInfoData.datas[AwardRankManager.CurrentEntity.GetLimitClassId()].ClassTypeName);
 					break;
-				case 5:
+				case LimitInfoData.LIMIT_ONLY_CAR:
 					desc2 = string.Format(i18n.GetString(106), CarInfoManager.GetCarInfoById(CarInfoManager.AwardRankFitCarIndex).CarName);
 					btnNext.gameObject.SetActive(false);
 					btnPrev.gameObject.SetActive(false);
 					break;
-				case 6:
+				case LimitInfoData.LIMIT_ONLY_CLASS:
 					desc2 = string.Format(i18n.GetString(105), ClassInfoData.datas[AwardRankManager.CurrentEntity.GetLimitClassId()].ClassTypeName);
 					break;
 				}
@@ -335,24 +335,24 @@ public class CarView : AbstractView
 					
 					switch(LevelInfoManager.GetSelectedLevelInfo().LimitType.Id)
 			        {
-				    case 1:
+				    case LimitInfoData.LIMIT_SUGGEST_CAR:
 					    desc2 = string.Format(i18n.GetString(101), CarInfoManager.GetCarInfoById(LevelInfoManager.GetSelectedLevelInfo().LimitId).CarName);
 					    break;
-				    case 3:
+				    case LimitInfoData.LIMIT_CAR:
 					    desc2 = string.Format(i18n.GetString(103), CarInfoManager.GetCarInfoById(LevelInfoManager.GetSelectedLevelInfo().LimitId).CarName);
 					    CarInfoManager.ChangeCarById(LevelInfoManager.GetSelectedLevelInfo().LimitId);
 					    break;
-				    case 2:
+				    case LimitInfoData.LIMIT_SUGGEST_CLASS:
 					    desc2 = string.Format(i18n.GetString(100), ClassInfoData.datas[LevelInfoManager.GetSelectedLevelInfo().LimitId].ClassTypeName);
 					    break;
-				    case 4:
+				    case LimitInfoData.LIMIT_MAX_CLASS:
 					    desc2 = string.Format(i18n.GetString(102), ClassInfoData.datas[LevelInfoManager.GetSelectedLevelInfo().LimitId].ClassTypeName);
 					    if (CarInfoManager.GetCurrentCarInfo().ClassType.Id < LevelInfoManager.GetSelectedLevelInfo().LimitId)
 					    {
 						    CarInfoManager.ChangeCarByClassId(3 - LevelInfoManager.GetSelectedLevelInfo().LimitId);
 					    }
 					    break;
-				    case 0:
+				    case LimitInfoData.LIMIT_NONE:
 				    default:
 					    break;
 			        }
@@ -394,13 +394,13 @@ public class CarView : AbstractView
 		bool isLimited = false;
 		switch (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id)
 		{
-		case 3:
+		case LimitInfoData.LIMIT_CAR:
 			if (CarInfoManager.GetCurrentCarInfo().Id != LevelInfoManager.GetSelectedLevelInfo().LimitId)
 			{
 			    isLimited = true;
 			}
 			break;
-		case 4:
+		case LimitInfoData.LIMIT_MAX_CLASS:
 			if (CarInfoManager.GetCurrentCarInfo().ClassType.Id < LevelInfoManager.GetSelectedLevelInfo().LimitId)
 			{
 			    isLimited = true;
@@ -423,17 +423,17 @@ public class CarView : AbstractView
 		{
 			switch (LevelInfoManager.GetSelectedLevelInfo().LimitType.Id)
 			{
-			case 1:
-			case 3:
+			case LimitInfoData.LIMIT_SUGGEST_CAR:
+			case LimitInfoData.LIMIT_CAR:
 			    CarInfoManager.ChangeCarById(LevelInfoManager.GetSelectedLevelInfo().LimitId);
 				UpdateCar();
 				break;
-			case 2:
-			case 4:
+			case LimitInfoData.LIMIT_SUGGEST_CLASS:
+			case LimitInfoData.LIMIT_MAX_CLASS:
 				ChangeCarClassType(3 - LevelInfoManager.GetSelectedLevelInfo().LimitId);
 				UpdateCar();
 				break;
-			case 0:
+			case LimitInfoData.LIMIT_NONE:
 			default:
 				break;
 			}
