@@ -508,16 +508,16 @@ public class CarView : AbstractView
 		
 		switch (CarInfoManager.GetCurrentCarInfo().ClassType.Id)
 		{
-		case 3:
+		case ClassInfoData.CLASS_C:
 			titleBar.btnC.imgFG.gameObject.SetActive(true);
 			break;
-		case 2:
+		case ClassInfoData.CLASS_B:
 			titleBar.btnB.imgFG.gameObject.SetActive(true);
 			break;
-		case 1:
+		case ClassInfoData.CLASS_A:
 			titleBar.btnA.imgFG.gameObject.SetActive(true);
 			break;
-		case 0:
+		case ClassInfoData.CLASS_S:
 			titleBar.btnS.imgFG.gameObject.SetActive(true);
 			break;
 		}
