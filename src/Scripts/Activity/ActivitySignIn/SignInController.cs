@@ -100,7 +100,7 @@ public class SignInController : AbstractController
         PlatformUtil.Instance.Push_SetSigninCount(DailyInfoData.datas[signInCount].AwardCountOrId);
 
         string coinType = "coin";
-        if (DailyInfoData.datas[signInCount].AwardType.Id == 3)
+        if (DailyInfoData.datas[signInCount].AwardType.Id == TypeInfoData.T_N2O)
         {
             coinType = "n2o";
         }

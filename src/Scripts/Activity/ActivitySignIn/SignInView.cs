@@ -39,7 +39,7 @@ public class SignInView : AbstractView
     public ItemSignInWidget ShowItemSignIn(int signInCount, bool isObtained)
     {
         item2SignIn = null;
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < DailyInfoData._ID_MAX; i++)
         {
             ItemSignInWidget item = ItemSignInWidget.Create(panItem, i, delSignIn, signInCount, isObtained);
             if (null != item)

@@ -38,11 +38,11 @@ public class DailyInfo
             float multiples = WealthLevelData.datas[wealthLevel].multiples;
             int count = (int)(mGoodIdOrCount * multiples);
 
-            if (mGoodType.Id == 1) // coin
+            if (mGoodType.Id == TypeInfoData.T_COIN)
             {
                 return string.Format(i18n.GetString(450), count);
             }
-            else if (mGoodType.Id == 3) // nitrogen
+            else if (mGoodType.Id == TypeInfoData.T_N2O)
             {
                 return string.Format(i18n.GetString(454), count);
             }
@@ -61,11 +61,11 @@ public class DailyInfo
         {
             switch (AwardType.Id)
             {
-                case 1: // coin
+                case TypeInfoData.T_COIN:
                     return "IconCoin";
-                case 3: // nitrogen
+                case TypeInfoData.T_N2O:
                     return "IconN2O";
-                case 2: // car
+                case TypeInfoData.T_CAR:
                     {
                         return string.Empty;
                     }
@@ -86,9 +86,9 @@ public class DailyInfo
 
         switch (AwardType.Id)
         {
-            case 1: GameSettings.AddCountCoin(count); break;
-            case 3: GameSettings.AddCountN2O(count); break;
-            case 2: CarInfoManager.GetCarInfoById(AwardCountOrId).UnlockCarImmediately(null); break;
+            case TypeInfoData.T_COIN: GameSettings.AddCountCoin(count); break;
+            case TypeInfoData.T_N2O: GameSettings.AddCountN2O(count); break;
+            case TypeInfoData.T_CAR: CarInfoManager.GetCarInfoById(AwardCountOrId).UnlockCarImmediately(null); break;
         }
         return ToastWidget.Toast(AwardHint);
     }
