@@ -93,15 +93,15 @@ public class ItemAwardRankWidget : AbstractWidget
         {
             spriteState[i].gameObject.SetActive(false);
         }
-        if (state == 3)
+        if (state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD)
         {
             spriteState[0].gameObject.SetActive(true);
         }
-        else if (state == 2)
+        else if (state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_REVIEW)
         {
             spriteState[1].gameObject.SetActive(true);
         }
-        else if (state == 0)
+        else if (state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_UNBEGIN)
         {
             spriteState[2].gameObject.SetActive(true);
         }
@@ -115,16 +115,16 @@ public class ItemAwardRankWidget : AbstractWidget
         bool type;
         switch (entityAwardRank.state)
         {
-            case 1:
+            case (int)EntityAwardRank.ChallengeState.MATCH_STATE_ING:
                 RefershStartButton(i18n.GetString(323), true);
                 break;
-            case 0:
+            case (int)EntityAwardRank.ChallengeState.MATCH_STATE_UNBEGIN:
                 RefershStartButton(i18n.GetString(222), false);
                 break;
-            case 2://比赛已经结束，但是奖励还没发放，所以奖励查看不可用
+            case (int)EntityAwardRank.ChallengeState.MATCH_STATE_REVIEW://比赛已经结束，但是奖励还没发放，所以奖励查看不可用
                 RefershStartButton(i18n.GetString(223), false);
                 break;
-            case 3://奖励已经发放，可用的是奖励查看，报名不可用
+            case (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD://奖励已经发放，可用的是奖励查看，报名不可用
                 if (entityAwardRank.isUserHasAward())
                 {
                     type = entityAwardRank.GetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo);
@@ -192,7 +192,7 @@ public class ItemAwardRankWidget : AbstractWidget
                             labelTexts[0].text = i18n.GetString(233);
                             labelTexts[3].text = i18n.GetString(221);
                             //能查看奖励但是没有排名
-                            if ((entityAwardRank.state == 3 || entityAwardRank.state == 2))
+                            if ((entityAwardRank.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD || entityAwardRank.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_REVIEW))
                             {
                                 labelTexts[4].text = i18n.GetString(225);
                             }
@@ -212,16 +212,16 @@ public class ItemAwardRankWidget : AbstractWidget
                             }
                             else//没有奖励
                             {
-                                if (entityAwardRank.state == 2)
+                                if (entityAwardRank.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_REVIEW)
                                 {
                                     labelTexts[4].text = i18n.GetString(227);
                                 }
-                                else  if (entityAwardRank.state == 3)
+                                else  if (entityAwardRank.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD)
                                 {
                                     //设置奖励没有
                                     labelTexts[4].text = i18n.GetString(233);
                                 }
-                                else if (entityAwardRank.state == 0)
+                                else if (entityAwardRank.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_UNBEGIN)
                                 {
                                     labelTexts[4].text = i18n.GetString(233);
                                 }

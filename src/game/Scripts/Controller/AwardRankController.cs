@@ -79,7 +79,7 @@ public class AwardRankController : AbstractController
 	private void StartMatch(GameObject go)
 	{
 		EntityAwardRank entity = AwardRankManager.CurrentEntity;
-		if (entity.state == 3)
+		if (entity.state == (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD)
 		{
 			awardRankView.ShowClaim(true);
 			return;
