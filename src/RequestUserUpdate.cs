@@ -529,27 +529,27 @@ public class RequestUserUpdate
     /// </summary>
     public void Save()
     {
-		OnlineSettings.SetIntProperty("OL_USERID", this.id);
-        OnlineSettings.SetStringProperty("OL_USERNAME", this.name);
-        OnlineSettings.SetIntProperty("OL_ICON", this.icon);
-        OnlineSettings.SetStringProperty("OL_IMEI", this.imei);
-        OnlineSettings.SetStringProperty("OL_IMSI", this.imsi);
+		OnlineSettings.SetIntProperty(OnlineSettings.KEY_USERID, this.id);
+        OnlineSettings.SetStringProperty(OnlineSettings.KEY_USERNAME, this.name);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_USERICON, this.icon);
+        OnlineSettings.SetStringProperty(OnlineSettings.KEY_IMEI, this.imei);
+        OnlineSettings.SetStringProperty(OnlineSettings.KEY_IMSI, this.imsi);
 
-        OnlineSettings.SetIntProperty("OL_SKILLPOINT", this.skillPoint);
-        OnlineSettings.SetIntProperty("OL_STARCOUNT", this.starCount);
-        OnlineSettings.SetIntProperty("OL_EXAMPASSCOUNT", this.examPassCount);
-        OnlineSettings.SetIntProperty("OL_COINCOUNT", this.coinCount);
-        OnlineSettings.SetIntProperty("OL_N2OCOUNT", this.n2oCount);
-        OnlineSettings.SetIntProperty("OL_SMSPAY", this.smsPay);
-        OnlineSettings.SetIntProperty("OL_THIRDPAY", this.thirdPay);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_SKILLPOINT, this.skillPoint);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_STARCOUNT, this.starCount);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_EXAMPASSCOUNT, this.examPassCount);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_COINCOUNT, this.coinCount);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_N2OCOUNT, this.n2oCount);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_SMSPAY, this.smsPay);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_THIRDPAY, this.thirdPay);
 
-        OnlineSettings.SetStringProperty("OL_CARIDS", FormatINTArray(this.carIds));
-        OnlineSettings.SetStringProperty("OL_PAINTIDS", FormatINTArray(this.paintIds));
+        OnlineSettings.SetStringProperty(OnlineSettings.KEY_CARIDS, FormatINTArray(this.carIds));
+        OnlineSettings.SetStringProperty(OnlineSettings.KEY_PAINTIDS, FormatINTArray(this.paintIds));
 
-        OnlineSettings.SetIntProperty("OL_WEALTH", this.wealth);
-		OnlineSettings.SetStringProperty("OL_MAC", this.mac);
-		OnlineSettings.SetStringProperty("OL_GSM", this.gsm);
-        OnlineSettings.SetIntProperty("OL_VER", this.ver);        
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_WEALTH, this.wealth);
+		OnlineSettings.SetStringProperty(OnlineSettings.KEY_MAC, this.mac);
+		OnlineSettings.SetStringProperty(OnlineSettings.KEY_GSM, this.gsm);
+        OnlineSettings.SetIntProperty(OnlineSettings.KEY_VER, this.ver);        
     }
 
     /// <summary>
@@ -558,26 +558,26 @@ public class RequestUserUpdate
     public void Load()
     {
         this.id = OnlineSettings.UserID;
-		this.name = OnlineSettings.GetStringProperty("OL_USERNAME");
-		this.icon = OnlineSettings.GetIntProperty("OL_ICON");
-		this.imei = OnlineSettings.GetStringProperty("OL_IMEI");
-		this.imsi = OnlineSettings.GetStringProperty("OL_IMSI");
+		this.name = OnlineSettings.GetStringProperty(OnlineSettings.KEY_USERNAME);
+		this.icon = OnlineSettings.GetIntProperty(OnlineSettings.KEY_USERICON);
+		this.imei = OnlineSettings.GetStringProperty(OnlineSettings.KEY_IMEI);
+		this.imsi = OnlineSettings.GetStringProperty(OnlineSettings.KEY_IMSI);
 
-		this.skillPoint = OnlineSettings.GetIntProperty("OL_SKILLPOINT");
-		this.starCount = OnlineSettings.GetIntProperty("OL_STARCOUNT");
-		this.examPassCount = OnlineSettings.GetIntProperty("OL_EXAMPASSCOUNT");
-		this.coinCount = OnlineSettings.GetIntProperty("OL_COINCOUNT");
-		this.n2oCount = OnlineSettings.GetIntProperty("OL_N2OCOUNT");
-        this.smsPay = OnlineSettings.GetIntProperty("OL_SMSPAY");
-		this.thirdPay = OnlineSettings.GetIntProperty("OL_THIRDPAY");
+		this.skillPoint = OnlineSettings.GetIntProperty(OnlineSettings.KEY_SKILLPOINT);
+		this.starCount = OnlineSettings.GetIntProperty(OnlineSettings.KEY_STARCOUNT);
+		this.examPassCount = OnlineSettings.GetIntProperty(OnlineSettings.KEY_EXAMPASSCOUNT);
+		this.coinCount = OnlineSettings.GetIntProperty(OnlineSettings.KEY_COINCOUNT);
+		this.n2oCount = OnlineSettings.GetIntProperty(OnlineSettings.KEY_N2OCOUNT);
+        this.smsPay = OnlineSettings.GetIntProperty(OnlineSettings.KEY_SMSPAY);
+		this.thirdPay = OnlineSettings.GetIntProperty(OnlineSettings.KEY_THIRDPAY);
 
-		this.carIds = ToINTArray(OnlineSettings.GetStringProperty("OL_CARIDS"));
-		this.paintIds = ToINTArray(OnlineSettings.GetStringProperty("OL_PAINTIDS"));
+		this.carIds = ToINTArray(OnlineSettings.GetStringProperty(OnlineSettings.KEY_CARIDS));
+		this.paintIds = ToINTArray(OnlineSettings.GetStringProperty(OnlineSettings.KEY_PAINTIDS));
 
-		this.wealth = OnlineSettings.GetIntProperty("OL_WEALTH");
-		this.mac = OnlineSettings.GetStringProperty("OL_MAC");
-		this.gsm = OnlineSettings.GetStringProperty("OL_GSM");
-		this.ver = OnlineSettings.GetIntProperty("OL_VER");        
+		this.wealth = OnlineSettings.GetIntProperty(OnlineSettings.KEY_WEALTH);
+		this.mac = OnlineSettings.GetStringProperty(OnlineSettings.KEY_MAC);
+		this.gsm = OnlineSettings.GetStringProperty(OnlineSettings.KEY_GSM);
+		this.ver = OnlineSettings.GetIntProperty(OnlineSettings.KEY_VER);        
     }
 
     /// <summary>
