@@ -70,12 +70,9 @@ public class MatchDataProvider : TableDataProvider
 	public override CellData[] GetRowData (int row)
 	{
 		ResponseAwarkRankQuery rsp = (ResponseAwarkRankQuery)response;
-		CellData[] rowData = null;
 		
-		EntityAwardRankItem record = (EntityAwardRankItem)rsp.rankList [row-rsp.pageOffset.Value];
-		rowData = SetRowData (row, record);
-		
-		return rowData;
+		EntityAwardRankItem record = rsp.rankList [row-rsp.pageOffset.Value];
+		return SetRowData (row, record);
 	}
 
 	public override int GetRecordCount() {

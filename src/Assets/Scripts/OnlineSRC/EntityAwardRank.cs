@@ -139,7 +139,7 @@ public class EntityAwardRank
     //返回prefabs中纪录的值
     public bool GetPrefabValue(InterfaceEnum index)
     {
-            int value = (int)PlayerPrefs.GetInt(this.matchId + " " + index, 65535);
+            int value = PlayerPrefs.GetInt(this.matchId + " " + index, 65535);
         //没有记录，或者值为0
             if (value == 65535 || value==0)
             {

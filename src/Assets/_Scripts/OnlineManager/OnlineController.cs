@@ -505,7 +505,7 @@ public class OnlineController : MonoBehaviour
         {
             Constant.VoidObjectDelegate callback = currentRequestCallback;
             currentRequestCallback = null;
-            callback((object)request, (object)response, (int)errorCode);
+            callback(request, response, (int)errorCode);
 
             if (queueCallback != null)
             {

@@ -113,8 +113,6 @@ public class ItemNewStoreGoodsWidget : AbstractWidget
         {
             labelItem.text = "x" + mShopInfo.GoodAmountOrId;
 
-            float money = ((float)product.PriceAmount);
-
             if (mShopInfo.Discount == null)
             {
                 widgetBenefit.SetActive(false);
