@@ -261,8 +261,8 @@ public class NewResultView : AbstractView
     private void ShowOnlineButton()
     {
         float completeTime = LevelInfoManager.GetSelectedLevelInfo().RecordTime;
-        bool isErrorTime = (savedRecordTime <= 0 || completeTime < savedRecordTime);
-        if (isCurrentWin && isErrorTime
+        bool isNewRecord = (savedRecordTime <= 0 || completeTime < savedRecordTime);
+        if (isCurrentWin && isNewRecord
             && !OnlineSettings.IsBlackUser())
         {
             labelLoseTop.cachedGameObject.SetActive(false);
@@ -1100,17 +1100,17 @@ public class NewResultView : AbstractView
                     }
                     else
                     {
-                        float pagina = levelInfo.TimeLimitPassStandard[i] - totalTime;
-                        if (pagina > 0)
+                        float diffTime = levelInfo.TimeLimitPassStandard[i] - totalTime;
+                        if (diffTime > 0)
                         {
-                            string diffTimeStr = "+" + Utils.ConvertTime2String(pagina);
+                            string diffTimeStr = "+" + Utils.ConvertTime2String(diffTime);
                             labelLapMode[i].text = string.Format(i18n.GetString(139), labelLapMode.Length - i,
                                                             Utils.ConvertTime2String(levelInfo.TimeLimitPassStandard[i]),
                                                             string.Format(i18n.GetString(20), diffTimeStr));
                         }
                         else
                         {
-                            string diffTimeStr = "-" + Utils.ConvertTime2String(-pagina);
+                            string diffTimeStr = "-" + Utils.ConvertTime2String(-diffTime);
                             labelLapMode[i].text = string.Format(i18n.GetString(139), labelLapMode.Length - i,
                                                             Utils.ConvertTime2String(levelInfo.TimeLimitPassStandard[i]),
                                                             string.Format(i18n.GetString(21), diffTimeStr));

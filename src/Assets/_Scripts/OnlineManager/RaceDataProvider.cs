@@ -32,8 +32,8 @@ public class RaceDataProvider : TableDataProvider
     public override CellData[] GetRowData(int row)
     {
         ResponseRecordQuery rs = (ResponseRecordQuery)response;
-        EntityRecord userInfo = rs.recordList[row - response.pageOffset.Value];
-        return SetRowData(row, userInfo);
+        EntityRecord record = rs.recordList[row - response.pageOffset.Value];
+        return SetRowData(row, record);
     }
 
     public override int GetRecordCount()

@@ -288,8 +288,8 @@ public class CarView : AbstractView
 				hasDeductFee = false;
 				
 				desc1 = AwardRankManager.CurrentEntity.name;
-				int dynamicTypeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
-				switch(dynamicTypeId)
+				int limitTypeId = AwardRankManager.CurrentEntity.GetLimitTypeId();
+				switch(limitTypeId)
 				{
 				case LimitInfoData.LIMIT_NONE:
 					desc2 = i18n.GetString(381);

@@ -112,7 +112,7 @@ public class ItemAwardRankWidget : AbstractWidget
      */
     public void RefershStartButton()
     {
-        bool type;
+        bool awardInfoWritten;
         switch (entityAwardRank.state)
         {
             case (int)EntityAwardRank.ChallengeState.MATCH_STATE_ING:
@@ -127,8 +127,8 @@ public class ItemAwardRankWidget : AbstractWidget
             case (int)EntityAwardRank.ChallengeState.MATCH_STATE_AWARD://奖励已经发放，可用的是奖励查看，报名不可用
                 if (entityAwardRank.isUserHasAward())
                 {
-                    type = entityAwardRank.GetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo);
-                    if (type)
+                    awardInfoWritten = entityAwardRank.GetPrefabValue(EntityAwardRank.InterfaceEnum.writeAwardInfo);
+                    if (awardInfoWritten)
                     {
                         //此次活动填写领取地址信息；
                         RefershStartButton(i18n.GetString(207), false);

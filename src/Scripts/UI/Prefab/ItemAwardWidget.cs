@@ -59,13 +59,13 @@ public class ItemAwardWidget : AbstractWidget
    */
     public static void Create(GameObject parent, int index, int countMedal, string conditionShow, int award,  int countTreasure)
     {
-        GameObject itemTitle = (GameObject)Instantiate(Resources.Load("Prefab/Component/ItemAward"));
-        itemTitle.transform.parent = parent.transform;
-        itemTitle.transform.localPosition = new Vector3(0, -30 * index, 0);
-        itemTitle.transform.localScale = parent.transform.localScale;
-        itemTitle.transform.localEulerAngles = parent.transform.localEulerAngles;
+        GameObject itemAward = (GameObject)Instantiate(Resources.Load("Prefab/Component/ItemAward"));
+        itemAward.transform.parent = parent.transform;
+        itemAward.transform.localPosition = new Vector3(0, -30 * index, 0);
+        itemAward.transform.localScale = parent.transform.localScale;
+        itemAward.transform.localEulerAngles = parent.transform.localEulerAngles;
         //调用UI
-        itemTitle.GetComponent<ItemAwardWidget>().ShowInfo(countMedal, conditionShow, award,countTreasure);
+        itemAward.GetComponent<ItemAwardWidget>().ShowInfo(countMedal, conditionShow, award,countTreasure);
     }
 
     /**
@@ -73,13 +73,13 @@ public class ItemAwardWidget : AbstractWidget
      */
     public static void Create4Break(GameObject parent, int index, int award)
     {
-        GameObject itemTitle = (GameObject)Instantiate(Resources.Load("Prefab/Component/ItemAward"));
-        itemTitle.transform.parent = parent.transform;
-        itemTitle.transform.localPosition = new Vector3(0, -30 * index, 0);
-        itemTitle.transform.localScale = parent.transform.localScale;
-        itemTitle.transform.localEulerAngles = parent.transform.localEulerAngles;
+        GameObject itemAward = (GameObject)Instantiate(Resources.Load("Prefab/Component/ItemAward"));
+        itemAward.transform.parent = parent.transform;
+        itemAward.transform.localPosition = new Vector3(0, -30 * index, 0);
+        itemAward.transform.localScale = parent.transform.localScale;
+        itemAward.transform.localEulerAngles = parent.transform.localEulerAngles;
         //调用UI
-        itemTitle.GetComponent<ItemAwardWidget>().ShowInfo(-1,null, award, -1);
+        itemAward.GetComponent<ItemAwardWidget>().ShowInfo(-1,null, award, -1);
     }
 
     public static void Create(GameObject parent, LevelInfo info)

@@ -129,18 +129,18 @@ public class LoadingView : AbstractView
 			LevelInfo levelInfoSelected = LevelInfoManager.GetSelectedLevelInfo();
 			string strChapterId = (levelInfoSelected.ChapterId+1).ToString();
 			string strTrackName = levelInfoSelected.TrackInfo.TrackName;
-			int strLevelId = levelInfoSelected.Id%6 + 1;
+			int levelNumber = levelInfoSelected.Id%6 + 1;
 			
 			if(levelInfoSelected.ChapterId >= ChapterInfoData.CHAPTER_EXAM) {
 				strChapterId = "L";
-				strLevelId = levelInfoSelected.Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id + 1;
-				strTrackName = ArchiveInfoData.datas[strLevelId].ArchiveName;
+				levelNumber = levelInfoSelected.Id - LevelInfoManager.GetExamChapter().LevelInfos[0].Id + 1;
+				strTrackName = ArchiveInfoData.datas[levelNumber].ArchiveName;
 				labelRule.text = string.Format(i18n.GetString(107), i18n.GetString(384));
-				labelTitle.text = string.Format(i18n.GetString(79), strChapterId, strLevelId, string.Format(i18n.GetString(170), strTrackName));
+				labelTitle.text = string.Format(i18n.GetString(79), strChapterId, levelNumber, string.Format(i18n.GetString(170), strTrackName));
 			}else{
 				strTrackName = strTrackName + " " + levelInfoSelected.RaceType.ModeName;
 				labelRule.text = string.Format(i18n.GetString(107), levelInfoSelected.RaceType.Desc);
-				labelTitle.text = string.Format(i18n.GetString(79), strChapterId, strLevelId, strTrackName);
+				labelTitle.text = string.Format(i18n.GetString(79), strChapterId, levelNumber, strTrackName);
 			}
 		
 			labelCarNameHint.text = string.Format(i18n.GetString(109),
@@ -162,11 +162,11 @@ public class LoadingView : AbstractView
 			if(levelInfoSelected.ChapterId >= ChapterInfoData.CHAPTER_EXAM) {
 				panelRegular.SetActive(false);
 				panelExam.SetActive(true);
-				panelExamBargeBackground.spriteName = ArchiveInfoData.datas[strLevelId].IconLarge;
-				panelExamBargeForeground.spriteName = ArchiveInfoData.datas[strLevelId].IconForeground;
+				panelExamBargeBackground.spriteName = ArchiveInfoData.datas[levelNumber].IconLarge;
+				panelExamBargeForeground.spriteName = ArchiveInfoData.datas[levelNumber].IconForeground;
 				
-				if(ArchiveInfoManager.GetCurrentArchivement().Id < strLevelId) {
-					panelExamHint.text = string.Format(i18n.GetString(16), 1) + string.Format(i18n.GetString(114), ArchiveInfoData.datas[strLevelId].SkillPoint);
+				if(ArchiveInfoManager.GetCurrentArchivement().Id < levelNumber) {
+					panelExamHint.text = string.Format(i18n.GetString(16), 1) + string.Format(i18n.GetString(114), ArchiveInfoData.datas[levelNumber].SkillPoint);
 				}else{
 					panelExamHint.text = i18n.GetString(113);
 				}
