@@ -230,7 +230,7 @@ public class GameServer : IDisposable
 
         ResponseUserUpdate response = new ResponseUserUpdate();
         response.userId = user.id;
-        response.status = IsBlack(user) ? -1 : 0;
+        response.status = IsBlack(user) ? (int)OnlineController.Error.RESULT_BLACK : 0;
         return response;
     }
 
