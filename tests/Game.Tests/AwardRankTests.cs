@@ -6,7 +6,7 @@ using Xunit;
 
 public class AwardRankTests
 {
-    // an open match (fee 100, two laps, two rivals, three prizes) and a finished one with a prize for its first
+    // an open match (fee 100, two laps, two rivals, two prizes)
     private const string MATCHES = "{\"matches\":[{\"match\":{\"matchId\":1,\"name\":\"Desert Cup\",\"begin\":0,\"end\":1,\"costType\":1,\"costValue\":100,"
         + "\"trackId\":21002,\"trackLap\":2,\"trackDir\":0,\"carLimitType\":22001,\"carLimitValue\":0,\"state\":1,\"awardList\":["
         + "{\"matchNo\":1,\"award\":\"5000\",\"awardType\":4,\"awardGid\":40001,\"awardNum\":5000},{\"matchNo\":2,\"award\":\"20\",\"awardType\":4,\"awardGid\":40004,\"awardNum\":20}]},"

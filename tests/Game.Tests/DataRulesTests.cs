@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Rules of the data tables and managers (issue 3): archives and chapters, levels and records, paints, packs, wealth.
+// Rules of the data tables and managers: archives and chapters, levels and records, paints, packs, wealth.
 // Buying cars, upgrades, chapters and exam tickets with coins: GarageTests, ShopTests, LevelTests, RaceResultTests.
 public class DataRulesTests
 {

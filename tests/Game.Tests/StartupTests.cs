@@ -6,9 +6,6 @@ using Xunit;
 
 public class StartupTests : IDisposable
 {
-    // a loopback address of these tests' own, apart from other test runs on this machine
-    private static readonly string SERVER_HOST = OnlineTests.SERVER_HOST;
-
     private readonly string serverHostBefore = Environment.GetEnvironmentVariable("D2_SERVER_HOST");
     private readonly string prefsBefore = Environment.GetEnvironmentVariable("D2_PLAYERPREFS");
 
@@ -27,7 +24,7 @@ public class StartupTests : IDisposable
 
     private static void Reset(string prefsFile)
     {
-        Environment.SetEnvironmentVariable("D2_SERVER_HOST", SERVER_HOST);
+        Environment.SetEnvironmentVariable("D2_SERVER_HOST", OnlineTests.SERVER_HOST);
         Environment.SetEnvironmentVariable("D2_PLAYERPREFS", prefsFile);
         EngineHost.Reset();
     }
